@@ -1,0 +1,16 @@
+using System;
+using System.Text.Json.Serialization;
+
+namespace PNGTuberPlusLanveza.Client.Commands;
+
+public class ModelCommand : PNGTuberPlusLanveza.Commands.CommandParent
+{
+    [JsonPropertyName("type")]
+    new public string Type => "model";
+
+    /// <summary>
+    /// Null is serialized as JSON null; nothing validates the path.
+    /// </summary>
+    [JsonPropertyName("path")]
+    public string? Path { get; set; }
+}

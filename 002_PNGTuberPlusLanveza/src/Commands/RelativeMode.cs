@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace PNGTuberPlusLanveza.Commands;
+
+/// <summary>
+/// The default value is Relative, as it is first.
+/// </summary>
+[Serializable]
+[DataContract(Namespace = "")]
+public enum RelativeMode
+{
+    [EnumMember(Value = "relative")]
+    Relative,
+    [EnumMember(Value = "absolute")]
+    Absolute
+}
