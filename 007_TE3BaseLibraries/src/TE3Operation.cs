@@ -19,7 +19,7 @@ namespace TE3BaseLibraries
   [DataContract(Namespace = "")]
   public class TE3Operation
   {
-    [DataMember] public TargetType TType { get; set; } = TargetType.None;
+    [DataMember] public TargetType TType { get; set; } = TargetType.Void;
 
     [DataMember] public ConcurrentDictionary<string, string> TOptions { get; set; } = new ConcurrentDictionary<string, string>();
 

@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 using BriroVia.DailyTimer;
 using TE3BaseLibraries.Enums;
 using TE3BaseLibraries.Enums.Trigger;
+using Type = TE3BaseLibraries.Enums.Trigger.Type;
 
 namespace TE3BaseLibraries
 {
@@ -211,7 +212,7 @@ namespace TE3BaseLibraries
   [DataContract(Namespace = "")]
   public class TE3TwitchTrigger
   {
-    [DataMember] public Type TType { get; set; } = Type.None;
+    [DataMember] public Type TType { get; set; } = Type.Void;
 
     [DataMember] public List<TE3TwitchTriggerKeyword> KeywordsIncludings { get; set; } = new List<TE3TwitchTriggerKeyword>{new TE3TwitchTriggerKeyword()};
 

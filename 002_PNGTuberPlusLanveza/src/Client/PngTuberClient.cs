@@ -6,9 +6,9 @@ using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Text.Unicode;
-using PNGTuberPlusLanveza.Commands;
+using PNGTuberPlusTanu.Commands;
 
-namespace PNGTuberPlusLanveza.Client;
+namespace PNGTuberPlusTanu.Client;
 
 public enum CommandType
 {

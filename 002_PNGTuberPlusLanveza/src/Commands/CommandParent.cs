@@ -1,6 +1,6 @@
 using System.Text.Json.Serialization;
 
-namespace PNGTuberPlusLanveza.Commands;
+namespace PNGTuberPlusTanu.Commands;
 
 /// <summary>
 /// Base for every command; subclasses hide Type with a fixed wire name such as "zoom".

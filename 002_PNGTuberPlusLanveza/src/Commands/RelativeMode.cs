@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace PNGTuberPlusLanveza.Commands;
+namespace PNGTuberPlusTanu.Commands;
 
 /// <summary>
 /// The default value is Relative, as it is first.

@@ -1,8 +1,8 @@
 using System;
 using System.Text.Json.Serialization;
-using PNGTuberPlusLanveza.Commands;
+using PNGTuberPlusTanu.Commands;
 
-namespace PNGTuberPlusLanveza.Client.Commands;
+namespace PNGTuberPlusTanu.Client.Commands;
 
 public class CameraMove : CommandParent
 {

@@ -1,9 +1,9 @@
 using System;
 using System.Text.Json.Serialization;
 
-namespace PNGTuberPlusLanveza.Client.Commands;
+namespace PNGTuberPlusTanu.Client.Commands;
 
-public class CostumeCommand : PNGTuberPlusLanveza.Commands.CommandParent
+public class CostumeCommand : PNGTuberPlusTanu.Commands.CommandParent
 {
     [JsonPropertyName("type")]
     new public string Type => "costume";
