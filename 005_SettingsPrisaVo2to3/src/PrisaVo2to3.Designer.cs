@@ -28,7 +28,7 @@ namespace SettingsPrisaVo2to3
             root.LoadAllSettings();
             string lang;
 
-            lang = root.Settings.GetSettings(TE3BaseLibraries.Enums.Root.Strings.GUILang);
+            lang = root.Settings.GetSettings(TE3BaseLibraries.Enums.Root.Strings.Language);
             if (lang == "System") lang = "";
             if (lang != "") TE3BaseLibraries.L13n.SetCulture(lang);
 
@@ -84,17 +84,17 @@ namespace SettingsPrisaVo2to3
                     }
 
                     var lstRewards = GetCheckedTriggers(TriggerType.Reward);
-                    var trgs = Triggers.GetTriggersByType(TE3BaseLibraries.Enums.Trigger.Type.TwitchRewards);
+                    var trgs = Triggers.GetTriggersByType(TE3BaseLibraries.Enums.Trigger.Type.Reward);
                     foreach (var rt in lstRewards)
                     {
-                        var stl = new TE3BaseLibraries.TE3SingleTriggerLine() { Trigger = new TE3BaseLibraries.TE3TwitchTrigger() { IsEnabled = true, TType = TE3BaseLibraries.Enums.Trigger.Type.TwitchRewards } };
+                        var stl = new TE3BaseLibraries.TE3SingleTriggerLine() { Trigger = new TE3BaseLibraries.TE3TwitchTrigger() { IsEnabled = true, TType = TE3BaseLibraries.Enums.Trigger.Type.Reward } };
                         var tk = new TE3BaseLibraries.TE3TwitchTriggerKeyword();
                         tk.Keywords[0] = rt.triggerName;
-                        tk.MatchingPatterns[0] = TE3BaseLibraries.Enums.Trigger.MatchingPatterns.Perfect;
+                        tk.MatchingPatterns[0] = TE3BaseLibraries.Enums.Trigger.MatchingPatterns.ExactMatch;
                         if (!string.IsNullOrEmpty(rt.triggerText))
                         {
                             tk.Keywords.Add(rt.triggerText);
-                            tk.MatchingPatterns.Add(TE3BaseLibraries.Enums.Trigger.MatchingPatterns.Perfect);
+                            tk.MatchingPatterns.Add(TE3BaseLibraries.Enums.Trigger.MatchingPatterns.ExactMatch);
                         }
                         stl.Trigger.KeywordsIncludings[0] = tk;
                         foreach (TwitchRewardsSettings.TwitchRewardLine line in tesi.GetTwitchRewardLinesFromKey(rt))
@@ -109,29 +109,28 @@ namespace SettingsPrisaVo2to3
                             ope.Prop.Volume = line.MediaVolume;
                             ope.Prop.IsAutoEnd = line.AutoStop;
                             ope.Prop.Delay = line.Delay;
-                            ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.W, line.MediaSize);
-                            ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.H, line.MediaSize);
-                            ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.X, line.pos.X);
-                            ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.Y, line.pos.Y);
-                            ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Bools.IsMonitorRelative, line.pos.PosType == TwitchRewardsSettings.TRPosType.Relative);
-                            ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Bools.IsProcessRelative, line.pos.PosType == TwitchRewardsSettings.TRPosType.Relative);
-                            ope.Prop.Poss[1].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.FullScreenTime, line.Duration);
+                            ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.WidthPercent, line.MediaSize);
+                            ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.HeightPercent, line.MediaSize);
+                            ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.PositionX, line.pos.X);
+                            ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.PositionY, line.pos.Y);
+                            ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Bools.IsRandomPosX, line.pos.PosType == TwitchRewardsSettings.TRPosType.Random);
+                            ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Bools.IsRandomPosY, line.pos.PosType == TwitchRewardsSettings.TRPosType.Random);
+                            ope.Prop.Poss[1].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.Duration, line.Duration);
 
                             switch (line.type)
                             {
-                                case TwitchRewardsSettings.TELType.Default:
-                                case TwitchRewardsSettings.TELType.Secretary:
-                                case TwitchRewardsSettings.TELType.TextFile:
+                                case TwitchRewardsSettings.TELType.Image:
+                                case TwitchRewardsSettings.TELType.Sound:
+                                case TwitchRewardsSettings.TELType.Movie:
                                     ope.TType = TE3BaseLibraries.Enums.TargetType.MediaFile;
                                     ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.MediaFilePath, line.TargetFile);
                                     break;
                                 case TwitchRewardsSettings.TELType.Chat:
-                                    ope.TType = TE3BaseLibraries.Enums.TargetType.MediaPingJson;
-                                    ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.PingJsonUrl, line.TargetFile);
-                                    ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.PingJsonFormat, "%name% %title% %comment%");
+                                    ope.TType = TE3BaseLibraries.Enums.TargetType.TwitchChat;
+                                    ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.ChatMessage, line.TargetFile.Replace("%id%", "%loginid%"));
                                     break;
-                                case TwitchRewardsSettings.TELType.Web:
-                                    ope.TType = TE3BaseLibraries.Enums.TargetType.WebPage;
+                                case TwitchRewardsSettings.TELType.Text:
+                                    ope.TType = TE3BaseLibraries.Enums.TargetType.Text;
                                     var url = line.TargetFile.Replace("%id%", "%loginid%");
                                     var a = "";
                                     while (true)
@@ -141,12 +140,12 @@ namespace SettingsPrisaVo2to3
                                         a += m.Value;
                                         url = rex.Replace(url, "");
                                     }
-                                    ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.WebUrl, url);
-                                    ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.WebArg, a);
+                                    ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.TextValue, url);
+                                    ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.TextStyle, a);
                                     break;
                                 case TwitchRewardsSettings.TELType.Exec:
-                                    ope.TType = TE3BaseLibraries.Enums.TargetType.RunFile;
-                                    ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.RunFilePath, line.TargetFile.Replace("%id%", "%loginid%"));
+                                    ope.TType = TE3BaseLibraries.Enums.TargetType.ExecFile;
+                                    ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.ExecFilePath, line.TargetFile.Replace("%id%", "%loginid%"));
                                     break;
                             }
 
@@ -157,17 +156,17 @@ namespace SettingsPrisaVo2to3
 
                     var lstCommands = GetCheckedTriggers(TriggerType.Command);
                     {
-                        var trgs2 = Triggers.GetTriggersByType(TE3BaseLibraries.Enums.Trigger.Type.TwitchComment);
+                        var trgs2 = Triggers.GetTriggersByType(TE3BaseLibraries.Enums.Trigger.Type.Command);
                         foreach (var rt in lstCommands)
                         {
-                            var stl = new TE3BaseLibraries.TE3SingleTriggerLine() { Trigger = new TE3BaseLibraries.TE3TwitchTrigger() { IsEnabled = true, TType = TE3BaseLibraries.Enums.Trigger.Type.TwitchComment } };
+                            var stl = new TE3BaseLibraries.TE3SingleTriggerLine() { Trigger = new TE3BaseLibraries.TE3TwitchTrigger() { IsEnabled = true, TType = TE3BaseLibraries.Enums.Trigger.Type.Command } };
                             var tk = new TE3BaseLibraries.TE3TwitchTriggerKeyword();
                             tk.Keywords[0] = rt.triggerName;
-                            tk.MatchingPatterns[0] = TE3BaseLibraries.Enums.Trigger.MatchingPatterns.Perfect;
+                            tk.MatchingPatterns[0] = TE3BaseLibraries.Enums.Trigger.MatchingPatterns.ExactMatch;
                             if (!string.IsNullOrEmpty(rt.triggerText))
                             {
                                 tk.Keywords.Add(rt.triggerText);
-                                tk.MatchingPatterns.Add(TE3BaseLibraries.Enums.Trigger.MatchingPatterns.Perfect);
+                                tk.MatchingPatterns.Add(TE3BaseLibraries.Enums.Trigger.MatchingPatterns.ExactMatch);
                             }
                             stl.Trigger.KeywordsIncludings[0] = tk;
                             foreach (TwitchRewardsSettings.TwitchCommandLine line in tesi.GetTwitchCommandLinesFromKey(rt))
@@ -182,29 +181,28 @@ namespace SettingsPrisaVo2to3
                                 ope.Prop.Volume = line.MediaVolume;
                                 ope.Prop.IsAutoEnd = line.AutoStop;
                                 ope.Prop.Delay = line.Delay;
-                                ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.W, line.MediaSize);
-                                ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.H, line.MediaSize);
-                                ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.X, line.pos.X);
-                                ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.Y, line.pos.Y);
-                                ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Bools.IsMonitorRelative, line.pos.PosType == TwitchRewardsSettings.TRPosType.Relative);
-                                ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Bools.IsProcessRelative, line.pos.PosType == TwitchRewardsSettings.TRPosType.Relative);
-                                ope.Prop.Poss[1].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.FullScreenTime, line.Duration);
+                                ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.WidthPercent, line.MediaSize);
+                                ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.HeightPercent, line.MediaSize);
+                                ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.PositionX, line.pos.X);
+                                ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.PositionY, line.pos.Y);
+                                ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Bools.IsRandomPosX, line.pos.PosType == TwitchRewardsSettings.TRPosType.Random);
+                                ope.Prop.Poss[0].SetSettings(TE3BaseLibraries.Enums.Pos.Bools.IsRandomPosY, line.pos.PosType == TwitchRewardsSettings.TRPosType.Random);
+                                ope.Prop.Poss[1].SetSettings(TE3BaseLibraries.Enums.Pos.Decimals.Duration, line.Duration);
 
                                 switch (line.type)
                                 {
-                                    case TwitchRewardsSettings.TELType.Default:
-                                    case TwitchRewardsSettings.TELType.Secretary:
-                                    case TwitchRewardsSettings.TELType.TextFile:
+                                    case TwitchRewardsSettings.TELType.Image:
+                                    case TwitchRewardsSettings.TELType.Sound:
+                                    case TwitchRewardsSettings.TELType.Movie:
                                         ope.TType = TE3BaseLibraries.Enums.TargetType.MediaFile;
                                         ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.MediaFilePath, line.TargetFile);
                                         break;
                                     case TwitchRewardsSettings.TELType.Chat:
-                                        ope.TType = TE3BaseLibraries.Enums.TargetType.MediaPingJson;
-                                        ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.PingJsonUrl, line.TargetFile);
-                                        ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.PingJsonFormat, "%name% %title% %comment%");
+                                        ope.TType = TE3BaseLibraries.Enums.TargetType.TwitchChat;
+                                        ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.ChatMessage, line.TargetFile.Replace("%id%", "%loginid%"));
                                         break;
-                                    case TwitchRewardsSettings.TELType.Web:
-                                        ope.TType = TE3BaseLibraries.Enums.TargetType.WebPage;
+                                    case TwitchRewardsSettings.TELType.Text:
+                                        ope.TType = TE3BaseLibraries.Enums.TargetType.Text;
                                         var url = line.TargetFile.Replace("%id%", "%loginid%");
                                         var a = "";
                                         while (true)
@@ -214,12 +212,12 @@ namespace SettingsPrisaVo2to3
                                             a += m.Value;
                                             url = rex.Replace(url, "");
                                         }
-                                        ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.WebUrl, url);
-                                        ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.WebArg, a);
+                                        ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.TextValue, url);
+                                        ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.TextStyle, a);
                                         break;
                                     case TwitchRewardsSettings.TELType.Exec:
-                                        ope.TType = TE3BaseLibraries.Enums.TargetType.RunFile;
-                                        ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.RunFilePath, line.TargetFile.Replace("%id%", "%loginid%"));
+                                        ope.TType = TE3BaseLibraries.Enums.TargetType.ExecFile;
+                                        ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.ExecFilePath, line.TargetFile.Replace("%id%", "%loginid%"));
                                         break;
                                 }
 

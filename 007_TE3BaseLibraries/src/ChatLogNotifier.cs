@@ -1,4 +1,3 @@
-using TE3BaseLibraries.Enums;
 
 namespace TE3BaseLibraries
 {

@@ -1,5 +1,3 @@
-using System.Linq;
-using System.Security.Cryptography;
 using System.Text;
 
 namespace TE3BaseLibraries

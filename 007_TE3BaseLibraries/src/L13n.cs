@@ -1,4 +1,3 @@
-using System.Text;
 using NGettext;
 
 namespace TE3BaseLibraries

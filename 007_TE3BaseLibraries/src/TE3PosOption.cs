@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Runtime.Serialization;
 using System.Text;
-using TE3BaseLibraries.Enums;
 using TE3BaseLibraries.Enums.Effect;
 using TE3BaseLibraries.Enums.Pos;
 

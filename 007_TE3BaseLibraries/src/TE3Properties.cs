@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TE3BaseLibraries.Enums;
-using System.Xml.Serialization;
 using System.Runtime.Serialization;
 using TE3BaseLibraries.Enums.Effect;
 using TE3BaseLibraries.Enums.Pos;

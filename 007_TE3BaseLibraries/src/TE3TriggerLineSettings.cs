@@ -5,12 +5,7 @@ using System.Text;
 using System.IO;			// for FileStream
 using System.Runtime.Serialization;	// for Serialize/Deserialize
 using System.Xml;			// for XmlWriter/XmlReader
-using System.Text.Json;
-using System.Text.Encodings.Web;
-using System.Text.Unicode;
 
-using ZennoFen;
-using TE3BaseLibraries.Enums.Trigger;
 
 namespace TE3BaseLibraries
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Runtime.Serialization;   // パブリックプロパティをシリアラズするために使用する
-using System.IO;							// for FileStream
 using System.Xml;							// for XmlWriter/XmlReader
 
 namespace TE3BaseLibraries

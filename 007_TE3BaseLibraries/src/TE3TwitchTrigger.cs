@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using BriroVia.DailyTimer;
-using TE3BaseLibraries.Enums;
 using TE3BaseLibraries.Enums.Trigger;
 using Type = TE3BaseLibraries.Enums.Trigger.Type;
 
