@@ -14,7 +14,7 @@ namespace BriroVia
 
     public class OINErrorArgs
     {
-        public OINError.ErrorCode Code { get; set; }
+        public CalbetiaErrorCode Code { get; set; }
 
         public string Message { get; set; }
 
@@ -28,7 +28,7 @@ namespace BriroVia
         /// <summary>
         /// StackTrace stays null with this constructor.
         /// </summary>
-        public OINErrorArgs(OINError.ErrorCode e, string m)
+        public OINErrorArgs(CalbetiaErrorCode e, string m)
         {
             Code = e;
             Message = m;
@@ -117,7 +117,7 @@ namespace BriroVia
             {
                 OnOINError?.Invoke(sender, new OINErrorArgs
                 {
-                    Code = OINError.ErrorCode.TE3WebSocketFatalError,
+                    Code = CalbetiaErrorCode.TE3WebSocketFatalError,
                     Message = e.Code.ToString() + ": " + e.Message,
                     StackTrace = e.StackTrace,
                 });
@@ -126,7 +126,7 @@ namespace BriroVia
             {
                 OnOINError?.Invoke(sender, new OINErrorArgs
                 {
-                    Code = OINError.ErrorCode.TE3WebSocketServerError,
+                    Code = CalbetiaErrorCode.TE3WebSocketServerError,
                     Message = e.Code.ToString() + ": " + e.Message,
                     StackTrace = e.StackTrace,
                 });
@@ -149,7 +149,7 @@ namespace BriroVia
         {
             OnOINError?.Invoke(sender, new OINErrorArgs
             {
-                Code = OINError.ErrorCode.OBSWSError,
+                Code = CalbetiaErrorCode.OBSWSError,
                 Message = e.Message,
                 StackTrace = e.StackTrace,
             });
@@ -159,7 +159,7 @@ namespace BriroVia
         {
             OnOINError?.Invoke(sender, new OINErrorArgs
             {
-                Code = OINError.ErrorCode.BouyomiError,
+                Code = CalbetiaErrorCode.BouyomiError,
                 Message = e.Message,
                 StackTrace = e.StackTrace,
             });
@@ -169,7 +169,7 @@ namespace BriroVia
         {
             OnOINError?.Invoke(sender, new OINErrorArgs
             {
-                Code = OINError.ErrorCode.ProcessOperatorError,
+                Code = CalbetiaErrorCode.ProcessOperatorError,
                 Message = e.Message,
                 StackTrace = e.StackTrace,
             });
@@ -179,7 +179,7 @@ namespace BriroVia
         {
             OnOINError?.Invoke(sender, new OINErrorArgs
             {
-                Code = OINError.ErrorCode.VTSError,
+                Code = CalbetiaErrorCode.VTSError,
                 Message = e.Message,
                 StackTrace = e.StackTrace,
             });
@@ -189,7 +189,7 @@ namespace BriroVia
         {
             OnOINError?.Invoke(sender, new OINErrorArgs
             {
-                Code = OINError.ErrorCode.SLOBSError,
+                Code = CalbetiaErrorCode.SLOBSError,
                 Message = e.Message,
                 StackTrace = e.StackTrace,
             });

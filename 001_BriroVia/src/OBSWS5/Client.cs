@@ -1,16 +1,13 @@
-using BriroVia.OBSWS5.Event;
 using BriroVia.OBSWS5.Response;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Unicode;
 using System.Threading.Tasks;
 using WebSocketSharp;
-using Response = BriroVia.OBSWS5.Response;
 
 namespace BriroVia.OBSWS5
 {

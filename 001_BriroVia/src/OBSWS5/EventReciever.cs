@@ -1,12 +1,8 @@
-using BriroVia.OBSWS5.Request;
 using BriroVia.OBSWS5.Response;
-using BriroVia.OBSWS5.Response.Body;
 using System;
-using System.Linq;
 using System.Threading.Tasks;
 using System.Text.Json;
 using System.Text.Encodings.Web;
-using System.Drawing.Imaging;
 using System.Text.Unicode;
 using Type = BriroVia.OBSWS5.Request.Type;
 

@@ -1,4 +1,3 @@
-using BriroVia.OBSWS5.Response.Body;
 using OBSBody = BriroVia.OBSWS5.Response.Body;
 using System.Text.Json.Serialization;
 

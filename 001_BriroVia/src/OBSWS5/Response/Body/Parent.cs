@@ -1,4 +1,3 @@
-using System;
 using System.Text.Json.Serialization;
 using OBSRes = BriroVia.OBSWS5.Response.Body.ResponseData;
 
@@ -381,5 +380,29 @@ namespace BriroVia.OBSWS5.Response.Body
     {
         [JsonPropertyName("responseData")]
         public OBSRes.SourceScreenShot ResponseData { get; set; }
+    }
+
+    public class MonitoringType : Parent
+    {
+        [JsonPropertyName("requestId")]
+        public string RequestId { get; set; }
+        [JsonPropertyName("requestStatus")]
+        public RequestStatus RequestStatus { get; set; }
+        [JsonPropertyName("requestType")]
+        public string RequestType { get; set; }
+        [JsonPropertyName("responseData")]
+        public OBSRes.InputMonitorType ResponseData { get; set; }
+    }
+
+    public class AudioTracks : Parent
+    {
+        [JsonPropertyName("requestId")]
+        public string RequestId { get; set; }
+        [JsonPropertyName("requestStatus")]
+        public RequestStatus RequestStatus { get; set; }
+        [JsonPropertyName("requestType")]
+        public string RequestType { get; set; }
+        [JsonPropertyName("responseData")]
+        public OBSRes.InputAudioTracks ResponseData { get; set; }
     }
 }

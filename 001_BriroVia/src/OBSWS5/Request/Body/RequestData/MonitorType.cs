@@ -2,11 +2,11 @@ namespace BriroVia.OBSWS5.Request.Body.RequestData
 {
 	/// <summary>
 	/// The members are implicit 0, 1 and 2 in this order, so reordering them changes each mode's
-	/// number.
+	/// number. InputNameAndMonitorType sends each as OBS's OBS_MONITORING_TYPE_* name.
 	/// </summary>
 	public enum MonitorType {
-		OBS_MONITORING_TYPE_NONE,
-		OBS_MONITORING_TYPE_MONITOR_ONLY,
-		OBS_MONITORING_TYPE_MONITOR_AND_OUTPUT,
+		NoMonitor,
+		MonitorOnly,
+		MonitorAndOutput,
 	}
 }
