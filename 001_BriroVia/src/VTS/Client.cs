@@ -2,7 +2,6 @@ using BriroVia.VTS.Request;
 using BriroVia.VTS.Response;
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.Encodings.Web;
 using System.Text.Json;
@@ -257,7 +256,7 @@ namespace BriroVia.VTS
                     break;
                 case Request.Type.ModelLoadRequest:
                     rawMessage = JsonSerializer.Serialize(
-                       new ModelLoad
+                       new Request.ModelLoad
                        {
                            RequestID = _mid,
                            MessageType = _type.ToString(),
@@ -286,7 +285,7 @@ namespace BriroVia.VTS
                     if (_option1 != null)
                     {
                         rawMessage = JsonSerializer.Serialize(
-                       new ModelLoad
+                       new Request.ModelLoad
                        {
                            RequestID = _mid,
                            MessageType = _type.ToString(),
@@ -312,7 +311,7 @@ namespace BriroVia.VTS
                        {
                            RequestID = _mid,
                            MessageType = _type.ToString(),
-                           Data = new EventSubscriptionData((Event.Type)_option1, true)
+                           Data = new EventSubscriptionData((Request.Event.Type)_option1, true)
                        }, jsSeOpt);
                     break;
                 default:
@@ -398,7 +397,7 @@ namespace BriroVia.VTS
         /// </summary>
         /// <param name="_type">Target Event Type</param>
         /// <param name="isSubscribe">[OPT] Default:TRUE Subscribe.</param>
-        private void SetEventSubscription(Event.Type _type, bool isSubscribe = true)
+        private void SetEventSubscription(Request.Event.Type _type, bool isSubscribe = true)
         {
             SendRequest(Request.Type.EventSubscriptionRequest, null, _type);
         }
@@ -425,7 +424,7 @@ namespace BriroVia.VTS
                             // sends further requests and the callback runs inside Ws_OnMessage.
                             Task.Run(async () =>
                             {
-                                SetEventSubscription(Event.Type.ModelLoadedEvent);
+                                SetEventSubscription(Request.Event.Type.ModelLoadedEvent);
                                 await GetAvailableModels().ConfigureAwait(continueOnCapturedContext: false);
                             });
                             return true;

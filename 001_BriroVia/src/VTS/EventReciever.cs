@@ -1,4 +1,3 @@
-using BriroVia.VTS.Request;
 using BriroVia.VTS.Response;
 using System;
 using System.Text.Encodings.Web;
