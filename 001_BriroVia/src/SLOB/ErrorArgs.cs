@@ -1,0 +1,9 @@
+namespace BriroVia.SLOB
+{
+    public class ErrorArgs
+    {
+        public ErrorCode Code { get; set; }
+        public string Message { get; set; }
+        public string StackTrace { get; set; }
+    }
+}
