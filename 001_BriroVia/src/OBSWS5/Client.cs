@@ -746,7 +746,7 @@ namespace BriroVia.OBSWS5
         /// Asks the server to write the image file itself. saveFileName is a path on the server's
         /// machine, and no response is awaited.
         /// </summary>
-        public async Task SaveOBSSourceScreenshot(string sourceName, decimal width, decimal height, string saveFileName, Func<string, bool> callback)
+        public async Task SaveOBSSourceScreenshot(string sourceName, decimal width, decimal height, string saveFileName, Func<string, bool> callback = null)
         {
             var t = Task.Run(() => {
                 try
