@@ -12,7 +12,7 @@ namespace Tests.Briro
     public class TE3WSTests
     {
         [Fact]
-        public void ServerMovesOffATakenPortSendsCommandListRaisesCommandsAndRelaysTheRest()
+        public void ServerMovesOffATakenPortSendsCommandListRaisesCommandsRelaysTheRestAndStops()
         {
             var hub = new CalbetiaSan();
             var taken = new TcpListener(IPAddress.Any, 0);
@@ -49,6 +49,9 @@ namespace Tests.Briro
                 a.Send("{\"Signal\":\"to overlays\"}");
                 Assert.True(toB.TryTake(out var relayed, 5000));
                 Assert.Equal("{\"Signal\":\"to overlays\"}", relayed);
+
+                hub.TE3WSS.StopServer();
+                Assert.False(hub.TE3WSS.Booted);
             }
             finally
             {
