@@ -26,7 +26,12 @@ namespace ZennoFen
     public class IntegratedTwitchAPI
     {
         #region プライベートフィールド
-        private readonly bool IsLocalTest;
+        /// <summary>
+        /// Local test mode: set it before constructing, and every Twitch address (Helix, token
+        /// validation, login page, IRC, PubSub, EventSub, web page, GQL) goes to the stand-in on
+        /// 127.0.0.1:8080 instead of Twitch.
+        /// </summary>
+        public static bool IsLocalTest { get; set; }
         private bool _MainTokenValid;
         private bool _SubTokenValid;
         #endregion
@@ -91,9 +96,8 @@ namespace ZennoFen
         //Twitch連携系
         #region コンストラクタ
         public IntegratedTwitchAPI(TwitchUserAndToken tuat) {
-            // IsLocalTest is readonly and is never assigned in this class, so it keeps its default
-            // of false. TwitchEventSubServerAddr is also readonly, and a constructor may assign
-            // it, which is why the local address can only be chosen here.
+            // TwitchEventSubServerAddr is readonly, and a constructor may assign it, which is why
+            // the local address is chosen here.
             if (IsLocalTest)
             {
                 TwitchEventSubServerAddr = "ws://127.0.0.1:8080/ws";
@@ -231,7 +235,7 @@ namespace ZennoFen
         #endregion
 
         #region PUBSUB方面
-        private readonly string TwitchPUBSUBServerAddr = "wss://pubsub-edge.twitch.tv";
+        private readonly string TwitchPUBSUBServerAddr = IsLocalTest ? "ws://127.0.0.1:8080/pubsub" : "wss://pubsub-edge.twitch.tv";
         /// <summary>
         /// Each call builds a new client. Any previous PubSubClient is overwritten, not
         /// disconnected.
@@ -354,7 +358,7 @@ namespace ZennoFen
         #endregion
 
         #region IRC接続方面
-        private readonly string TwitchIRCServerAddr = "wss://irc-ws.chat.twitch.tv:443";
+        private readonly string TwitchIRCServerAddr = IsLocalTest ? "ws://127.0.0.1:8080/irc" : "wss://irc-ws.chat.twitch.tv:443";
 
         public void SetUpIRCMain()
         {

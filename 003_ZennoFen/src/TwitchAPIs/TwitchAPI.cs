@@ -736,7 +736,7 @@ namespace ZennoFen.TwitchAPIs
 
         public async Task<string> GetOfficialCID()
         {
-            var msg = await URLGet("https://www.twitch.tv/").ConfigureAwait(false);
+            var msg = await URLGet(APIURLSettings.TwitchWebURL).ConfigureAwait(false);
             string sc = "clientId=\"";
             var stPos = msg.IndexOf(sc);
             string retCID = "";
@@ -758,7 +758,7 @@ namespace ZennoFen.TwitchAPIs
             HttpRequestMessage req = null;
             try
             {
-                req = new HttpRequestMessage(HttpMethod.Post, "https://gql.twitch.tv/gql");
+                req = new HttpRequestMessage(HttpMethod.Post, APIURLSettings.TwitchGQLURL);
                 req.Headers.TryAddWithoutValidation("Client-Id", officialClientId);
                 req.Method = HttpMethod.Post;
                 req.Content = new StringContent(query, Encoding.UTF8, "text/plain");
