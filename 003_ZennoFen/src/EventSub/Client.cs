@@ -23,7 +23,7 @@ namespace ZennoFen.EventSub
 		private int timeoutSec = -1;
 		private DateTime timeoutDeadline = DateTime.Now;
 		private readonly bool isLocalMode = false;
-		private readonly bool withoutRegister = false;
+		private bool withoutRegister = false;
 		private string serverAddr = null;
 		public string Token
 		{
@@ -186,10 +186,15 @@ namespace ZennoFen.EventSub
 		private void CreateWSSession(string server)
 		{
 			// serverAddr is filled only while it is still null. Rebuilds pass serverAddr back in,
-			// so the stored address never changes after the first call.
+			// so the stored address never changes after the first call. A rebuild opens a fresh
+			// session, which has no subscriptions yet, so it registers them even on a hand-over client.
 			if (serverAddr == null)
 			{
 				serverAddr = server;
+			}
+			else
+			{
+				withoutRegister = false;
 			}
 			ws = new WebSocket(server);
 		}
@@ -808,6 +813,8 @@ namespace ZennoFen.EventSub
 				// The rebuild waits 10 seconds after closing before it opens a fresh socket to
 				// serverAddr. WSConnect wires the handlers again.
 				await Task.Delay(10000).ConfigureAwait(false);
+				// Cleared for the new socket, so its timeouts and drops are handled again.
+				forceClosing = false;
 				CreateWSSession(serverAddr);
 				WSConnect();
 			}
