@@ -180,6 +180,8 @@ namespace ZennoFen.IRC
                 case "NOTICE":
                     if (e.Message.StartsWith("Login authentication failed") || e.Message.StartsWith("Improperly formatted auth"))
                     {
+                        // Twitch closes the connection next; with this token it is not opened again.
+                        forceClosing = true;
                         OnStatusUpdated?.Invoke(this, QuadaRiaServicesStatus.NotAuthenticated);
                     }
                     break;
