@@ -46,9 +46,7 @@ namespace TE3BaseLibraries
 
         public bool IsCoolTimeNowAnon()
         {
-            // The span is added to the current time, so this differs from the check in
-            // IsCoolTimeNow.
-            if (GlobalCoolTime > DateTime.Now + new TimeSpan(0,0,GlobalCoolTimeSpan))
+            if (GlobalCoolTime > DateTime.Now)
                 return true;
 
             return false;

@@ -41,9 +41,9 @@ namespace TE3BaseLibraries
                     {
                         //合計の重さから、重さの乱数を発生させる
                         int LoadSum = gachas.Sum(x => x.GachaWeight);
-                        // Draws 0..LoadSum inclusive; e.g. weights 30 and 70 give a seed of 0-100,
-                        // where 0-30 picks the first tag.
-                        int LoadSeed = MTRand.Next(0, LoadSum + 1);
+                        // Draws 1..LoadSum inclusive; e.g. weights 30 and 70 give a seed of 1-100,
+                        // where 1-30 picks the first tag.
+                        int LoadSeed = MTRand.Next(1, LoadSum + 1);
                         //上の重さのガチャ要素からを抽選
                         //最初は調整する
                         TE3Gacha ans = gachas[0];

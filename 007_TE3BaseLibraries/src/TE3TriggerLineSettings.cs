@@ -138,7 +138,7 @@ namespace TE3BaseLibraries
     /// option, while other types ignore it. An unknown type yields an empty list without adding a
     /// key.
     /// </summary>
-    public List<TE3SingleTriggerLine> SearchTriggers(TE3BaseLibraries.Enums.Trigger.Type tt, object _option)
+    public List<TE3SingleTriggerLine> SearchTriggers(TE3BaseLibraries.Enums.Trigger.Type tt, object _option = null)
     {
       List<TE3SingleTriggerLine> ans = new List<TE3SingleTriggerLine>();
       if (!twitchEventTriggers.ContainsKey(tt)) return ans;

@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 using System.Timers;
 using TE3BaseLibraries;
 using TE3BaseLibraries.Enums;
-using static TE3BaseLibraries.Enums.Ope;
+using TE3BaseLibraries.Enums.Ope;
 
 namespace TE3BaseLibraries.Butler
 {
@@ -1075,7 +1075,8 @@ namespace TE3BaseLibraries.Butler
                                                             ass,
                                                             asw,
                                                             ash,
-                                                            savleFileName
+                                                            savleFileName,
+                                                            null
                                                             ).ConfigureAwait(false);
                                                     }
                                                     catch (Exception e)
@@ -1130,21 +1131,21 @@ namespace TE3BaseLibraries.Butler
                                                 string asn = at.Translation(_op.GetOption(Ope.Strings.OBSCommandTarget));
                                                 if (asn != null && asn != "")
                                                 {
-                                                    await kitsune.OBSWS5C.SetInputMonitoringType(asn, BriroVia.OBSWS5.Request.Body.RequestData.MonitorType.NoMonitor).ConfigureAwait(false);
+                                                    await kitsune.OBSWS5C.SetInputMonitoringType(asn, BriroVia.OBSWS5.Request.Body.RequestData.MonitorType.OBS_MONITORING_TYPE_NONE).ConfigureAwait(false);
                                                 }
                                                 break;
                                             case Ope.OBSOperation.SetInputMonitorOnly:
                                                 string aso = at.Translation(_op.GetOption(Ope.Strings.OBSCommandTarget));
                                                 if (aso != null && aso != "")
                                                 {
-                                                    await kitsune.OBSWS5C.SetInputMonitoringType(aso, BriroVia.OBSWS5.Request.Body.RequestData.MonitorType.MonitorOnly).ConfigureAwait(false);
+                                                    await kitsune.OBSWS5C.SetInputMonitoringType(aso, BriroVia.OBSWS5.Request.Body.RequestData.MonitorType.OBS_MONITORING_TYPE_MONITOR_ONLY).ConfigureAwait(false);
                                                 }
                                                 break;
                                             case Ope.OBSOperation.SetInputMonitorAndOutput:
                                                 string asa = at.Translation(_op.GetOption(Ope.Strings.OBSCommandTarget));
                                                 if (asa != null && asa != "")
                                                 {
-                                                    await kitsune.OBSWS5C.SetInputMonitoringType(asa, BriroVia.OBSWS5.Request.Body.RequestData.MonitorType.MonitorAndOutput).ConfigureAwait(false);
+                                                    await kitsune.OBSWS5C.SetInputMonitoringType(asa, BriroVia.OBSWS5.Request.Body.RequestData.MonitorType.OBS_MONITORING_TYPE_MONITOR_AND_OUTPUT).ConfigureAwait(false);
                                                 }
                                                 break;
                                             case Ope.OBSOperation.SetInputTrack1Enabled:
@@ -1717,8 +1718,8 @@ namespace TE3BaseLibraries.Butler
 
 
                                         // The chat message and the card are independent.
-                                        // BothCardAndChat sends both.
-                                        if (rcv == ReferralCardViewingOption.BothCardAndChat || rcv == ReferralCardViewingOption.ChatOnly)
+                                        // Both sends both.
+                                        if (rcv == ReferralCardViewingOption.Both || rcv == ReferralCardViewingOption.ChatOnly)
                                         {
                                             if (_op.GetOption(Ope.Bools.ReferralCardUsingSubAccount))
                                             {
@@ -1731,7 +1732,7 @@ namespace TE3BaseLibraries.Butler
                                         }
 
 
-                                        if (rcv == ReferralCardViewingOption.BothCardAndChat || rcv == ReferralCardViewingOption.CardOnly)
+                                        if (rcv == ReferralCardViewingOption.Both || rcv == ReferralCardViewingOption.CardOnly)
                                         {
                                             TE3Operation o = new TE3Operation
                                             {

@@ -8,11 +8,8 @@ using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Timers;
-using TE3BaseLibraries.Butler.BTEvents;
 using TE3BaseLibraries.Enums;
 using TE3BaseLibraries.Enums.Root;
-using TE3BaseLibraries.YY;
-using Tanu3CustomTrigger;
 
 // CA1416 : Returned WIndows only error. Ignore.
 #pragma warning disable CA1416
@@ -130,7 +127,7 @@ namespace TE3BaseLibraries.Butler
 
             // The client ID setting is overwritten on every start, so a value saved earlier is
             // always replaced.
-            _ = root.Settings.SetSettings(Strings.PrisaVoClientID, "YOUR_TWITCH_CLIENT_ID");
+            root.Settings.SetSettings(Strings.PrisaVoClientID, "YOUR_TWITCH_CLIENT_ID");
 
             // Culture
             string ? culture = root.Settings.GetSettings(Strings.Language);
@@ -412,9 +409,9 @@ namespace TE3BaseLibraries.Butler
                         {
                             // Setup, session creation and connect are fired in this order and are
                             // not awaited.
-                            _ = (kitsune?.VTSC.SetInfos(plugin, "ws://localhost", port.Value.ToString()));
-                            _ = kitsune?.VTSC.CreateWSSession();
-                            _ = kitsune?.VTSC.WSConnect();
+                            kitsune?.VTSC.SetInfos(plugin, "ws://localhost", port.Value.ToString());
+                            kitsune?.VTSC.CreateWSSession();
+                            kitsune?.VTSC.WSConnect();
                         }
                     }
                     break;
@@ -426,7 +423,7 @@ namespace TE3BaseLibraries.Butler
                         string? pwd = TE3Settings.GetSettings(Strings.OBSWS5PWD);
                         if (port != null)
                         {
-                            _ = (kitsune?.OBSWS5C.SetUp("ws://localhost", port.Value.ToString(), pwd));
+                            kitsune?.OBSWS5C.SetUp("ws://localhost", port.Value.ToString(), pwd);
                         }
                     }
                     break;
@@ -449,7 +446,7 @@ namespace TE3BaseLibraries.Butler
                         var port = TE3Settings.GetSettings(Decimals.TE3WSPort);
                         if (port != null)
                         {
-                            _ = kitsune?.TE3WSS.SetUp(port.Value.ToString());
+                            kitsune?.TE3WSS.SetUp(port.Value.ToString());
                             // The command handler is attached only when a port exists, matching
                             // HaltService, which detaches it only when the server was running.
                             kitsune.TE3WSS.OnCommandRecieved += TE3WSS_OnCommandRecieved;

@@ -2,7 +2,6 @@ using BriroVia;
 using BriroVia.TE3WS;
 using ZennoFen;
 using ZennoFen.EventSub;
-using ZennoFen.EventSub.BlobClasses;
 using ZennoFen.PUBSUB;
 using ZennoFen.TwitchAuthServer;
 using System;
@@ -10,7 +9,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using TE3BaseLibraries.Enums;
-using TE3BaseLibraries.Extensions;
 
 namespace TE3BaseLibraries.Butler
 {
@@ -20,7 +18,7 @@ namespace TE3BaseLibraries.Butler
         /// Hooks every stream notification this class handles to its handler. Calling it twice on
         /// the same client would run each handler twice per event.
         /// </summary>
-        private void EventSubEventRegister(EventSub.Client es)
+        private void EventSubEventRegister(ZennoFen.EventSub.Client es)
         {
             es.OnNewFollower += EventSubClient_OnNewFollower;
             es.OnShoutOutReceived += Es_OnShoutOutReceived;

@@ -1,5 +1,4 @@
 using NGettext;
-using ZennoFen.HTTP;
 using ZennoFen.IRC;
 using ZennoFen.PUBSUB;
 using System;

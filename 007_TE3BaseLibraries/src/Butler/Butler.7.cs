@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using ZennoFen.EventSub;
 using TE3BaseLibraries.Enums;
-using TE3BaseLibraries.Misc;
-using TE3BaseLibraries.SYSTEM;
 
 namespace TE3BaseLibraries.Butler
 {

@@ -2,13 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using TE3BaseLibraries.Enums;
 using TE3BaseLibraries.Enums.Trigger;
-using TE3BaseLibraries.Exceptions;
-using TE3BaseLibraries.Module;
-using TE3BaseLibraries.Notifier;
-using TE3BaseLibraries.Queues;
-using TE3BaseLibraries.Repository;
-using TE3BaseLibraries.TE3Class;
-using TE3BaseLibraries.TE3TE2;
 
 namespace TE3BaseLibraries.Butler
 {

@@ -1,5 +1,3 @@
-using ZennoFen.BotCommands;
-using ZennoFen.MixPlus;
 using ZennoFen.TwitchAPIs.ChannelPointRewards;
 using ZennoFen.TwitchAPIs.CustomPowerUp;
 using System;
@@ -9,8 +7,6 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using NGettext;
-using TE3BaseLibraries.Log;
-using TanukiTalk;
 
 namespace TE3BaseLibraries.Butler
 {
