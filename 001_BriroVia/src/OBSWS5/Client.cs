@@ -1,16 +1,13 @@
-using BriroVia.OBSWS5.Event;
 using BriroVia.OBSWS5.Response;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Text.Unicode;
 using System.Threading.Tasks;
 using WebSocketSharp;
-using Response = BriroVia.OBSWS5.Response;
 
 namespace BriroVia.OBSWS5
 {
@@ -749,7 +746,7 @@ namespace BriroVia.OBSWS5
         /// Asks the server to write the image file itself. saveFileName is a path on the server's
         /// machine, and no response is awaited.
         /// </summary>
-        public async Task SaveOBSSourceScreenshot(string sourceName, decimal width, decimal height, string saveFileName, Func<string, bool> callback)
+        public async Task SaveOBSSourceScreenshot(string sourceName, decimal width, decimal height, string saveFileName, Func<string, bool> callback = null)
         {
             var t = Task.Run(() => {
                 try
