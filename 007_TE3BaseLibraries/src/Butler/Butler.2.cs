@@ -1131,21 +1131,21 @@ namespace TE3BaseLibraries.Butler
                                                 string asn = at.Translation(_op.GetOption(Ope.Strings.OBSCommandTarget));
                                                 if (asn != null && asn != "")
                                                 {
-                                                    await kitsune.OBSWS5C.SetInputMonitoringType(asn, BriroVia.OBSWS5.Request.Body.RequestData.MonitorType.OBS_MONITORING_TYPE_NONE).ConfigureAwait(false);
+                                                    await kitsune.OBSWS5C.SetInputMonitoringType(asn, BriroVia.OBSWS5.Request.Body.RequestData.MonitorType.NoMonitor).ConfigureAwait(false);
                                                 }
                                                 break;
                                             case Ope.OBSOperation.SetInputMonitorOnly:
                                                 string aso = at.Translation(_op.GetOption(Ope.Strings.OBSCommandTarget));
                                                 if (aso != null && aso != "")
                                                 {
-                                                    await kitsune.OBSWS5C.SetInputMonitoringType(aso, BriroVia.OBSWS5.Request.Body.RequestData.MonitorType.OBS_MONITORING_TYPE_MONITOR_ONLY).ConfigureAwait(false);
+                                                    await kitsune.OBSWS5C.SetInputMonitoringType(aso, BriroVia.OBSWS5.Request.Body.RequestData.MonitorType.MonitorOnly).ConfigureAwait(false);
                                                 }
                                                 break;
                                             case Ope.OBSOperation.SetInputMonitorAndOutput:
                                                 string asa = at.Translation(_op.GetOption(Ope.Strings.OBSCommandTarget));
                                                 if (asa != null && asa != "")
                                                 {
-                                                    await kitsune.OBSWS5C.SetInputMonitoringType(asa, BriroVia.OBSWS5.Request.Body.RequestData.MonitorType.OBS_MONITORING_TYPE_MONITOR_AND_OUTPUT).ConfigureAwait(false);
+                                                    await kitsune.OBSWS5C.SetInputMonitoringType(asa, BriroVia.OBSWS5.Request.Body.RequestData.MonitorType.MonitorAndOutput).ConfigureAwait(false);
                                                 }
                                                 break;
                                             case Ope.OBSOperation.SetInputTrack1Enabled:

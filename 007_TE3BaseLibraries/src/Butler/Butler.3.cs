@@ -114,6 +114,7 @@ namespace TE3BaseLibraries.Butler
         /// </summary>
         private void Initialize()
         {
+            ZennoFen.IntegratedTwitchAPI.IsLocalTest = root.Settings.GetSettings(Bools.TwitchLocalTest);
             tanuki = new(root.mainTwitchAccount, root.subTwitchAccount);
             tanuki.OnESReconnectRequired += Tanuki_OnESReconnectRequired;
             kitsune = new BriroVia.CalbetiaSan();
@@ -512,7 +513,7 @@ namespace TE3BaseLibraries.Butler
                     var authPort = TE3Settings.GetSettings(Decimals.AuthServerPort);
                     // authPort.Value throws when the setting is missing. The handler is added on
                     // every call, so booting this service twice delivers each token twice.
-                    _ = tanuki.StartAuthServer(Decimal.ToInt32(authPort.Value));
+                    tanuki.StartAuthServer(Decimal.ToInt32(authPort.Value));
                     tanuki.TAServer.OnTokenGot += TAServer_OnTokenGot;
                     break;
                 case Service.SpecTimer:

@@ -55,5 +55,11 @@ namespace TE3BaseLibraries.Enums.Root
 
         [EnumMember]
         HideFilePath,
+
+        /// <summary>
+        /// Twitch addresses point at the local stand-in (127.0.0.1:8080).
+        /// </summary>
+        [EnumMember]
+        TwitchLocalTest,
     }
 }
