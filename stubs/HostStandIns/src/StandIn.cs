@@ -4,6 +4,8 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
+using System.Text.Encodings.Web;
+using System.Text.Json;
 using System.Threading;
 
 namespace HostStandIns
@@ -17,6 +19,9 @@ namespace HostStandIns
         /// Every line received, in arrival order. Safe to read from any thread while the host runs.
         /// </summary>
         public ConcurrentQueue<string> Received { get; } = new ConcurrentQueue<string>();
+
+        /// <summary>Writes non-ASCII text and quotes as they are, as the real hosts do.</summary>
+        protected static readonly JsonSerializerOptions Wire = new JsonSerializerOptions { Encoder = JavaScriptEncoder.UnsafeRelaxedJsonEscaping };
 
         protected StandIn(string tag)
         {

@@ -86,7 +86,7 @@ namespace HostStandIns
             {
                 ["op"] = 5,
                 ["d"] = new JsonObject { ["eventType"] = eventType, ["eventIntent"] = intent, ["eventData"] = eventData },
-            }.ToJsonString();
+            }.ToJsonString(Wire);
             foreach (var session in sessions.Values.Where(x => x.Identified && (x.Subscriptions & intent) != 0))
             {
                 session.SendText(message);
@@ -120,7 +120,7 @@ namespace HostStandIns
                     hello["authentication"] = new JsonObject { ["challenge"] = challenge, ["salt"] = host.salt };
                 }
                 host.Log("connection opened; Hello sent" + (challenge != null ? " with authentication" : ""));
-                Send(new JsonObject { ["op"] = 0, ["d"] = hello }.ToJsonString());
+                Send(new JsonObject { ["op"] = 0, ["d"] = hello }.ToJsonString(Wire));
             }
 
             protected override void OnClose(CloseEventArgs e)
@@ -165,12 +165,12 @@ namespace HostStandIns
                         if (!Identified) { CloseWith(4007, "You attempted to send a non-Identify message while not identified."); return; }
                         if (d["eventSubscriptions"] != null) { Subscriptions = (int)d["eventSubscriptions"]; }
                         host.Log("Reidentify eventSubscriptions=" + Subscriptions);
-                        Send(new JsonObject { ["op"] = 2, ["d"] = new JsonObject { ["negotiatedRpcVersion"] = 1 } }.ToJsonString());
+                        Send(new JsonObject { ["op"] = 2, ["d"] = new JsonObject { ["negotiatedRpcVersion"] = 1 } }.ToJsonString(Wire));
                         break;
                     case 6:
                         if (!Identified)
                         {
-                            host.Log("request before Identify: " + d.ToJsonString());
+                            host.Log("request before Identify: " + d.ToJsonString(Wire));
                             CloseWith(4007, "You attempted to send a non-Identify message while not identified.");
                             return;
                         }
@@ -186,7 +186,7 @@ namespace HostStandIns
             private void Identify(JsonObject d)
             {
                 if (Identified) { CloseWith(4008, "You are already identified with the obs-websocket server."); return; }
-                if (d["rpcVersion"] == null) { host.Log("Identify without rpcVersion: " + d.ToJsonString()); CloseWith(4003, "Your payload's data is missing an `rpcVersion`."); return; }
+                if (d["rpcVersion"] == null) { host.Log("Identify without rpcVersion: " + d.ToJsonString(Wire)); CloseWith(4003, "Your payload's data is missing an `rpcVersion`."); return; }
                 if ((int)d["rpcVersion"] != 1) { host.Log("Identify rpcVersion " + d["rpcVersion"]); CloseWith(4010, "Your requested RPC version is not supported by this server."); return; }
                 if (!string.IsNullOrEmpty(host.Password))
                 {
@@ -198,7 +198,7 @@ namespace HostStandIns
                 Subscriptions = d["eventSubscriptions"] != null ? (int)d["eventSubscriptions"] : 0x7FF;
                 Identified = true;
                 host.Log("Identify accepted eventSubscriptions=" + Subscriptions);
-                Send(new JsonObject { ["op"] = 2, ["d"] = new JsonObject { ["negotiatedRpcVersion"] = 1 } }.ToJsonString());
+                Send(new JsonObject { ["op"] = 2, ["d"] = new JsonObject { ["negotiatedRpcVersion"] = 1 } }.ToJsonString(Wire));
             }
 
             private void Request(JsonObject d)
@@ -207,12 +207,12 @@ namespace HostStandIns
                 var requestId = d["requestId"]?.GetValueKind() == JsonValueKind.String ? (string)d["requestId"] : null;
                 if (requestType == null || requestId == null)
                 {
-                    host.Log("request without requestType/requestId: " + d.ToJsonString());
+                    host.Log("request without requestType/requestId: " + d.ToJsonString(Wire));
                     CloseWith(4003, "Your request is missing a `requestType` or `requestId`.");
                     return;
                 }
                 var data = d["requestData"] as JsonObject ?? new JsonObject();
-                host.Log(requestType + " " + data.ToJsonString());
+                host.Log(requestType + " " + data.ToJsonString(Wire));
                 var status = new JsonObject { ["result"] = true, ["code"] = 100 };
                 JsonObject responseData = null;
                 try
@@ -229,7 +229,7 @@ namespace HostStandIns
                 }
                 var body = new JsonObject { ["requestType"] = requestType, ["requestId"] = requestId, ["requestStatus"] = status };
                 if (responseData != null) { body["responseData"] = responseData; }
-                Send(new JsonObject { ["op"] = 7, ["d"] = body }.ToJsonString());
+                Send(new JsonObject { ["op"] = 7, ["d"] = body }.ToJsonString(Wire));
             }
         }
 

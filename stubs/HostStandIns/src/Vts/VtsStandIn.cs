@@ -191,13 +191,13 @@ namespace HostStandIns
                     lock (host.State)
                     {
                         answer = host.Handle(this, messageType, data, out var responseType);
-                        SendText(Message(requestId, responseType, answer).ToJsonString());
+                        SendText(Message(requestId, responseType, answer).ToJsonString(Wire));
                     }
                 }
                 catch (VtsError err)
                 {
                     host.Log("  -> APIError " + err.ErrorID + " " + err.Message);
-                    SendText(Message(requestId, "APIError", new JsonObject { ["errorID"] = err.ErrorID, ["message"] = err.Message }).ToJsonString());
+                    SendText(Message(requestId, "APIError", new JsonObject { ["errorID"] = err.ErrorID, ["message"] = err.Message }).ToJsonString(Wire));
                 }
             }
 
@@ -209,7 +209,7 @@ namespace HostStandIns
                 {
                     copy["pluginIcon"] = "(" + ((string)copy["pluginIcon"]).Length + " chars)";
                 }
-                return copy.ToJsonString();
+                return copy.ToJsonString(Wire);
             }
         }
 
@@ -388,7 +388,7 @@ namespace HostStandIns
                 ["modelLoaded"] = loaded,
                 ["modelName"] = model.ModelName,
                 ["modelID"] = model.ModelID,
-            }).ToJsonString();
+            }).ToJsonString(Wire);
             foreach (var session in sessions.Values.Where(x => x.Authenticated && x.Events.Contains("ModelLoadedEvent")))
             {
                 session.SendText(text);
