@@ -104,7 +104,8 @@ namespace HostStandIns
                 TcpClient client;
                 try { client = listener.AcceptTcpClient(); }
                 catch (Exception) { return; }
-                ThreadPool.QueueUserWorkItem(_ => Serve(client));
+                // One at a time, in the order they came, so talk tasks queue in the order sent.
+                Serve(client);
             }
         }
 
@@ -113,6 +114,7 @@ namespace HostStandIns
             using (client)
             using (var stream = client.GetStream())
             {
+                stream.ReadTimeout = 3000;
                 try
                 {
                     var r = new BinaryReader(stream);

@@ -98,17 +98,12 @@ namespace HostStandIns
                         try { n = stream.Read(buffer, 0, buffer.Length); }
                         catch (IOException) { n = 0; }
                         if (n > 0) { received.Write(buffer, 0, n); }
-                        try
-                        {
-                            command = JsonNode.Parse(received.ToArray()) as JsonObject;
-                            if (command == null) { throw new CommandError("BAD_JSON", "the command is not a JSON object"); }
-                            break;
-                        }
-                        catch (JsonException)
-                        {
-                            if (n == 0) { throw new CommandError("BAD_JSON", "the command is not valid JSON"); }
-                        }
+                        var complete = Complete(received.ToArray());
+                        if (complete == null || (complete == false && n == 0)) { throw new CommandError("BAD_JSON", "the command is not valid JSON"); }
+                        if (complete == true) { break; }
                     }
+                    command = JsonNode.Parse(received.ToArray()) as JsonObject;
+                    if (command == null) { throw new CommandError("BAD_JSON", "the command is not a JSON object"); }
                     Log(Encoding.UTF8.GetString(received.ToArray()));
                     lock (State)
                     {
@@ -129,6 +124,24 @@ namespace HostStandIns
                     stream.Flush();
                 }
                 catch (IOException) { }
+            }
+        }
+
+        /// <summary>True when the bytes hold one whole JSON value, false when more must come, null when invalid.</summary>
+        private static bool? Complete(byte[] data)
+        {
+            var reader = new Utf8JsonReader(data, false, default);
+            try
+            {
+                while (reader.Read())
+                {
+                    if (reader.CurrentDepth == 0 && reader.TokenType != JsonTokenType.StartObject && reader.TokenType != JsonTokenType.StartArray) { return true; }
+                }
+                return false;
+            }
+            catch (JsonException)
+            {
+                return null;
             }
         }
 
