@@ -34,6 +34,8 @@ namespace HostStandIns
     {
         public string SceneItemId { get; set; }
         public string SourceId { get; set; }
+        /// <summary>In a state file, the source's name may stand instead of its id.</summary>
+        public string Source { get; set; }
         public bool Visible { get; set; } = true;
     }
 
@@ -65,7 +67,11 @@ namespace HostStandIns
             foreach (var scene in state.Scenes)
             {
                 scene.Id = scene.Id ?? "scene_" + Guid.NewGuid();
-                foreach (var item in scene.Items) { item.SceneItemId = item.SceneItemId ?? Guid.NewGuid().ToString(); }
+                foreach (var item in scene.Items)
+                {
+                    item.SceneItemId = item.SceneItemId ?? Guid.NewGuid().ToString();
+                    item.SourceId = item.SourceId ?? state.Sources.FirstOrDefault(x => x.Name == item.Source)?.Id;
+                }
             }
             state.ActiveSceneId = state.ActiveSceneId ?? state.Scenes.FirstOrDefault()?.Id;
             return state;

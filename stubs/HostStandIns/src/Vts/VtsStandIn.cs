@@ -37,7 +37,7 @@ namespace HostStandIns
     public class VtsState
     {
         public List<VtsModel> Models { get; set; } = new List<VtsModel>();
-        /// <summary>ID of the loaded model, or null when none is loaded.</summary>
+        /// <summary>ID of the loaded model; "" for none (a state file that leaves it out loads the first).</summary>
         public string LoadedModelID { get; set; }
         /// <summary>False makes every token request answer as if the user pressed "Deny".</summary>
         public bool AllowPlugins { get; set; } = true;
@@ -55,7 +55,9 @@ namespace HostStandIns
 
         public static VtsState Load(string path)
         {
-            return JsonSerializer.Deserialize<VtsState>(File.ReadAllText(path), JsonOptions);
+            var state = JsonSerializer.Deserialize<VtsState>(File.ReadAllText(path), JsonOptions);
+            state.LoadedModelID = state.LoadedModelID ?? state.Models.FirstOrDefault()?.ModelID;
+            return state;
         }
 
         /// <summary>Two models with three hotkeys each; the first one loaded.</summary>
