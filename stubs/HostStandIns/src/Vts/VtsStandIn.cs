@@ -265,8 +265,13 @@ namespace HostStandIns
                         var icon = Str(data, "pluginIcon");
                         if (!string.IsNullOrEmpty(icon))
                         {
-                            try { Convert.FromBase64String(icon); }
-                            catch (FormatException) { throw new VtsError(54, "Plugin icon is invalid: must be a base64 encoded PNG or JPG."); }
+                            var size = System.Drawing.Size.Empty;
+                            try
+                            {
+                                using (var image = System.Drawing.Image.FromStream(new MemoryStream(Convert.FromBase64String(icon)))) { size = image.Size; }
+                            }
+                            catch (Exception) { }
+                            if (size.Width != 128 || size.Height != 128) { throw new VtsError(54, "Plugin icon is invalid: must be a base64 encoded 128x128 PNG or JPG."); }
                         }
                         if (!State.AllowPlugins) { throw new VtsError(50, "User has denied API access for your plugin."); }
                         var bytes = new byte[32];
