@@ -156,6 +156,20 @@ namespace HostStandIns
                     CloseWith(4003, "Your request data is missing or invalid.");
                     return;
                 }
+                try
+                {
+                    Dispatch(op, d, e.Data);
+                }
+                catch (InvalidOperationException ex)
+                {
+                    // A field of the wrong JSON kind where a number or string must stand.
+                    host.Log("invalid data: " + ex.Message);
+                    CloseWith(4003, "Your payload's data is invalid: " + ex.Message);
+                }
+            }
+
+            private void Dispatch(int op, JsonObject d, string raw)
+            {
                 switch (op)
                 {
                     case 1:
@@ -177,7 +191,7 @@ namespace HostStandIns
                         Request(d);
                         break;
                     default:
-                        host.Log("unknown op " + op + ": " + e.Data);
+                        host.Log("unknown op " + op + ": " + raw);
                         CloseWith(4004, "Unknown OpCode: " + op);
                         break;
                 }
