@@ -55,6 +55,7 @@ namespace Tests.Butler
             b.TE3ManuallyInvoke(new CommandNotifier { CommandName = "Flip" });
             Thread.Sleep(500);
             Assert.False(target.Trigger.IsEnabled);
+            Assert.False(b.Triggers.SearchTriggersByName("Flip")[0].IgnoreCoolTime);
         }
 
         [Fact]
@@ -65,14 +66,20 @@ namespace Tests.Butler
             root.Settings.SetSettings(TE3BaseLibraries.Enums.Root.Strings.SaveActivitiesSuffix, "]");
             root.Settings.SetSettings(TE3BaseLibraries.Enums.Root.Strings.SaveActivitiesExclusionList, "Bot\r\n");
             var (b, _) = Started(root);
-            var cheers = typeof(TE3BaseLibraries.Butler.Butler).GetField("cheerInfo", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(b);
-            var addCheer = cheers.GetType().GetMethod("AddCheer");
-            addCheer.Invoke(cheers, new object[] { "ann", 100 });
-            addCheer.Invoke(cheers, new object[] { "ann", 50 });
-            addCheer.Invoke(cheers, new object[] { "bot", 50 });
+            void Add(string info, string method, string login, int n)
+            {
+                var o = typeof(TE3BaseLibraries.Butler.Butler).GetField(info, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(b);
+                o.GetType().GetMethod(method).Invoke(o, new object[] { login, n });
+            }
+            Add("cheerInfo", "AddCheer", "ann", 100);
+            Add("cheerInfo", "AddCheer", "ann", 50);
+            Add("cheerInfo", "AddCheer", "bot", 50);
+            Add("raidInfo", "AddRaid", "bot", 10);
 
-            string text = b.GetActivityTextFromTemplate("Cheers:\n<%CHEER_USER%>\n!RAID_USER?Raids:\n<%RAID_USER%>\nEnd");
-            Assert.Equal("Cheers:\n[ann]: 150 cheer(s) " + Environment.NewLine + "End", text);
+            const string template = "Cheers:\n<%CHEER_USER%>\n!RAID_USER?Raids:\n<%RAID_USER%>\nEnd";
+            Assert.Equal("Cheers:\n[ann]: 150 cheer(s) " + Environment.NewLine + "End", b.GetActivityTextFromTemplate(template));
+            root.Settings.SetSettings(TE3BaseLibraries.Enums.Root.Strings.SaveActivitiesExclusionList, "");
+            Assert.Contains("Raids:\n[bot] raided with total 10", b.GetActivityTextFromTemplate(template));
         }
     }
 }

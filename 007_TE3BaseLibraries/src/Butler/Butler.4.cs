@@ -223,17 +223,15 @@ namespace TE3BaseLibraries.Butler
                 QueueLine ql = new QueueLine()
                 {
                     UserData = Data,
-                    Trigger = trigger,
+                    // A shallow copy takes the anonymous and no-cooldown flags, so the stored
+                    // trigger keeps its own for chat and other events.
+                    Trigger = new TE3SingleTriggerLine { TriggerLabel = trigger.TriggerLabel, Trigger = trigger.Trigger, TOps = trigger.TOps, Priority = trigger.Priority, ForceAnonMode = true, IgnoreCoolTime = true },
                     Args = new ArgTranslator()
                     {
                         TTarget = TE3CommandConnect,
                         ReplacingList = RepList
                     }
                 };
-                // Set on the trigger object itself, so the anonymous and no-cooldown flags stay on
-                // that trigger after this call and apply to any later use of it.
-                ql.Trigger.ForceAnonMode = true;
-                ql.Trigger.IgnoreCoolTime = true;
                 this.AddQueue(ql);
             }
         }

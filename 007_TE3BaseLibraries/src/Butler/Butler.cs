@@ -41,6 +41,7 @@ namespace TE3BaseLibraries.Butler
         public void MakeExclusionList()
         {
             var EList = root.Settings.GetSettings(TE3BaseLibraries.Enums.Root.Strings.SaveActivitiesExclusionList);
+            exclusionList.Clear();
             if (!string.IsNullOrEmpty(EList))
             {
                 var nodes = EList.Replace("\r\n", "\n").Replace("\r", "\n").Split('\n');
@@ -160,7 +161,7 @@ namespace TE3BaseLibraries.Butler
         }
         public string GetActivityTextRaid()
         {
-            return raidInfo.ToString();
+            return raidInfo.ToString(exclusionList);
         }
         public string GetActivityTextSubSC()
         {

@@ -142,13 +142,10 @@ namespace TE3BaseLibraries.Butler
                 Tier = tier;
                 SelfSubsc = false;
             }
-            /// <summary>
-            /// The tier argument is not stored, so the gift line prints whatever Tier was set by a
-            /// self or received sub, possibly empty.
-            /// </summary>
             public void AddGift(string loginId, string tier, decimal count)
             {
                 LoginID = loginId;
+                Tier = tier;
                 SubGiftCount += count;
             }
             public override string ToString()
