@@ -234,7 +234,9 @@ namespace TE3BaseLibraries
 
     public void LoadChatUserData()
     {
-
+      // The folder is made first, so a new viewer's record is saved beside the settings on a
+      // fresh install too.
+      Directory.CreateDirectory(rootSettingsDir + ChatUserDataDir);
       te3ChatUserDataList.LoadDir(rootSettingsDir + ChatUserDataDir);
     }
     private void Te3ChatUserDataList_ErrorReporter(object sender, TE3TwitchChatUserDataList.ErrorObject eo)
