@@ -511,8 +511,8 @@ namespace TE3BaseLibraries.Butler
                     break;
                 case Service.AuthServer:
                     var authPort = TE3Settings.GetSettings(Decimals.AuthServerPort);
-                    // authPort.Value throws when the setting is missing. The handler is added on
-                    // every call, so booting this service twice delivers each token twice.
+                    // authPort.Value throws when the setting is missing. Each boot makes a new
+                    // server, so the handler is added once per server.
                     tanuki.StartAuthServer(Decimal.ToInt32(authPort.Value));
                     tanuki.TAServer.OnTokenGot += TAServer_OnTokenGot;
                     break;
