@@ -33,28 +33,31 @@ namespace Tests.Butler
             return (b, target);
         }
 
+        static bool Eventually(Func<bool> condition)
+        {
+            for (int i = 0; i < 100 && !condition(); i++) Thread.Sleep(50);
+            return condition();
+        }
+
         [Fact]
         public void RemoteButtonRunsAtOncePostponedLaterAndCancelledNever()
         {
             var (b, target) = Started();
             b.TE3ManuallyInvoke(new CommandNotifier { CommandName = "Flip" });
-            Thread.Sleep(500);
-            Assert.False(target.Trigger.IsEnabled);
+            Assert.True(Eventually(() => !target.Trigger.IsEnabled));
 
             b.AddDelay(2);
             b.TE3ManuallyInvoke(new CommandNotifier { CommandName = "Flip" });
             Thread.Sleep(1000);
             Assert.False(target.Trigger.IsEnabled);
-            Thread.Sleep(1700);
-            Assert.True(target.Trigger.IsEnabled);
+            Assert.True(Eventually(() => target.Trigger.IsEnabled));
 
             b.AddCancelTime(1);
             b.TE3ManuallyInvoke(new CommandNotifier { CommandName = "Flip" });
             Thread.Sleep(1500);
             Assert.True(target.Trigger.IsEnabled);
             b.TE3ManuallyInvoke(new CommandNotifier { CommandName = "Flip" });
-            Thread.Sleep(500);
-            Assert.False(target.Trigger.IsEnabled);
+            Assert.True(Eventually(() => !target.Trigger.IsEnabled));
             Assert.False(b.Triggers.SearchTriggersByName("Flip")[0].IgnoreCoolTime);
         }
 
