@@ -357,6 +357,7 @@ namespace TE3BaseLibraries.Butler
             }
             result = result.Distinct().ToList();
             this.RegisteredButtonList = result;
+            kitsune.TE3WSS.TECommands = result;
         }
 
         #region Postpone&Cancel
