@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using TE3BaseLibraries;
 using TE3BaseLibraries.Butler;
-using TE3BaseLibraries.Enums;
 
 namespace PrireZo
 {

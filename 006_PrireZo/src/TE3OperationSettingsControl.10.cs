@@ -1,9 +1,7 @@
 using System;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
-using System.Diagnostics;//プロセス関係
 
 
 /*=============================== 音声記事探しツール向け エッサ操作コントロール ==================================*/

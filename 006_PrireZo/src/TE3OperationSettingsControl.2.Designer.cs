@@ -37,11 +37,11 @@ namespace PrireZo {
             this.tableLayoutPanel6 = new System.Windows.Forms.TableLayoutPanel();
             this.LabelURLArgs = new System.Windows.Forms.Label();
             this.ComboBoxURLMethod = new System.Windows.Forms.ComboBox();
-            this.LabelURLWithinLanvezaMethod = new System.Windows.Forms.Label();
-            this.LabelURLWithinLanveza = new System.Windows.Forms.Label();
+            this.LabelURLWithinTanuMethod = new System.Windows.Forms.Label();
+            this.LabelURLWithinTanu = new System.Windows.Forms.Label();
             this.TextBoxURL = new System.Windows.Forms.TextBox();
             this.LabelURL = new System.Windows.Forms.Label();
-            this.CheckBoxUrlWithinLanveza = new System.Windows.Forms.CheckBox();
+            this.CheckBoxUrlWithinTanu = new System.Windows.Forms.CheckBox();
             this.TableLayoutPanelURLArgs = new System.Windows.Forms.TableLayoutPanel();
             this.ButtonURLArgsGenerate = new System.Windows.Forms.Button();
             this.TextBoxURLArgs = new System.Windows.Forms.TextBox();
@@ -611,7 +611,6 @@ namespace PrireZo {
             this.AxWMP.Enabled = true;
             this.AxWMP.Location = new System.Drawing.Point(0, 0);
             this.AxWMP.Name = "AxWMP";
-            this.AxWMP.OcxState = ((System.Windows.Forms.AxHost.State)(resources.GetObject("AxWMP.OcxState")));
             this.AxWMP.Size = new System.Drawing.Size(734, 247);
             this.AxWMP.TabIndex = 2;
 
@@ -774,11 +773,11 @@ namespace PrireZo {
             this.tableLayoutPanel6.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanel6.Controls.Add(this.LabelURLArgs, 0, 3);
             this.tableLayoutPanel6.Controls.Add(this.ComboBoxURLMethod, 1, 2);
-            this.tableLayoutPanel6.Controls.Add(this.LabelURLWithinLanvezaMethod, 0, 2);
-            this.tableLayoutPanel6.Controls.Add(this.LabelURLWithinLanveza, 0, 1);
+            this.tableLayoutPanel6.Controls.Add(this.LabelURLWithinTanuMethod, 0, 2);
+            this.tableLayoutPanel6.Controls.Add(this.LabelURLWithinTanu, 0, 1);
             this.tableLayoutPanel6.Controls.Add(this.TextBoxURL, 1, 0);
             this.tableLayoutPanel6.Controls.Add(this.LabelURL, 0, 0);
-            this.tableLayoutPanel6.Controls.Add(this.CheckBoxUrlWithinLanveza, 1, 1);
+            this.tableLayoutPanel6.Controls.Add(this.CheckBoxUrlWithinTanu, 1, 1);
             this.tableLayoutPanel6.Controls.Add(this.TableLayoutPanelURLArgs, 1, 3);
             this.tableLayoutPanel6.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel6.Location = new System.Drawing.Point(3, 3);
@@ -819,28 +818,28 @@ namespace PrireZo {
             this.ComboBoxURLMethod.SelectedIndexChanged += new System.EventHandler(this.ComboBoxURLMethod_SelectedIndexChanged);
 
             //
-            // LabelURLWithinLanvezaMethod
+            // LabelURLWithinTanuMethod
             //
-            this.LabelURLWithinLanvezaMethod.AutoSize = true;
-            this.LabelURLWithinLanvezaMethod.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.LabelURLWithinLanvezaMethod.Location = new System.Drawing.Point(3, 66);
-            this.LabelURLWithinLanvezaMethod.Name = "LabelURLWithinLanvezaMethod";
-            this.LabelURLWithinLanvezaMethod.Size = new System.Drawing.Size(214, 33);
-            this.LabelURLWithinLanvezaMethod.TabIndex = 10;
-            this.LabelURLWithinLanvezaMethod.Text = "method";
-            this.LabelURLWithinLanvezaMethod.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.LabelURLWithinTanuMethod.AutoSize = true;
+            this.LabelURLWithinTanuMethod.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.LabelURLWithinTanuMethod.Location = new System.Drawing.Point(3, 66);
+            this.LabelURLWithinTanuMethod.Name = "LabelURLWithinTanuMethod";
+            this.LabelURLWithinTanuMethod.Size = new System.Drawing.Size(214, 33);
+            this.LabelURLWithinTanuMethod.TabIndex = 10;
+            this.LabelURLWithinTanuMethod.Text = "method";
+            this.LabelURLWithinTanuMethod.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
             //
-            // LabelURLWithinLanveza
+            // LabelURLWithinTanu
             //
-            this.LabelURLWithinLanveza.AutoSize = true;
-            this.LabelURLWithinLanveza.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.LabelURLWithinLanveza.Location = new System.Drawing.Point(3, 33);
-            this.LabelURLWithinLanveza.Name = "LabelURLWithinLanveza";
-            this.LabelURLWithinLanveza.Size = new System.Drawing.Size(214, 33);
-            this.LabelURLWithinLanveza.TabIndex = 8;
-            this.LabelURLWithinLanveza.Text = "execute within PrisaVo3";
-            this.LabelURLWithinLanveza.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.LabelURLWithinTanu.AutoSize = true;
+            this.LabelURLWithinTanu.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.LabelURLWithinTanu.Location = new System.Drawing.Point(3, 33);
+            this.LabelURLWithinTanu.Name = "LabelURLWithinTanu";
+            this.LabelURLWithinTanu.Size = new System.Drawing.Size(214, 33);
+            this.LabelURLWithinTanu.TabIndex = 8;
+            this.LabelURLWithinTanu.Text = "execute within PrisaVo3";
+            this.LabelURLWithinTanu.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
             //
             // TextBoxURL
@@ -864,17 +863,17 @@ namespace PrireZo {
             this.LabelURL.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
 
             //
-            // CheckBoxUrlWithinLanveza
+            // CheckBoxUrlWithinTanu
             //
-            this.CheckBoxUrlWithinLanveza.Anchor = System.Windows.Forms.AnchorStyles.Left;
-            this.CheckBoxUrlWithinLanveza.AutoSize = true;
-            this.CheckBoxUrlWithinLanveza.Location = new System.Drawing.Point(223, 41);
-            this.CheckBoxUrlWithinLanveza.Name = "CheckBoxUrlWithinLanveza";
-            this.CheckBoxUrlWithinLanveza.Size = new System.Drawing.Size(63, 16);
-            this.CheckBoxUrlWithinLanveza.TabIndex = 9;
-            this.CheckBoxUrlWithinLanveza.Text = "enabled";
-            this.CheckBoxUrlWithinLanveza.UseVisualStyleBackColor = true;
-            this.CheckBoxUrlWithinLanveza.CheckedChanged += new System.EventHandler(this.CheckBoxUrlWithinLanveza_CheckedChanged);
+            this.CheckBoxUrlWithinTanu.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.CheckBoxUrlWithinTanu.AutoSize = true;
+            this.CheckBoxUrlWithinTanu.Location = new System.Drawing.Point(223, 41);
+            this.CheckBoxUrlWithinTanu.Name = "CheckBoxUrlWithinTanu";
+            this.CheckBoxUrlWithinTanu.Size = new System.Drawing.Size(63, 16);
+            this.CheckBoxUrlWithinTanu.TabIndex = 9;
+            this.CheckBoxUrlWithinTanu.Text = "enabled";
+            this.CheckBoxUrlWithinTanu.UseVisualStyleBackColor = true;
+            this.CheckBoxUrlWithinTanu.CheckedChanged += new System.EventHandler(this.CheckBoxUrlWithinTanu_CheckedChanged);
 
             //
             // TableLayoutPanelURLArgs

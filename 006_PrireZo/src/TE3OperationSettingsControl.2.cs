@@ -1,18 +1,6 @@
-using System;
-using System.ComponentModel;
-using System.Drawing;
-using System.IO;
-using System.Linq;
-using System.Media;
-using System.Text.Json;
-using System.Threading;
 using System.Windows.Forms;
-using System.Text.Unicode;
 
 using TE3BaseLibraries;
-using PNGTuberPlusTanu;
-using BriroVia;
-using ZennoFen;
 
 namespace PrireZo
 {

@@ -1,18 +1,5 @@
-using System;
 using System.Windows.Forms;
-using PrireZo.Components;
-using static TE3.TE3Components;
-using static TE3.TE3Settings;
-using static PrireZo.TE3OperationTools;
-using static TE3.TE3Constants.TwitchSettings;
-using static TE3.TE3Constants.OBSSettings;
-using TE3.APIClients;
 using System.Drawing;
-using TE3.MediaPlayers;
-using TE3.TE3Constants;
-using TE3;
-using ZennoFen;
-using System.ComponentModel;
 
 namespace PrireZo
 {

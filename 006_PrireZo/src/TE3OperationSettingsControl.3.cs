@@ -1,26 +1,19 @@
 using FNF.Utility;
-using BriroVia;
 using BriroVia.OBSWS5.Keys;
-using BriroVia.OBSWS5.Response.Body;
 using BriroVia.ProcessOperator.PomKey;
-using BriroVia.SLOB;
-using ZennoFen.TwitchAPIs.ChannelPointRewards;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Text.Json;
 using System.Windows.Forms;
 using TE3BaseLibraries;
 using TE3BaseLibraries.Butler;
-using TE3BaseLibraries.Enums;
 
 namespace PrireZo
 {
     public partial class TE3OperationSettingsControl : UserControl
     {
         #region ヘルパーメソッド
-        private delegate void SaveButtonColorHandler(Color saveButtonColor, Color saveButton2ForeColor);
         /// <summary>
         /// Refills every drop-down from scratch and restores the saved choice for each one. Lists
         /// with no saved option fall back to their first entry. Lists fed from live connections are

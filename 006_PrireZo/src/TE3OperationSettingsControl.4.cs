@@ -1,17 +1,11 @@
 using System;
 using System.Linq;
-using System.Windows.Forms;
 using System.Drawing;
 
-using BriroVia;
-using BriroVia.OBSWS5;
-using ZennoFen;
 
 using TE3BaseLibraries;
-using TE3BaseLibraries.Outlet;
 using TE3BaseLibraries.Enums;
 using TE3BaseLibraries.Enums.Ope;
-using TE3BaseLibraries.Outlet.CylindricBulb;
 
 namespace PrireZo
 {

@@ -3,18 +3,12 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
-using System.Diagnostics;
-using System.Data.Odbc;
-using System.Media;
 using System.Drawing;
 using System;
 
 using TE3BaseLibraries;
 using TE3BaseLibraries.Enums;
 using TE3BaseLibraries.Enums.Ope;
-using BriroVia;
-using BriroVia.OBSWS5.Requests;
-using BriroVia.OBSWS5.Responses;
 using BriroVia.OBSWS5.Keys;
 using OptionalKeys = BriroVia.ProcessOperator.OptionalKeys;
 

@@ -1,14 +1,10 @@
 using BBL = TE3BaseLibraries;
 
-using static TE3BaseLibraries.Enums;
 
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.IO;
-using System.Net.WebSockets;
-using System.Text.Encodings.Web;
 using System.Text.Json;
 using System.Windows.Forms;
 using System.Linq;

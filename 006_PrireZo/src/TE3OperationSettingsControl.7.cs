@@ -1,17 +1,11 @@
-using ZennoFen;
-using ZennoFen.TwitchAPIs;
 using ZennoFen.TwitchAPIs.ChannelPointRewards;
-using ZennoFen.TwitchAPIs.SearchCategory;
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using TE3BaseLibraries;
-using TE3BaseLibraries.Butler;
-using TE3BaseLibraries.Enums;
 using TE3BaseLibraries.Enums.Root;
 
 

@@ -1,16 +1,4 @@
-using System;
-using System.Drawing;
-using System.ComponentModel;
-using System.IO;
-using System.ServiceModel.Syndication;
-using System.Text.Json;
 using System.Windows.Forms;
-using AxWMPLib;
-using BriroVia;
-using ZennoFen;
-using TE3BaseLibraries;
-using WMPLib;
-using PNGTuberPlusTanu;
 
 namespace PrireZo
 {

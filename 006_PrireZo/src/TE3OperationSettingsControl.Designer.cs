@@ -1,53 +1,13 @@
 using TE3BaseLibraries;
-using TE3BaseLibraries.TBase;
-using TE3BaseLibraries.Actors;
-using TE3BaseLibraries.Sources;
-using TE3BaseLibraries.Enums;
-using TE3BaseLibraries.Enums.Sources;
 using TE3BaseLibraries.Enums.Ope;
-using TE3BaseLibraries.Enums.Rule;
-using TE3BaseLibraries.Enums.Macro;
-using TE3BaseLibraries.Logging;
-using TE3BaseLibraries.Connection;
 using System;
-using System.Windows;
 using System.Windows.Forms;
-using System.Drawing;
-using System.Linq;
-using System.Text.Json;
-using TanuOneSyaberi;
-using ZennoFen;
-using BriroVia;
 
 #pragma warning disable CA1416
 namespace PrireZo
 {
 	partial class TE3OperationSettingsControl:UserControl
 	{
-	    private System.Windows.Forms.TextBox TextBoxTwitchCommandTarget;
-	    private System.Windows.Forms.Label LabelTwitchCommandTarget;
-	    private System.Windows.Forms.Label LabelTwitchCommandOptionalNumber;
-	    private System.Windows.Forms.NumericUpDown NumericUpDownTwitchCommandOptionalNumber;
-	    private System.Windows.Forms.Label LabelTwitchCommandOption;
-	    private System.Windows.Forms.TextBox TextBoxTwitchCommandOptionalText;
-	    private System.Windows.Forms.ComboBox ComboBoxTwitchCommandType;
-	    private System.Windows.Forms.ComboBox ComboBoxColorForAnnounce;
-	    private System.Windows.Forms.TextBox TextBoxTwitchRawURL;
-	    private System.Windows.Forms.TextBox TextBoxTwitchVideoTargetID;
-	    private System.Windows.Forms.ComboBox ComboBoxTwitchVideoType;
-	    private System.Windows.Forms.TextBox TextBoxExecFilePath;
-	    private System.Windows.Forms.NumericUpDown NumericUpDownTwitchVideoOptionalNumber;
-	    private System.Windows.Forms.NumericUpDown NumericUpDownTwitchVideoDuration;
-	    private System.Windows.Forms.CheckBox CheckBoxTwitchVideoTryRawClipURL;
-	    private System.Windows.Forms.ComboBox ComboBoxTwitchCommandManagableCPList;
-	    private System.Windows.Forms.TableLayoutPanel TableLayoutPanelTwitchCommandCPRStatus;
-	    private System.Windows.Forms.Label LabelTwitchCommandCMDTargetOption;
-	    private System.Windows.Forms.Button ButtonTwtichCommandAssingButton;
-	    private System.Windows.Forms.ComboBox ComboBoxURLMethod;
-	    private System.Windows.Forms.CheckBox CheckBoxUrlWithinTanu;
-	    private System.Windows.Forms.TableLayoutPanel TableLayoutPanelURLArgs;
-	    private System.Windows.Forms.Button ButtonURLArgsGenerate;
-	    private System.Windows.Forms.Button ButtonTwitchCommandChoiceMaker;
 
 	    //UI Change
 	    void CheckBoxUrlWithinTanu_CheckedChanged(object sender, EventArgs e)

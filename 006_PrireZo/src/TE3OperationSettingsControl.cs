@@ -1,33 +1,14 @@
-using BriroVia;
-using PNGTuberPlusTanu;
-using ZennoFen;
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using TE3BaseLibraries;
 using TE3BaseLibraries.Butler;
-using TE3BaseLibraries.Twitch;
-using TE3BaseLibraries.Twitch.Chat;
-using TE3BaseLibraries.Twitch.HelixAPI;
-using WMPLib;
 
 namespace PrireZo {
   [System.ComponentModel.Designer(@"System.Windows.Forms.Design.ParentControlDesigner, System.Design", typeof(System.ComponentModel.Design.IDesigner))]
   public partial class TE3OperationSettingsControl : UserControl {
-    /// <summary>
-    /// The handler returns a Task so subscribers can do asynchronous work. When several handlers
-    /// are attached, invoking the event yields only the last handler's Task, so awaiting it does
-    /// not wait for the others.
-    /// </summary>
-    public delegate System.Threading.Tasks.Task SaveButtonPressHandler(string obj);
     public event SaveButtonPressHandler SaveButtonPressed;
 
-    /// <summary>
-    /// Shared by both status bar events below. The string is the message to show, and the
-    /// Task-return rule above applies here too.
-    /// </summary>
-    public delegate System.Threading.Tasks.Task StatusBarHandler(string obj);
     public event StatusBarHandler StatusBarUpdater;
     /// <summary>
     /// Uses the same signature as the normal status update, so the same handler method can serve
