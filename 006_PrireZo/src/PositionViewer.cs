@@ -151,10 +151,10 @@ namespace PrireZo
             };
             poss0.SetSettings(Pos.Decimals.Duration, 500);
             poss0.SetSettings(Pos.Decimals.Opacity, 100);
-            poss0.SetSettings(Pos.Decimals.PercentWidth, 100);
-            poss0.SetSettings(Pos.Decimals.PercentHeight, 100);
-            poss0.SetSettings(Pos.Bools.RandomPosX, true);
-            poss0.SetSettings(Pos.Bools.RandomPosY, true);
+            poss0.SetSettings(Pos.Decimals.WidthPercent, 100);
+            poss0.SetSettings(Pos.Decimals.HeightPercent, 100);
+            poss0.SetSettings(Pos.Bools.IsRandomPosX, true);
+            poss0.SetSettings(Pos.Bools.IsRandomPosY, true);
             TE3PosOption poss1 = new TE3PosOption
             {
             };
@@ -178,10 +178,10 @@ namespace PrireZo
             };
             poss3.SetSettings(Pos.Decimals.Duration, 500);
             poss3.SetSettings(Pos.Decimals.Opacity, 100);
-            poss3.SetSettings(Pos.Decimals.PercentWidth, 100);
-            poss3.SetSettings(Pos.Decimals.PercentHeight, 100);
-            poss3.SetSettings(Pos.Decimals.StandardX, 0);
-            poss3.SetSettings(Pos.Decimals.StandardY, 0);
+            poss3.SetSettings(Pos.Decimals.WidthPercent, 100);
+            poss3.SetSettings(Pos.Decimals.HeightPercent, 100);
+            poss3.SetSettings(Pos.Decimals.PositionX, 0);
+            poss3.SetSettings(Pos.Decimals.PositionY, 0);
             TE3PosOption poss4 = new TE3PosOption
             {
             };
@@ -208,8 +208,8 @@ namespace PrireZo
             // The full-screen preset uses a fixed 1920x1080 pixel size instead of percentages.
             poss6.SetSettings(Pos.Decimals.FixedWidth, 1920);
             poss6.SetSettings(Pos.Decimals.FixedHeight, 1080);
-            poss6.SetSettings(Pos.Decimals.StandardX, 0);
-            poss6.SetSettings(Pos.Decimals.StandardY, 0);
+            poss6.SetSettings(Pos.Decimals.PositionX, 0);
+            poss6.SetSettings(Pos.Decimals.PositionY, 0);
             poss6.SetSettings(Pos.Bools.UseFixedSize, true);
             TE3PosOption poss7 = new TE3PosOption
             {
@@ -237,10 +237,10 @@ namespace PrireZo
             };
             poss9.SetSettings(Pos.Decimals.Duration, 500);
             poss9.SetSettings(Pos.Decimals.Opacity, 100);
-            poss9.SetSettings(Pos.Decimals.PercentWidth, 100);
-            poss9.SetSettings(Pos.Decimals.PercentHeight, 100);
-            poss9.SetSettings(Pos.Decimals.StandardX, 0);
-            poss9.SetSettings(Pos.Decimals.StandardY, 0);
+            poss9.SetSettings(Pos.Decimals.WidthPercent, 100);
+            poss9.SetSettings(Pos.Decimals.HeightPercent, 100);
+            poss9.SetSettings(Pos.Decimals.PositionX, 0);
+            poss9.SetSettings(Pos.Decimals.PositionY, 0);
             TE3PosOption poss10 = new TE3PosOption
             {
             };
@@ -511,16 +511,16 @@ namespace PrireZo
             // Each NumericUpDown throws if given a value outside its range: positions ±3000, sizes
             // ±10000, duration 0 to 36,000,000 ms (10 hours), opacity 0 to 100. Stored or imported
             // values must lie in these ranges. Unset values fall back to 0, 100 or 5000 as shown.
-            NumericUpDownPosX.Value = po.GetSettings(Pos.Decimals.StandardX) ?? 0;
-            NumericUpDownPosY.Value = po.GetSettings(Pos.Decimals.StandardY) ?? 0;
-            CheckBoxRandomPosX.Checked = po.GetSettings(Pos.Bools.RandomPosX);
-            CheckBoxRandomPosY.Checked = po.GetSettings(Pos.Bools.RandomPosY);
+            NumericUpDownPosX.Value = po.GetSettings(Pos.Decimals.PositionX) ?? 0;
+            NumericUpDownPosY.Value = po.GetSettings(Pos.Decimals.PositionY) ?? 0;
+            CheckBoxRandomPosX.Checked = po.GetSettings(Pos.Bools.IsRandomPosX);
+            CheckBoxRandomPosY.Checked = po.GetSettings(Pos.Bools.IsRandomPosY);
 
             CheckBoxIgnorePositionSettings.Checked = po.GetSettings(Pos.Bools.IgnorePositionSettings);
-            CheckBoxUseRelativePositions.Checked = po.GetSettings(Pos.Bools.BasePositionIsPrevious);
+            CheckBoxUseRelativePositions.Checked = po.GetSettings(Pos.Bools.UseRelativePositions);
 
-            NumericUpDownWidthPercent.Value = po.GetSettings(Pos.Decimals.PercentWidth) ?? 100;
-            NumericUpDownHeightPercent.Value = po.GetSettings(Pos.Decimals.PercentHeight) ?? 100;
+            NumericUpDownWidthPercent.Value = po.GetSettings(Pos.Decimals.WidthPercent) ?? 100;
+            NumericUpDownHeightPercent.Value = po.GetSettings(Pos.Decimals.HeightPercent) ?? 100;
             NumericUpDownFixedWidth.Value = po.GetSettings(Pos.Decimals.FixedWidth) ?? 100;
             NumericUpDownFixedHeight.Value = po.GetSettings(Pos.Decimals.FixedHeight) ?? 100;
 
@@ -541,7 +541,7 @@ namespace PrireZo
             NumericUpDownDuration.Value = po.GetSettings(Pos.Decimals.Duration) ?? 5000;
             NumericUpDownOpacity.Value = po.GetSettings(Pos.Decimals.Opacity) ?? 100;
 
-            CheckBoxToWarp.Checked = po.GetSettings(Pos.Bools.WarpLoop);
+            CheckBoxToWarp.Checked = po.GetSettings(Pos.Bools.ToWarp);
             CheckBoxIgnoreOpacitySettings.Checked = po.GetSettings(Pos.Bools.IgnoreOpacitySettings);
             CheckBoxAutoAdjustDurationForTwitchVideos.Checked = po.GetSettings(Pos.Bools.AutoAdjustDurationForVideos);
 
@@ -572,19 +572,19 @@ namespace PrireZo
             Point loc = new Point(0, 0);
             // A random axis has no fixed coordinate, so the marker is parked on the preview centre
             // for that axis.
-            if (pos.GetSettings(Pos.Bools.RandomPosX))
+            if (pos.GetSettings(Pos.Bools.IsRandomPosX))
             {
                 loc.X = PosCenter.X;
             }
             else
             {
-                var stX = pos.GetSettings(Pos.Decimals.StandardX);
+                var stX = pos.GetSettings(Pos.Decimals.PositionX);
                 switch (pos.PosBase)
                 {
                     case Pos.Base.TopLeft:
                     case Pos.Base.MiddleLeft:
                     case Pos.Base.BottomLeft:
-                        if (pos.GetSettings(Pos.Bools.BasePositionIsPrevious))
+                        if (pos.GetSettings(Pos.Bools.UseRelativePositions))
                         {
                             // With a relative position the offset is added to the previous marker
                             // for every base, so the base only matters for absolute values. An
@@ -600,7 +600,7 @@ namespace PrireZo
                     case Pos.Base.TopCenter:
                     case Pos.Base.MiddleCenter:
                     case Pos.Base.BottomCenter:
-                        if (pos.GetSettings(Pos.Bools.BasePositionIsPrevious))
+                        if (pos.GetSettings(Pos.Bools.UseRelativePositions))
                         {
                             loc.X = (int)(prevLoc.X + (stX * posRate / scRate) ?? PosCenter.X);
                         }
@@ -614,7 +614,7 @@ namespace PrireZo
                     case Pos.Base.TopRight:
                     case Pos.Base.MiddleRight:
                     case Pos.Base.BottomRight:
-                        if (pos.GetSettings(Pos.Bools.BasePositionIsPrevious))
+                        if (pos.GetSettings(Pos.Bools.UseRelativePositions))
                         {
                             loc.X = (int)(prevLoc.X + (stX * posRate / scRate) ?? PosCenter.X);
                         }
@@ -627,7 +627,7 @@ namespace PrireZo
                         break;
                 }
             }
-            if (pos.GetSettings(Pos.Bools.RandomPosY))
+            if (pos.GetSettings(Pos.Bools.IsRandomPosY))
             {
                 loc.Y = PosCenter.Y;
             }
@@ -635,13 +635,13 @@ namespace PrireZo
             {
                 // This local holds StandardY despite its name. The Y rules mirror the X rules with
                 // Top, Middle and Bottom in place of Left, Center and Right.
-                var stX = pos.GetSettings(Pos.Decimals.StandardY);
+                var stX = pos.GetSettings(Pos.Decimals.PositionY);
                 switch (pos.PosBase)
                 {
                     case Pos.Base.TopLeft:
                     case Pos.Base.TopCenter:
                     case Pos.Base.TopRight:
-                        if (pos.GetSettings(Pos.Bools.BasePositionIsPrevious))
+                        if (pos.GetSettings(Pos.Bools.UseRelativePositions))
                         {
                             loc.Y = (int)(prevLoc.Y + (stX * posRate / scRate) ?? PosCenter.Y);
                         }
@@ -653,7 +653,7 @@ namespace PrireZo
                     case Pos.Base.MiddleLeft:
                     case Pos.Base.MiddleCenter:
                     case Pos.Base.MiddleRight:
-                        if (pos.GetSettings(Pos.Bools.BasePositionIsPrevious))
+                        if (pos.GetSettings(Pos.Bools.UseRelativePositions))
                         {
                             loc.Y = (int)(prevLoc.Y + (stX * posRate / scRate) ?? PosCenter.Y);
                         }
@@ -665,7 +665,7 @@ namespace PrireZo
                     case Pos.Base.BottomLeft:
                     case Pos.Base.BottomCenter:
                     case Pos.Base.BottomRight:
-                        if (pos.GetSettings(Pos.Bools.BasePositionIsPrevious))
+                        if (pos.GetSettings(Pos.Bools.UseRelativePositions))
                         {
                             loc.Y = (int)(prevLoc.Y + (stX * posRate / scRate) ?? PosCenter.Y);
                         }
@@ -693,7 +693,7 @@ namespace PrireZo
             {
                 Width = 7,
                 Height = 7,
-                Image = (pos.GetSettings(Pos.Bools.RandomPosX) || pos.GetSettings(Pos.Bools.RandomPosY)) ? RedCircle : BlackCircle,
+                Image = (pos.GetSettings(Pos.Bools.IsRandomPosX) || pos.GetSettings(Pos.Bools.IsRandomPosY)) ? RedCircle : BlackCircle,
                 Parent = PanelPositionViewer,
                 BackColor = Color.Transparent,
                 Cursor = Cursors.Hand,
@@ -829,16 +829,16 @@ namespace PrireZo
             if (num >= 0 && num < Properties.Poss.Count)
             {
                 TE3PosOption po = Properties.Poss[num];
-                po.SetSettings(Pos.Decimals.StandardX, NumericUpDownPosX.Value);
-                po.SetSettings(Pos.Decimals.StandardY, NumericUpDownPosY.Value);
-                po.SetSettings(Pos.Bools.RandomPosX, CheckBoxRandomPosX.Checked);
-                po.SetSettings(Pos.Bools.RandomPosY, CheckBoxRandomPosY.Checked);
+                po.SetSettings(Pos.Decimals.PositionX, NumericUpDownPosX.Value);
+                po.SetSettings(Pos.Decimals.PositionY, NumericUpDownPosY.Value);
+                po.SetSettings(Pos.Bools.IsRandomPosX, CheckBoxRandomPosX.Checked);
+                po.SetSettings(Pos.Bools.IsRandomPosY, CheckBoxRandomPosY.Checked);
 
                 po.SetSettings(Pos.Bools.IgnorePositionSettings, CheckBoxIgnorePositionSettings.Checked);
-                po.SetSettings(Pos.Bools.BasePositionIsPrevious, CheckBoxUseRelativePositions.Checked);
+                po.SetSettings(Pos.Bools.UseRelativePositions, CheckBoxUseRelativePositions.Checked);
 
-                po.SetSettings(Pos.Decimals.PercentWidth, NumericUpDownWidthPercent.Value);
-                po.SetSettings(Pos.Decimals.PercentHeight, NumericUpDownHeightPercent.Value);
+                po.SetSettings(Pos.Decimals.WidthPercent, NumericUpDownWidthPercent.Value);
+                po.SetSettings(Pos.Decimals.HeightPercent, NumericUpDownHeightPercent.Value);
                 po.SetSettings(Pos.Decimals.FixedWidth, NumericUpDownFixedWidth.Value);
                 po.SetSettings(Pos.Decimals.FixedHeight, NumericUpDownFixedHeight.Value);
 
@@ -856,7 +856,7 @@ namespace PrireZo
 
                 po.SetSettings(Pos.Decimals.Duration, NumericUpDownDuration.Value);
                 po.SetSettings(Pos.Decimals.Opacity, NumericUpDownOpacity.Value);
-                po.SetSettings(Pos.Bools.WarpLoop, CheckBoxToWarp.Checked);
+                po.SetSettings(Pos.Bools.ToWarp, CheckBoxToWarp.Checked);
                 po.SetSettings(Pos.Bools.IgnoreOpacitySettings, CheckBoxIgnoreOpacitySettings.Checked);
                 po.SetSettings(Pos.Bools.AutoAdjustDurationForVideos, CheckBoxAutoAdjustDurationForTwitchVideos.Checked);
 
@@ -917,10 +917,10 @@ namespace PrireZo
             // Converts the preview centre back to target units with the inverse of the 3/10 scale:
             // 285 * 10 / 3 = 950 and 159 * 10 / 3 = 530. Integer division truncates, so 950 maps
             // back to 285 exactly.
-            t3po.SetSettings(Pos.Decimals.StandardX, PosCenter.X*10/3);
-            t3po.SetSettings(Pos.Decimals.StandardY, PosCenter.Y*10/3);
-            t3po.SetSettings(Pos.Decimals.PercentWidth, NumericUpDownWidthPercent.Value);
-            t3po.SetSettings(Pos.Decimals.PercentHeight, NumericUpDownHeightPercent.Value);
+            t3po.SetSettings(Pos.Decimals.PositionX, PosCenter.X*10/3);
+            t3po.SetSettings(Pos.Decimals.PositionY, PosCenter.Y*10/3);
+            t3po.SetSettings(Pos.Decimals.WidthPercent, NumericUpDownWidthPercent.Value);
+            t3po.SetSettings(Pos.Decimals.HeightPercent, NumericUpDownHeightPercent.Value);
             t3po.SetSettings(Pos.Decimals.FixedWidth, NumericUpDownFixedWidth.Value);
             t3po.SetSettings(Pos.Decimals.FixedHeight, NumericUpDownFixedHeight.Value);
 
@@ -938,7 +938,7 @@ namespace PrireZo
 
             t3po.SetSettings(Pos.Decimals.Duration, NumericUpDownDuration.Value);
             t3po.SetSettings(Pos.Decimals.Opacity, NumericUpDownOpacity.Value);
-            t3po.SetSettings(Pos.Bools.WarpLoop, CheckBoxToWarp.Checked);
+            t3po.SetSettings(Pos.Bools.ToWarp, CheckBoxToWarp.Checked);
             t3po.SetSettings(Pos.Bools.IgnoreOpacitySettings, CheckBoxIgnoreOpacitySettings.Checked);
             t3po.SetSettings(Pos.Bools.AutoAdjustDurationForVideos, CheckBoxAutoAdjustDurationForTwitchVideos.Checked);
 
@@ -1043,10 +1043,10 @@ namespace PrireZo
 
             TE3PosOption t3po = new TE3PosOption();
 
-            t3po.SetSettings(Pos.Decimals.StandardX, x);
-            t3po.SetSettings(Pos.Decimals.StandardY, y);
-            t3po.SetSettings(Pos.Decimals.PercentWidth, NumericUpDownWidthPercent.Value);
-            t3po.SetSettings(Pos.Decimals.PercentHeight, NumericUpDownHeightPercent.Value);
+            t3po.SetSettings(Pos.Decimals.PositionX, x);
+            t3po.SetSettings(Pos.Decimals.PositionY, y);
+            t3po.SetSettings(Pos.Decimals.WidthPercent, NumericUpDownWidthPercent.Value);
+            t3po.SetSettings(Pos.Decimals.HeightPercent, NumericUpDownHeightPercent.Value);
             t3po.SetSettings(Pos.Decimals.FixedWidth, NumericUpDownFixedWidth.Value);
             t3po.SetSettings(Pos.Decimals.FixedHeight, NumericUpDownFixedHeight.Value);
 
@@ -1064,7 +1064,7 @@ namespace PrireZo
 
             t3po.SetSettings(Pos.Decimals.Duration, NumericUpDownDuration.Value);
             t3po.SetSettings(Pos.Decimals.Opacity, NumericUpDownOpacity.Value);
-            t3po.SetSettings(Pos.Bools.WarpLoop, CheckBoxToWarp.Checked);
+            t3po.SetSettings(Pos.Bools.ToWarp, CheckBoxToWarp.Checked);
             t3po.SetSettings(Pos.Bools.IgnoreOpacitySettings, CheckBoxIgnoreOpacitySettings.Checked);
             t3po.SetSettings(Pos.Bools.AutoAdjustDurationForVideos, CheckBoxAutoAdjustDurationForTwitchVideos.Checked);
 

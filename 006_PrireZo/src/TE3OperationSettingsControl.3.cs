@@ -21,7 +21,7 @@ namespace PrireZo
         /// </summary>
         private void GenerateComboBox()
         {
-            var target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.URLMethodType);
+            var target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.URLMethod);
             bool isExist = false;
             ComboBoxURLMethod.Items.Clear();
             // Unlike the other lists, the URL method runs its change handler only when the saved
@@ -38,7 +38,7 @@ namespace PrireZo
             // Called directly, so the panels that depend on the command type are set even when the
             // selection did not change and no event fired.
             ComboBoxTwitchCommandType_SelectedIndexChanged(null, null);
-            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.TwitchCommandManagableCPSelectedId);
+            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.TwitchCommandTargetID);
             ComboBoxTwitchCommandManagableCPList.Items.Clear();
             isExist = false;
             // Locked because the butler can replace the reward list from another thread while it
@@ -50,11 +50,11 @@ namespace PrireZo
                 { ComboBoxTwitchCommandManagableCPList.Items.Add(item); if (target == item.Id) { ComboBoxTwitchCommandManagableCPList.SelectedItem = item; isExist = true; } }
             }
             if (!isExist && ComboBoxTwitchCommandManagableCPList.Items.Count > 0) { ComboBoxTwitchCommandManagableCPList.SelectedIndex = 0; }
-            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.TwitchCommandColorForAnnounce);
+            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.TwitchAnnounceColor);
             ComboBoxColorForAnnounce.Items.Clear();
             foreach (var item in Enum.GetNames(typeof(ZennoFen.TwitchAPIs.Announce.Color))) { ComboBoxColorForAnnounce.Items.Add(item); if (target == item) { ComboBoxColorForAnnounce.SelectedItem = item; } }
             if (string.IsNullOrEmpty(target) && ComboBoxColorForAnnounce.Items.Count > 0) { ComboBoxColorForAnnounce.SelectedIndex = 0; }
-            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.TwitchVideoOperationType);
+            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.TwitchVideoType);
             ComboBoxTwitchVideoType.Items.Clear();
             foreach (var item in Enum.GetNames(typeof(Ope.TwitchVideoOperation))) { ComboBoxTwitchVideoType.Items.Add(item); if (target == item) { ComboBoxTwitchVideoType.SelectedItem = item; } }
             if (string.IsNullOrEmpty(target) && ComboBoxTwitchVideoType.Items.Count > 0) { ComboBoxTwitchVideoType.SelectedIndex = 0; }
@@ -93,7 +93,7 @@ namespace PrireZo
             ComboBoxVTSHotKeyList.Items.Clear();
             foreach (var item in VTSHotkeyList) { ComboBoxVTSHotKeyList.Items.Add(item); }
             if (ComboBoxVTSHotKeyList.Items.Count > 0) { ComboBoxVTSHotKeyList.SelectedIndex = 0; }
-            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.AnimazeHotKey);
+            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.AnimazeKey);
             ComboBoxAnimazeHotKey.Items.Clear();
             // Hotkey choices are A to Z and then 0 to 9, 36 entries in all. Enumerable.Range('A',
             // 26) yields the character codes 65 to 90.
@@ -114,11 +114,11 @@ namespace PrireZo
             ComboBoxBouyomiVoiceType.Items.Clear();
             foreach (var item in Enum.GetNames(typeof(VoiceType))) { ComboBoxBouyomiVoiceType.Items.Add(item); }
             if (ComboBoxBouyomiVoiceType.Items.Count > 0) { ComboBoxBouyomiVoiceType.SelectedIndex = 0; }
-            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.TE3CommandType);
+            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.PrisaVo3CommandType);
             ComboBoxTE3CommandType.Items.Clear();
             foreach (var item in Enum.GetNames(typeof(Ope.PrisaVo3CommandType))) { ComboBoxTE3CommandType.Items.Add(item); if (target == item) { ComboBoxTE3CommandType.SelectedItem = item; } }
             if (string.IsNullOrEmpty(target) && ComboBoxTE3CommandType.Items.Count > 0) { ComboBoxTE3CommandType.SelectedIndex = 0; }
-            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.TE3CPManipulationType);
+            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.PrisaVo3CPManipulation);
             ComboBoxTE3CPManupilation.Items.Clear();
             foreach (var item in Enum.GetNames(typeof(Ope.TE3CPManipulation))) { ComboBoxTE3CPManupilation.Items.Add(item); if (target == item) { ComboBoxTE3CPManupilation.SelectedItem = item; } }
             if (string.IsNullOrEmpty(target) && ComboBoxTE3CPManupilation.Items.Count > 0) { ComboBoxTE3CPManupilation.SelectedIndex = 0; }
@@ -132,7 +132,7 @@ namespace PrireZo
             }
             foreach (var item in cplabels) { ComboBoxTE3CPList.Items.Add(item); }
             if (ComboBoxTE3CPList.Items.Count > 0) { ComboBoxTE3CPList.SelectedIndex = 0; }
-            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.TE3CPTriggerManipulationType);
+            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.PrisaVo3TriggerManipulation);
             ComboBoxTE3TriggerManType.Items.Clear();
             foreach (var item in Enum.GetNames(typeof(Ope.TE3TriggerManipulation))) { ComboBoxTE3TriggerManType.Items.Add(item); if (target == item) { ComboBoxTE3TriggerManType.SelectedItem = item; } }
             if (string.IsNullOrEmpty(target) && ComboBoxTE3TriggerManType.Items.Count > 0) { ComboBoxTE3TriggerManType.SelectedIndex = 0; }
@@ -173,23 +173,23 @@ namespace PrireZo
             ComboBoxReferralCardTextPosition.Items.Clear();
             foreach (var item in Enum.GetNames(typeof(Ope.ReferralCardTextPosition))) { ComboBoxReferralCardTextPosition.Items.Add(item); if (target == item) { ComboBoxReferralCardTextPosition.SelectedItem = item; } }
             if (string.IsNullOrEmpty(target) && ComboBoxReferralCardTextPosition.Items.Count > 0) { ComboBoxReferralCardTextPosition.SelectedIndex = 0; }
-            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.StreamInfoChatSettingsEmoteMode);
+            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.StreamInfoChatEmoteMode);
             ComboBoxStreamInfoChatSettingsEmoteMode.Items.Clear();
             foreach (var item in Enum.GetNames(typeof(Ope.TE3ChatSettings))) { ComboBoxStreamInfoChatSettingsEmoteMode.Items.Add(item); if (target == item) { ComboBoxStreamInfoChatSettingsEmoteMode.SelectedItem = item; } }
             if (string.IsNullOrEmpty(target) && ComboBoxStreamInfoChatSettingsEmoteMode.Items.Count > 0) { ComboBoxStreamInfoChatSettingsEmoteMode.SelectedIndex = 0; }
-            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.StreamInfoChatSettingsFollowerMode);
+            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.StreamInfoChatFollowerMode);
             ComboBoxStreamInfoChatSettingsFollowerMode.Items.Clear();
             foreach (var item in Enum.GetNames(typeof(Ope.TE3ChatSettings))) { ComboBoxStreamInfoChatSettingsFollowerMode.Items.Add(item); if (target == item) { ComboBoxStreamInfoChatSettingsFollowerMode.SelectedItem = item; } }
             if (string.IsNullOrEmpty(target) && ComboBoxStreamInfoChatSettingsFollowerMode.Items.Count > 0) { ComboBoxStreamInfoChatSettingsFollowerMode.SelectedIndex = 0; }
-            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.StreamInfoChatSettingsSlowMode);
+            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.StreamInfoChatSlowMode);
             ComboBoxStreamInfoChatSettingsSlowMode.Items.Clear();
             foreach (var item in Enum.GetNames(typeof(Ope.TE3ChatSettings))) { ComboBoxStreamInfoChatSettingsSlowMode.Items.Add(item); if (target == item) { ComboBoxStreamInfoChatSettingsSlowMode.SelectedItem = item; } }
             if (string.IsNullOrEmpty(target) && ComboBoxStreamInfoChatSettingsSlowMode.Items.Count > 0) { ComboBoxStreamInfoChatSettingsSlowMode.SelectedIndex = 0; }
-            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.StreamInfoChatSettingsSubscriberMode);
+            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.StreamInfoChatSubscriberMode);
             ComboBoxStreamInfoChatSettingsSubscriberMode.Items.Clear();
             foreach (var item in Enum.GetNames(typeof(Ope.TE3ChatSettings))) { ComboBoxStreamInfoChatSettingsSubscriberMode.Items.Add(item); if (target == item) { ComboBoxStreamInfoChatSettingsSubscriberMode.SelectedItem = item; } }
             if (string.IsNullOrEmpty(target) && ComboBoxStreamInfoChatSettingsSubscriberMode.Items.Count > 0) { ComboBoxStreamInfoChatSettingsSubscriberMode.SelectedIndex = 0; }
-            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.StreamInfoChatSettingsUniqueChatMode);
+            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.StreamInfoChatUniqueChatMode);
             ComboBoxStreamInfoChatSettingsUniqueChatMode.Items.Clear();
             foreach (var item in Enum.GetNames(typeof(Ope.TE3ChatSettings))) { ComboBoxStreamInfoChatSettingsUniqueChatMode.Items.Add(item); if (target == item) { ComboBoxStreamInfoChatSettingsUniqueChatMode.SelectedItem = item; } }
             if (string.IsNullOrEmpty(target) && ComboBoxStreamInfoChatSettingsUniqueChatMode.Items.Count > 0) { ComboBoxStreamInfoChatSettingsUniqueChatMode.SelectedIndex = 0; }
@@ -247,7 +247,7 @@ namespace PrireZo
             IsSaveButtonNotifierEventSet = true;
             // Builds the overlay link from the web service port setting; the link is rebuilt on
             // every SetOpe call, so a port change shows up the next time an operation is loaded.
-            TextBoxAdditionalURL.Text = @"https://videos.example/test/TwitchVideosForOBS.html?port=" + root.Settings.GetSettings(Root.Decimals.WebServicePort).ToString();
+            TextBoxAdditionalURL.Text = @"https://videos.example/test/TwitchVideosForOBS.html?port=" + root.Settings.GetSettings(Root.Decimals.TE3WSPort).ToString();
         }
         public void SetButler(Butler _b)
         {

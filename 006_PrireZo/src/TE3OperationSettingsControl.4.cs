@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Drawing;
+using ProcessOperator = BriroVia.ProcessOperator;
 
 
 using TE3BaseLibraries;
@@ -18,7 +19,7 @@ namespace PrireZo
         public void SetRoot(TE3RootSettings _rt)
         {
             root = _rt;
-            string colorsettings = root.Settings.GetSettings(TE3BaseLibraries.Enums.Root.Strings.SystemLastPickedColor);
+            string colorsettings = root.Settings.GetSettings(TE3BaseLibraries.Enums.Root.Strings.ColorPalette);
             if (!string.IsNullOrEmpty(colorsettings))
             {
                 try
@@ -44,75 +45,75 @@ namespace PrireZo
             SetLabelSTDOUTFileName();
             CheckBoxUsingExecFileForSTDOUT.Checked = Ope.UsingExecSTDOUT;
 
-            var mPath = Ope.GetOption(Strings.OperationCommandMediaPath);
+            var mPath = Ope.GetOption(Strings.MediaFilePath);
             TextBoxMediaPath.Text = mPath;
-            var mssett = Ope.GetOption(Strings.OptionalMediaValue);
+            var mssett = Ope.GetOption(Strings.MediaStyleMagic);
             TextBoxMediaStyle.Text = mssett;
             // Every file-path box is masked whenever HideFilePath is set, so paths stay hidden on
             // screen while still editable.
             TextBoxMediaPath.UseSystemPasswordChar = root.Settings.GetSettings(TE3BaseLibraries.Enums.Root.Bools.HideFilePath);
 
-            var hPath = Ope.GetOption(Strings.OperationCommandHTMLPath);
-            var hArgs = Ope.GetOption(Strings.OperationCommandHTMLArgs);
+            var hPath = Ope.GetOption(Strings.HTMLFilePath);
+            var hArgs = Ope.GetOption(Strings.HTMLFileArgs);
             TextBoxHTMLFile.Text = hPath;
             TextBoxHTMLFile.UseSystemPasswordChar = root.Settings.GetSettings(TE3BaseLibraries.Enums.Root.Bools.HideFilePath);
             TextBoxHTMLArgs.Text = hArgs;
 
-            var hURL = Ope.GetOption(Strings.OperationCommandURL);
+            var hURL = Ope.GetOption(Strings.URLPath);
             TextBoxURL.Text = hURL;
-            var hUWT = Ope.GetOption(Bools.WithinTanuTL);
+            var hUWT = Ope.GetOption(Bools.URLInternalExec);
             CheckBoxUrlWithinTanu.Checked = hUWT;
             // Called by hand because setting Checked to the value it already holds raises no
             // CheckedChanged event, so the controls that depend on this box would not be brought
             // in line with the loaded option otherwise.
             CheckBoxUrlWithinTanu_CheckedChanged(null, null);
-            var hURLA = Ope.GetOption(Strings.OperationCommandURLArgs);
+            var hURLA = Ope.GetOption(Strings.URLArgs);
             // Normalises every line break to CRLF, which a multiline Windows Forms TextBox needs
             // to show separate lines: a lone "\r" or "\n" first becomes "\n", then each "\n"
             // becomes "\r\n", so "a\rb\nc\r\nd" shows as four lines.
             TextBoxURLArgs.Text = hURLA.Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", "\r\n");
             
 
-            var txv = Ope.GetOption(Strings.OperationCommandTextValue);
-            var tst = Ope.GetOption(Strings.OperationCommandTextStyle);
+            var txv = Ope.GetOption(Strings.TextValue);
+            var tst = Ope.GetOption(Strings.TextStyle);
             TextBoxTextValue.Text = txv.Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", "\r\n");
             TextBoxTextStyle.Text = tst;
 
-            var chat = Ope.GetOption(Strings.OperationCommandChatMessage);
+            var chat = Ope.GetOption(Strings.ChatMessage);
             var sub = Ope.GetOption(Bools.UsingSubAccount);
             TextBoxChatMessage.Text = chat;
             CheckBoxUsingSubAccount.Checked = sub;
 
-            var twt = Ope.GetOption(Strings.OperationTwitchTarget);
-            var twn = Ope.GetOption(Decimals.OperationTwitchCommandOptionalNumber);
-            var twor = Ope.GetOption(Strings.OperationTwitchCommandOptionalText);
+            var twt = Ope.GetOption(Strings.TwitchCommandTargetID);
+            var twn = Ope.GetOption(Decimals.TwitchCommandOptionalNumber);
+            var twor = Ope.GetOption(Strings.TwitchCommandMessage);
             TextBoxTwitchCommandTarget.Text = twt;
             // Options stored as nullable decimals fall back to a fixed default when absent; the
             // NumericUpDown throws ArgumentOutOfRangeException if the stored or default value lies
             // outside its Minimum/Maximum.
             NumericUpDownTwitchCommandOptionalNumber.Value = twn ?? 60;
             TextBoxTwitchCommandOptionalText.Text = twor;
-            CheckBoxTwitchCommandCPRStatusByUserLogin.Checked = Ope.GetOption(Bools.TE3CPRToArgsAsUserLogin);
-            TextBoxTwitchCommandTargetOption.Text = Ope.GetOption(Strings.OperationTwitchCommandTargetOption); 
-            var twrl = Ope.GetOption(Strings.OperationTwitchCommandOptionalText2);
-            var twvg = Ope.GetOption(Strings.OperationTwitchCommandOptionalText3);
-            var twdr = Ope.GetOption(Decimals.OperationTwitchCommandOptionalNumber2);
-            var wtrn = Ope.GetOption(Decimals.OperationTwitchCommandOptionalRandomWaiter);
+            CheckBoxTwitchCommandCPRStatusByUserLogin.Checked = Ope.GetOption(Bools.TwitchCommandTargetOptionSearchByUserLoginId);
+            TextBoxTwitchCommandTargetOption.Text = Ope.GetOption(Strings.TwitchCommandTargetOption); 
+            var twrl = Ope.GetOption(Strings.TwitchVideoRawUrl);
+            var twvg = Ope.GetOption(Strings.TwitchVideoTargetID);
+            var twdr = Ope.GetOption(Decimals.TwitchVideoDuration);
+            var wtrn = Ope.GetOption(Decimals.TwitchVideoOptionalNumber);
             TextBoxTwitchRawURL.Text = twrl;
             TextBoxTwitchVideoTargetID.Text = twvg;
             NumericUpDownTwitchVideoDuration.Value = twdr ?? 10;
             NumericUpDownTwitchVideoOptionalNumber.Value = wtrn ?? 60;
-            CheckBoxTwitchVideoTryRawClipURL.Checked = Ope.GetOption(Bools.TETwitchVideoTryRawClipURL);
+            CheckBoxTwitchVideoTryRawClipURL.Checked = Ope.GetOption(Bools.TwitchVideoTryRawClipURL);
 
-            var pfp = Ope.GetOption(Strings.OperationCommandExecFilePath);
-            var pfa = Ope.GetOption(Strings.OperationCommandExecFileArgs);
+            var pfp = Ope.GetOption(Strings.ExecFilePath);
+            var pfa = Ope.GetOption(Strings.ExecArg);
             TextBoxExecFilePath.Text = pfp;
             TextBoxExecFilePath.UseSystemPasswordChar = root.Settings.GetSettings(TE3BaseLibraries.Enums.Root.Bools.HideFilePath);
             TextBoxExecArgs.Text = pfa;
 
-            var obst = Ope.GetOption(Strings.OperationCommandOBSTarget);
-            var obso = Ope.GetOption(Strings.OperationCommandOBSOption);
-            var obsh = Ope.GetOption(Strings.OperationCommandOBSOptionalValue);
+            var obst = Ope.GetOption(Strings.OBSCommandTarget);
+            var obso = Ope.GetOption(Strings.OBSCommandOption);
+            var obsh = Ope.GetOption(Strings.OBSHotKeyModifier);
             TextBoxOBSCommandTarget.Text = obst;
             TextBoxOBSCommandOption.Text = obso;
             // A stored value that does not parse leaves the modifier boxes untouched; they are
@@ -133,29 +134,29 @@ namespace PrireZo
                 }
             }
 
-            var slob = Ope.GetOption(Strings.OperationCommandSLOBSTarget);
+            var slob = Ope.GetOption(Strings.SLOBSCommandTarget);
             TextBoxSLOBSCommandTarget.Text = slob;
 
-            var vtst = Ope.GetOption(Strings.OperationVTSTarget);
-            var vths = Ope.GetOption(Strings.OperationVTSHotKey);
+            var vtst = Ope.GetOption(Strings.VTSCommandTarget);
+            var vths = Ope.GetOption(Strings.VTSHotkeyName);
             TextBoxVTSCommandTarget.Text = vtst;
             TextBoxVTSHotKey.Text = vths;
 
             // Width and height both default to 100 when absent.
-            var ssw = Ope.GetOption(Decimals.OperationOBSScreenShotWidth) ?? 100;
-            var ssh = Ope.GetOption(Decimals.OperationOBSScreenShotHeight) ?? 100;
-            var ssn = Ope.GetOption(Bools.OperationOBSSaveStaticFile);
-            var ssf = Ope.GetOption(Strings.OperationOBSScreenShotStaticFileName);
+            var ssw = Ope.GetOption(Decimals.OBSScreenShotWidth) ?? 100;
+            var ssh = Ope.GetOption(Decimals.OBSScreenShotHeight) ?? 100;
+            var ssn = Ope.GetOption(Bools.OBSScreenShotUsingStaticFile);
+            var ssf = Ope.GetOption(Strings.OBSScreenShotSaveFile);
             NumericUpDownOBSScreenShotWidth.Value = ssw;
             NumericUpDownOBSScreenShotHeight.Value = ssh;
             CheckBoxSaveScreenShotStaticFile.Checked = ssn;
             TextBoxOBSScreenShotFile.Text = ssf;
             TextBoxOBSScreenShotFile.UseSystemPasswordChar = root.Settings.GetSettings(TE3BaseLibraries.Enums.Root.Bools.HideFilePath);
             // Defaults to 60000 when no switch-back timer is stored.
-            var obsTimer = Ope.GetOption(Decimals.OperationOBSSwitchBackTimer) ?? 60000;
+            var obsTimer = Ope.GetOption(Decimals.OBSSwitchBackTimer) ?? 60000;
             NumericUpDownOBSSwitchBackTimer.Value = obsTimer;
 
-            var atsh = Ope.GetOption(Strings.OperationCommandAnimazeHotKeySettings);
+            var atsh = Ope.GetOption(Strings.AnimazeKeyModifier);
             // The same OptionalKeys flags serve both the Animaze hotkey and the send-key
             // modifiers; like the broadcast-software hotkey, an unparsable value leaves the boxes
             // as they were.
@@ -175,8 +176,8 @@ namespace PrireZo
                 }
             }
 
-            var sktg = Ope.GetOption(Strings.OperationSendKeyTarget);
-            var skts = Ope.GetOption(Strings.OperationSendKeySettings);
+            var sktg = Ope.GetOption(Strings.ProcessSendKeyMainKey);
+            var skts = Ope.GetOption(Strings.ProcessSendKeyOptionalKey);
             TextBoxSendKeyMainKey.Text = sktg;
             if (Enum.TryParse(skts, true, out ProcessOperator.OptionalKeys sk))
             {
@@ -194,10 +195,10 @@ namespace PrireZo
                 }
             }
 
-            var bmsg = Ope.GetOption(Strings.OperationBouyomiMessage);
-            var bspd = Ope.GetOption(Decimals.OperationBouyomiSpeed);
-            var btne = Ope.GetOption(Decimals.OperationBouyomiTone);
-            var bvol = Ope.GetOption(Decimals.OperationBouyomiVolume);
+            var bmsg = Ope.GetOption(Strings.BouyomiMessage);
+            var bspd = Ope.GetOption(Decimals.BouyomiSpeed);
+            var btne = Ope.GetOption(Decimals.BouyomiTone);
+            var bvol = Ope.GetOption(Decimals.BouyomiVolume);
             TextBoxBouyomiMessage.Text = bmsg;
             // -1 is the fallback for speed, tone and volume alike, so these boxes need a Minimum
             // of -1 or lower.
@@ -205,32 +206,32 @@ namespace PrireZo
             NumericUpDownBouyomiTone.Value = btne ?? -1;
             NumericUpDownBouyomiVolume.Value = bvol ?? -1;
 
-            var te3wt = Ope.GetOption(Decimals.OperationTE3OptionalNumber);
+            var te3wt = Ope.GetOption(Decimals.PrisaVo3OptionNumber);
             NumericUpDownTE3OptionalNumber.Value = te3wt ?? 60;
-            CheckBoxTE3SaveActivitiesUsingStaticFile.Checked = Ope.GetOption(Bools.SaveActivitiesToStaticFile);
-            TextBoxTE3SaveActivitiesStaticFileName.Text = Ope.GetOption(Strings.StaticActivitiesFileName);
+            CheckBoxTE3SaveActivitiesUsingStaticFile.Checked = Ope.GetOption(Bools.PrisaVo3SaveActivitiesUsingStaticFile);
+            TextBoxTE3SaveActivitiesStaticFileName.Text = Ope.GetOption(Strings.PrisaVo3SaveActivitiesStaticFileName);
             TextBoxTE3SaveActivitiesStaticFileName.UseSystemPasswordChar = root.Settings.GetSettings(TE3BaseLibraries.Enums.Root.Bools.HideFilePath);
-            CheckBoxBrowserSourceClearQueue.Checked = Ope.GetOption(Bools.ExpireNotMatchedTriggerWasLasted);
-            TextBoxTE3CPTargetName.Text = Ope.GetOption(Strings.TE3CPTargetValue);
-            TextBoxTE3CostModifier.Text = Ope.GetOption(Strings.TE3CPCostModifier);
-            TextBoxTE3TriggerTarget.Text = Ope.GetOption(Strings.TE3TriggerTarget);
-            TextBoxTE3SendSignal.Text = Ope.GetOption(Strings.TE3SendSignal);
+            CheckBoxBrowserSourceClearQueue.Checked = Ope.GetOption(Bools.BrowserSourceClearQueue);
+            TextBoxTE3CPTargetName.Text = Ope.GetOption(Strings.PrisaVo3CPTarget);
+            TextBoxTE3CostModifier.Text = Ope.GetOption(Strings.PrisaVo3Formula);
+            TextBoxTE3TriggerTarget.Text = Ope.GetOption(Strings.PrisaVo3TriggerTarget);
+            TextBoxTE3SendSignal.Text = Ope.GetOption(Strings.PrisaVo3SignalName);
 
-            var rfrt = Ope.GetOption(Strings.ReferralTarget);
-            var rbft = Ope.GetOption(Decimals.ReferralUnderDayCheck);
+            var rfrt = Ope.GetOption(Strings.ReferralCardTargetId);
+            var rbft = Ope.GetOption(Decimals.ReferralCardAllowUserCreationDays);
             // Only "\n" is expanded here, so a value already holding "\r\n" would gain an extra
             // "\r" per line.
-            var rftt = Ope.GetOption(Strings.ReferralTextMessage).Replace("\n", "\r\n");
-            var rfdt = Ope.GetOption(Strings.ReferralCardsDecorationMagic);
-            var rftc = Ope.GetOption(Strings.ReferralTextColorCode);
-            var rftf = Ope.GetOption(Strings.ReferralFontFamily);
-            var rffs = Ope.GetOption(Decimals.ReferralFontSize);
-            var rfbc = Ope.GetOption(Strings.ReferralBackgroundColorCode);
-            var rfus = Ope.GetOption(Bools.ReferralUsingSubAccount);
-            var rfct = Ope.GetOption(Strings.ReferralChatComment);
+            var rftt = Ope.GetOption(Strings.ReferralCardMessage).Replace("\n", "\r\n");
+            var rfdt = Ope.GetOption(Strings.ReferralCardDecorationMagic);
+            var rftc = Ope.GetOption(Strings.ReferralCardTextColor);
+            var rftf = Ope.GetOption(Strings.ReferralCardTypeFace);
+            var rffs = Ope.GetOption(Decimals.ReferralCardTextSize);
+            var rfbc = Ope.GetOption(Strings.ReferralCardBackgroundColor);
+            var rfus = Ope.GetOption(Bools.ReferralCardUsingSubAccount);
+            var rfct = Ope.GetOption(Strings.ReferralCardChatMessage);
             TextBoxReferralTargetId.Text = rfrt;
-            CheckBoxReferralAllowFromNoGame.Checked = Ope.GetOption(Bools.ReferralAllowOutGame);
-            CheckBoxReferralAllowFromNoStreamTitle.Checked = Ope.GetOption(Bools.ReferralAllowUnvanerableStreamTitle);
+            CheckBoxReferralAllowFromNoGame.Checked = Ope.GetOption(Bools.ReferralCardProtectionAllowNoGameTitle);
+            CheckBoxReferralAllowFromNoStreamTitle.Checked = Ope.GetOption(Bools.ReferralCardProtectionAllowNoStreamTitle);
             NumericUpDownReferralCreatedDayCheck.Value = rbft ?? 60;
             TextBoxReferralCardDecorationMagic.Text = rfdt;
             TextBoxReferralTextMessage.Text = rftt;
@@ -241,13 +242,13 @@ namespace PrireZo
             CheckBoxReferralUsingSubAccount.Checked = rfus;
             TextBoxReferralChatComment.Text = rfct;
 
-            CheckBoxStreamInfoChangeTitle.Checked = Ope.GetOption(Bools.StreamInfoChangeTitle);
-            CheckBoxStreamInfoChangeStreamCategory.Checked = Ope.GetOption(Bools.StreamInfoChangeCategory);
-            CheckBoxStreamInfoChangeStreamCategoryByName.Checked = Ope.GetOption(Bools.StreamInfoChangeCategoryByRawName);
-            TextBoxStreamInfoStreamTitle.Text = Ope.GetOption(Strings.StreamInfoTitle);
-            TextBoxStreamInfoCategoryID.Text = Ope.GetOption(Strings.StreamInfoCategoryID);
-            LabelStreamInfoCategoryLabel.Text = Ope.GetOption(Strings.StreamInfoCategoryLabel);
-            TextBoxStreamInfoCategoryNameRaw.Text = Ope.GetOption(Strings.StreamInfoRawCategoryName);
+            CheckBoxStreamInfoChangeTitle.Checked = Ope.GetOption(Bools.StreamInfoChangeStreamTitle);
+            CheckBoxStreamInfoChangeStreamCategory.Checked = Ope.GetOption(Bools.StreamInfoChangeStreamCategory);
+            CheckBoxStreamInfoChangeStreamCategoryByName.Checked = Ope.GetOption(Bools.StreamInfoChangeStreamCategoryByName);
+            TextBoxStreamInfoStreamTitle.Text = Ope.GetOption(Strings.StreamInfoStreamTitle);
+            TextBoxStreamInfoCategoryID.Text = Ope.GetOption(Strings.StreamInfoCategoryId);
+            LabelStreamInfoCategoryLabel.Text = Ope.GetOption(Strings.StreamInfoCategoryName);
+            TextBoxStreamInfoCategoryNameRaw.Text = Ope.GetOption(Strings.StreamInfoCategoryNameRaw);
         }
         /// <summary>
         /// The index for each type must match the order of pages in TabControlMain; reordering the
@@ -257,7 +258,7 @@ namespace PrireZo
         {
             switch (Ope.TType)
             {
-                case TargetType.Media:
+                case TargetType.MediaFile:
                     TabControlMain.SelectedIndex = 0;
                     break;
                 case TargetType.HTML:
@@ -269,37 +270,37 @@ namespace PrireZo
                 case TargetType.Text:
                     TabControlMain.SelectedIndex = 3;
                     break;
-                case TargetType.ExecFile:
+                case TargetType.TwitchChat:
                     TabControlMain.SelectedIndex = 4;
                     break;
-                case TargetType.Chat:
+                case TargetType.TwitchCommand:
                     TabControlMain.SelectedIndex = 5;
                     break;
-                case TargetType.YTAliveMessage:
+                case TargetType.TwitchVideo:
                     TabControlMain.SelectedIndex = 6;
                     break;
-                case TargetType.TW:
+                case TargetType.ExecFile:
                     TabControlMain.SelectedIndex = 7;
                     break;
-                case TargetType.OBS:
+                case TargetType.OBSOperation:
                     TabControlMain.SelectedIndex = 8;
                     break;
-                case TargetType.SLOBS:
+                case TargetType.SLOBSOperation:
                     TabControlMain.SelectedIndex = 9;
                     break;
-                case TargetType.VTSHotKey:
+                case TargetType.VTubeStudio:
                     TabControlMain.SelectedIndex = 10;
                     break;
-                case TargetType.ProcessingActionWithCheckKeys:
+                case TargetType.AnimazeHotKey:
                     TabControlMain.SelectedIndex = 11;
                     break;
-                case TargetType.SendKey:
+                case TargetType.ProcessSendKeys:
                     TabControlMain.SelectedIndex = 12;
                     break;
-                case TargetType.Bouyomi:
+                case TargetType.BoyomiChan:
                     TabControlMain.SelectedIndex = 13;
                     break;
-                case TargetType.TE3:
+                case TargetType.PrisaVoOperation:
                     TabControlMain.SelectedIndex = 14;
                     break;
                 case TargetType.Referral:

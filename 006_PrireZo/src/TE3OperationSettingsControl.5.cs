@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Drawing;
-using System;
 
 using TE3BaseLibraries;
 using TE3BaseLibraries.Enums;
@@ -53,14 +52,14 @@ namespace PrireZo
             // saving changes what the action does.
             SetTTypeFromEditor();
 
-            Ope.SetOption(Strings.MediaPath, TextBoxMediaPath.Text);
-            Ope.SetOption(Strings.MediaStyle, TextBoxMediaStyle.Text);
+            Ope.SetOption(Strings.MediaFilePath, TextBoxMediaPath.Text);
+            Ope.SetOption(Strings.MediaStyleMagic, TextBoxMediaStyle.Text);
 
-            Ope.SetOption(Strings.HTMLFIlePath, TextBoxHTMLFile.Text);
-            Ope.SetOption(Strings.HTMLArgs, TextBoxHTMLArgs.Text);
+            Ope.SetOption(Strings.HTMLFilePath, TextBoxHTMLFile.Text);
+            Ope.SetOption(Strings.HTMLFileArgs, TextBoxHTMLArgs.Text);
 
-            Ope.SetOption(Strings.URL, TextBoxURL.Text);
-            Ope.SetOption(Bools.URLTransrate, CheckBoxUrlWithinTanu.Checked);
+            Ope.SetOption(Strings.URLPath, TextBoxURL.Text);
+            Ope.SetOption(Bools.URLInternalExec, CheckBoxUrlWithinTanu.Checked);
             Ope.SetOption(Strings.URLMethod, ComboBoxURLMethod.Text);
             Ope.SetOption(Strings.URLArgs, TextBoxURLArgs.Text);
 
@@ -70,105 +69,105 @@ namespace PrireZo
             Ope.SetOption(Strings.ChatMessage, TextBoxChatMessage.Text);
             Ope.SetOption(Bools.UsingSubAccount, CheckBoxUsingSubAccount.Checked);
 
-            Ope.SetOption(Strings.TwitchType, ComboBoxTwitchCommandType.Text);
-            Ope.SetOption(Strings.TwitchTarget, TextBoxTwitchCommandTarget.Text);
-            Ope.SetOption(Decimals.TwitchCommandOptionalNum, this.NumericUpDownTwitchCommandOptionalNumber.Value);
-            Ope.SetOption(Strings.TwitchCommandOptionalText, this.TextBoxTwitchCommandOptionalText.Text);
-            Ope.SetOption(Strings.TwitchCommandAnnounceColor, ComboBoxColorForAnnounce.Text);
-            Ope.SetOption(Bools.TwitchCPRStatusByUserLogin, this.CheckBoxTwitchCommandCPRStatusByUserLogin.Checked);
+            Ope.SetOption(Strings.TwitchCommandType, ComboBoxTwitchCommandType.Text);
+            Ope.SetOption(Strings.TwitchCommandTargetID, TextBoxTwitchCommandTarget.Text);
+            Ope.SetOption(Decimals.TwitchCommandOptionalNumber, this.NumericUpDownTwitchCommandOptionalNumber.Value);
+            Ope.SetOption(Strings.TwitchCommandMessage, this.TextBoxTwitchCommandOptionalText.Text);
+            Ope.SetOption(Strings.TwitchAnnounceColor, ComboBoxColorForAnnounce.Text);
+            Ope.SetOption(Bools.TwitchCommandTargetOptionSearchByUserLoginId, this.CheckBoxTwitchCommandCPRStatusByUserLogin.Checked);
             Ope.SetOption(Strings.TwitchCommandTargetOption, this.TextBoxTwitchCommandTargetOption.Text);
 
             Ope.SetOption(Strings.TwitchVideoType, ComboBoxTwitchVideoType.Text);
-            Ope.SetOption(Strings.TwitchRawURL, TextBoxTwitchRawURL.Text);
+            Ope.SetOption(Strings.TwitchVideoRawUrl, TextBoxTwitchRawURL.Text);
             Ope.SetOption(Strings.TwitchVideoTargetID, TextBoxTwitchVideoTargetID.Text);
-            Ope.SetOption(Decimals.TwitchVideoOptionalNum, NumericUpDownTwitchVideoOptionalNumber.Value);
+            Ope.SetOption(Decimals.TwitchVideoOptionalNumber, NumericUpDownTwitchVideoOptionalNumber.Value);
             Ope.SetOption(Decimals.TwitchVideoDuration, NumericUpDownTwitchVideoDuration.Value);
             Ope.SetOption(Bools.TwitchVideoTryRawClipURL, CheckBoxTwitchVideoTryRawClipURL.Checked);
 
             Ope.SetOption(Strings.ExecFilePath, TextBoxExecFilePath.Text);
 
-            Ope.SetOption(Strings.OBSCommand, ComboBoxOBSCommandType.Text);
-            Ope.SetOption(Strings.OBSTargetName, TextBoxOBSCommandTarget.Text);
-            Ope.SetOption(Strings.OBSOption, TextBoxOBSCommandOption.Text);
+            Ope.SetOption(Strings.OBSCommandType, ComboBoxOBSCommandType.Text);
+            Ope.SetOption(Strings.OBSCommandTarget, TextBoxOBSCommandTarget.Text);
+            Ope.SetOption(Strings.OBSCommandOption, TextBoxOBSCommandOption.Text);
 
             // The hotkey name is stored with a "KEY_" prefix added to the combo box text. The
             // combo itself lists names without that prefix.
             Ope.SetOption(Strings.OBSHotKey, "KEY_" + ComboBoxOBSHotKey.Text);
             // The modifier flags are stored as the enum's ToString text, not as a number. Anything
             // reading them back has to parse that text form.
-            Ope.SetOption(Strings.OBSHotKeyModFlags, modFlagsForOBSHotKey.ToString());
+            Ope.SetOption(Strings.OBSHotKeyModifier, modFlagsForOBSHotKey.ToString());
 
-            Ope.SetOption(Decimals.ScreenShotWidth, this.NumericUpDownOBSScreenShotWidth.Value);
-            Ope.SetOption(Decimals.ScreenShotHeight, this.NumericUpDownOBSScreenShotHeight.Value);
-            Ope.SetOption(Bools.SaveImgStaticFile, this.CheckBoxSaveScreenShotStaticFile.Checked);
-            Ope.SetOption(Strings.OBSScreenShotFile, TextBoxOBSScreenShotFile.Text);
+            Ope.SetOption(Decimals.OBSScreenShotWidth, this.NumericUpDownOBSScreenShotWidth.Value);
+            Ope.SetOption(Decimals.OBSScreenShotHeight, this.NumericUpDownOBSScreenShotHeight.Value);
+            Ope.SetOption(Bools.OBSScreenShotUsingStaticFile, this.CheckBoxSaveScreenShotStaticFile.Checked);
+            Ope.SetOption(Strings.OBSScreenShotSaveFile, TextBoxOBSScreenShotFile.Text);
             Ope.SetOption(Decimals.OBSSwitchBackTimer, NumericUpDownOBSSwitchBackTimer.Value);
 
-            Ope.SetOption(Strings.SLOBSCommand, ComboBoxSLOBSCommandType.Text);
-            Ope.SetOption(Strings.SLOBSTargetName, TextBoxSLOBSCommandTarget.Text);
+            Ope.SetOption(Strings.SLOBSCommandType, ComboBoxSLOBSCommandType.Text);
+            Ope.SetOption(Strings.SLOBSCommandTarget, TextBoxSLOBSCommandTarget.Text);
 
-            Ope.SetOption(Strings.VTSCommand, ComboBoxVTSCommandType.Text);
-            Ope.SetOption(Strings.VTSTargetName, TextBoxVTSCommandTarget.Text);
-            Ope.SetOption(Strings.VTSHotKey, TextBoxVTSHotKey.Text);
+            Ope.SetOption(Strings.VTSCommandType, ComboBoxVTSCommandType.Text);
+            Ope.SetOption(Strings.VTSCommandTarget, TextBoxVTSCommandTarget.Text);
+            Ope.SetOption(Strings.VTSHotkeyName, TextBoxVTSHotKey.Text);
 
-            Ope.SetOption(Strings.AnimazeHotKey, this.ComboBoxAnimazeHotKey.Text);
-            Ope.SetOption(Strings.AnimazeHotKeyModFlags, modFlagsForAnimazeHotKey.ToString());
+            Ope.SetOption(Strings.AnimazeKey, this.ComboBoxAnimazeHotKey.Text);
+            Ope.SetOption(Strings.AnimazeKeyModifier, modFlagsForAnimazeHotKey.ToString());
 
-            Ope.SetOption(Strings.SendKeyMainKey, this.TextBoxSendKeyMainKey.Text);
-            Ope.SetOption(Strings.SendKeyModFlags, modFlagsForSendKeystrokes.ToString());
+            Ope.SetOption(Strings.ProcessSendKeyMainKey, this.TextBoxSendKeyMainKey.Text);
+            Ope.SetOption(Strings.ProcessSendKeyOptionalKey, modFlagsForSendKeystrokes.ToString());
 
-            Ope.SetOption(Strings.BouyomiChanCommand, this.ComboBoxBouyomiCommandType.Text);
+            Ope.SetOption(Strings.BouyomiCommandType, this.ComboBoxBouyomiCommandType.Text);
             Ope.SetOption(Strings.BouyomiMessage, this.TextBoxBouyomiMessage.Text);
             Ope.SetOption(Strings.BouyomiVoiceType, this.ComboBoxBouyomiVoiceType.Text);
             Ope.SetOption(Decimals.BouyomiSpeed, this.NumericUpDownBouyomiSpeed.Value);
             Ope.SetOption(Decimals.BouyomiVolume, this.NumericUpDownBouyomiVolume.Value);
             Ope.SetOption(Decimals.BouyomiTone, this.NumericUpDownBouyomiTone.Value);
 
-            Ope.SetOption(Strings.TE3Command, ComboBoxTE3CommandType.Text);
-            Ope.SetOption(Decimals.TE3OptionalNumber, NumericUpDownTE3OptionalNumber.Value);
+            Ope.SetOption(Strings.PrisaVo3CommandType, ComboBoxTE3CommandType.Text);
+            Ope.SetOption(Decimals.PrisaVo3OptionNumber, NumericUpDownTE3OptionalNumber.Value);
 
-            Ope.SetOption(Bools.TE3SaveActivitiesUsingStaticFile, this.CheckBoxTE3SaveActivitiesUsingStaticFile.Checked);
-            Ope.SetOption(Strings.TE3SaveActivitiesStaticFileName, TextBoxTE3SaveActivitiesStaticFileName.Text);
+            Ope.SetOption(Bools.PrisaVo3SaveActivitiesUsingStaticFile, this.CheckBoxTE3SaveActivitiesUsingStaticFile.Checked);
+            Ope.SetOption(Strings.PrisaVo3SaveActivitiesStaticFileName, TextBoxTE3SaveActivitiesStaticFileName.Text);
 
             Ope.SetOption(Bools.BrowserSourceClearQueue, CheckBoxBrowserSourceClearQueue.Checked);
-            Ope.SetOption(Strings.TE3CharacterPropertyManipulation, ComboBoxTE3CPManupilation.Text);
-            Ope.SetOption(Strings.TE3CharacterPropertyTarget, TextBoxTE3CPTargetName.Text);
-            Ope.SetOption(Strings.TE3TriggerManType, this.ComboBoxTE3TriggerManType.Text);
-            Ope.SetOption(Strings.TE3CostModValue, this.TextBoxTE3CostModifier.Text);
-            Ope.SetOption(Strings.TE3TriggerTarget, TextBoxTE3TriggerTarget.Text);
-            Ope.SetOption(Strings.TE3SendSignal, TextBoxTE3SendSignal.Text);
+            Ope.SetOption(Strings.PrisaVo3CPManipulation, ComboBoxTE3CPManupilation.Text);
+            Ope.SetOption(Strings.PrisaVo3CPTarget, TextBoxTE3CPTargetName.Text);
+            Ope.SetOption(Strings.PrisaVo3TriggerManipulation, this.ComboBoxTE3TriggerManType.Text);
+            Ope.SetOption(Strings.PrisaVo3Formula, this.TextBoxTE3CostModifier.Text);
+            Ope.SetOption(Strings.PrisaVo3TriggerTarget, TextBoxTE3TriggerTarget.Text);
+            Ope.SetOption(Strings.PrisaVo3SignalName, TextBoxTE3SendSignal.Text);
 
-            Ope.SetOption(Strings.RefTarget, TextBoxReferralTargetId.Text);
-            Ope.SetOption(Strings.RefSideText, ComboBoxReferralCardViewingOption.Text);
-            Ope.SetOption(Bools.RefCanWithoutCategory, CheckBoxReferralAllowFromNoGame.Checked);
-            Ope.SetOption(Bools.RefCanWithoutStreamTitle, CheckBoxReferralAllowFromNoStreamTitle.Checked);
-            Ope.SetOption(Decimals.RefAccountCreatedDayCheck, NumericUpDownReferralCreatedDayCheck.Value);
-            Ope.SetOption(Strings.RefTextPosition, ComboBoxReferralCardTextPosition.Text);
-            Ope.SetOption(Strings.RefMagicDeco, TextBoxReferralCardDecorationMagic.Text);
+            Ope.SetOption(Strings.ReferralCardTargetId, TextBoxReferralTargetId.Text);
+            Ope.SetOption(Strings.ReferralCardViewingOption, ComboBoxReferralCardViewingOption.Text);
+            Ope.SetOption(Bools.ReferralCardProtectionAllowNoGameTitle, CheckBoxReferralAllowFromNoGame.Checked);
+            Ope.SetOption(Bools.ReferralCardProtectionAllowNoStreamTitle, CheckBoxReferralAllowFromNoStreamTitle.Checked);
+            Ope.SetOption(Decimals.ReferralCardAllowUserCreationDays, NumericUpDownReferralCreatedDayCheck.Value);
+            Ope.SetOption(Strings.ReferralCardTextPosition, ComboBoxReferralCardTextPosition.Text);
+            Ope.SetOption(Strings.ReferralCardDecorationMagic, TextBoxReferralCardDecorationMagic.Text);
             // CRLF from the multiline text box is reduced to LF, so the saved message has one
             // newline form whatever the box produced.
-            Ope.SetOption(Strings.RefTextMessage, this.TextBoxReferralTextMessage.Text.Replace("\r\n", "\n"));
-            Ope.SetOption(Strings.RefTextColor, TextBoxReferralTextColor.Text);
-            Ope.SetOption(Strings.RefTextFont, TextBoxReferralFontFamily.Text);
-            Ope.SetOption(Decimals.RefFontSize, NumericUpDownReferralFontSize.Value);
-            Ope.SetOption(Strings.RefBackColor, TextBoxReferralBackgroundColor.Text);
-            Ope.SetOption(Bools.RefUsingSubAccount, CheckBoxReferralUsingSubAccount.Checked);
-            Ope.SetOption(Strings.RefTwitchComment, TextBoxReferralChatComment.Text);
+            Ope.SetOption(Strings.ReferralCardMessage, this.TextBoxReferralTextMessage.Text.Replace("\r\n", "\n"));
+            Ope.SetOption(Strings.ReferralCardTextColor, TextBoxReferralTextColor.Text);
+            Ope.SetOption(Strings.ReferralCardTypeFace, TextBoxReferralFontFamily.Text);
+            Ope.SetOption(Decimals.ReferralCardTextSize, NumericUpDownReferralFontSize.Value);
+            Ope.SetOption(Strings.ReferralCardBackgroundColor, TextBoxReferralBackgroundColor.Text);
+            Ope.SetOption(Bools.ReferralCardUsingSubAccount, CheckBoxReferralUsingSubAccount.Checked);
+            Ope.SetOption(Strings.ReferralCardChatMessage, TextBoxReferralChatComment.Text);
 
-            Ope.SetOption(Bools.SIChangeTitle, CheckBoxStreamInfoChangeTitle.Checked);
-            Ope.SetOption(Bools.SIChangeCategory, CheckBoxStreamInfoChangeStreamCategory.Checked);
-            Ope.SetOption(Bools.SIChangeCategoryByName, CheckBoxStreamInfoChangeStreamCategoryByName.Checked);
-            Ope.SetOption(Strings.SIStreamTitle, TextBoxStreamInfoStreamTitle.Text);
-            Ope.SetOption(Strings.SICategoryID, TextBoxStreamInfoCategoryID.Text);
+            Ope.SetOption(Bools.StreamInfoChangeStreamTitle, CheckBoxStreamInfoChangeTitle.Checked);
+            Ope.SetOption(Bools.StreamInfoChangeStreamCategory, CheckBoxStreamInfoChangeStreamCategory.Checked);
+            Ope.SetOption(Bools.StreamInfoChangeStreamCategoryByName, CheckBoxStreamInfoChangeStreamCategoryByName.Checked);
+            Ope.SetOption(Strings.StreamInfoStreamTitle, TextBoxStreamInfoStreamTitle.Text);
+            Ope.SetOption(Strings.StreamInfoCategoryId, TextBoxStreamInfoCategoryID.Text);
             // The category label is saved from a Label's text, not from user input. It keeps
             // whatever was last shown for the chosen category.
-            Ope.SetOption(Strings.SICategoryLabel, LabelStreamInfoCategoryLabel.Text);
-            Ope.SetOption(Strings.SICategoryName, TextBoxStreamInfoCategoryNameRaw.Text);
-            Ope.SetOption(Strings.SIChatSettingsEmode, ComboBoxStreamInfoChatSettingsEmoteMode.Text);
-            Ope.SetOption(Strings.SIChatSettingsFmode, ComboBoxStreamInfoChatSettingsFollowerMode.Text);
-            Ope.SetOption(Strings.SIChatSettingsSmode, ComboBoxStreamInfoChatSettingsSlowMode.Text);
-            Ope.SetOption(Strings.SIChatSettingsSubmode, ComboBoxStreamInfoChatSettingsSubscriberMode.Text);
-            Ope.SetOption(Strings.SIChatSettingsUmode, ComboBoxStreamInfoChatSettingsUniqueChatMode.Text);
+            Ope.SetOption(Strings.StreamInfoCategoryName, LabelStreamInfoCategoryLabel.Text);
+            Ope.SetOption(Strings.StreamInfoCategoryNameRaw, TextBoxStreamInfoCategoryNameRaw.Text);
+            Ope.SetOption(Strings.StreamInfoChatEmoteMode, ComboBoxStreamInfoChatSettingsEmoteMode.Text);
+            Ope.SetOption(Strings.StreamInfoChatFollowerMode, ComboBoxStreamInfoChatSettingsFollowerMode.Text);
+            Ope.SetOption(Strings.StreamInfoChatSlowMode, ComboBoxStreamInfoChatSettingsSlowMode.Text);
+            Ope.SetOption(Strings.StreamInfoChatSubscriberMode, ComboBoxStreamInfoChatSettingsSubscriberMode.Text);
+            Ope.SetOption(Strings.StreamInfoChatUniqueChatMode, ComboBoxStreamInfoChatSettingsUniqueChatMode.Text);
 
         }
 
@@ -383,7 +382,7 @@ namespace PrireZo
         /// </summary>
         private void ButtonMediaStyleMagic_Click(object sender, EventArgs e)
         {
-            using (var msp = new MediaStyleMagic(root, TextBoxMediaStyle.Text))
+            using (var msp = new TextDecorationGenerator(root, TextBoxMediaStyle.Text))
             {
                 msp.ShowDialog();
                 // Only a dialog that reports saved replaces the style text. Closing without saving
@@ -584,27 +583,27 @@ namespace PrireZo
         private void SetTTypeFromEditor()
         {
             // The cases map tab positions to target types. Reordering, inserting or removing tab
-            // pages must be mirrored here. Any index outside 0 to 16 saves the action as UNLOADED.
+            // pages must be mirrored here. Any index outside 0 to 16 saves the action as Void.
             switch (TabControlMain.SelectedIndex)
             {
-                case 0: Ope.TType = TargetType.MEDIA; break;
+                case 0: Ope.TType = TargetType.MediaFile; break;
                 case 1: Ope.TType = TargetType.HTML; break;
                 case 2: Ope.TType = TargetType.URL; break;
-                case 3: Ope.TType = TargetType.TEXT; break;
-                case 4: Ope.TType = TargetType.CHAT; break;
-                case 5: Ope.TType = TargetType.TWITCH_COMMAND; break;
-                case 6: Ope.TType = TargetType.TWITCH_VIDEO; break;
-                case 7: Ope.TType = TargetType.EXECUTE; break;
-                case 8: Ope.TType = TargetType.OBS_COMMAND; break;
-                case 9: Ope.TType = TargetType.SLOBS_COMMAND; break;
-                case 10: Ope.TType = TargetType.VTS_COMMAND; break;
-                case 11: Ope.TType = TargetType.ANIMAZE_COMMAND; break;
-                case 12: Ope.TType = TargetType.SENDKEY; break;
-                case 13: Ope.TType = TargetType.BOUYOMICHAN; break;
-                case 14: Ope.TType = TargetType.TE3COMMAND; break;
-                case 15: Ope.TType = TargetType.REFERRAL; break;
-                case 16: Ope.TType = TargetType.STREAM_INFO; break;
-                default: Ope.TType = TargetType.UNLOADED; break;
+                case 3: Ope.TType = TargetType.Text; break;
+                case 4: Ope.TType = TargetType.TwitchChat; break;
+                case 5: Ope.TType = TargetType.TwitchCommand; break;
+                case 6: Ope.TType = TargetType.TwitchVideo; break;
+                case 7: Ope.TType = TargetType.ExecFile; break;
+                case 8: Ope.TType = TargetType.OBSOperation; break;
+                case 9: Ope.TType = TargetType.SLOBSOperation; break;
+                case 10: Ope.TType = TargetType.VTubeStudio; break;
+                case 11: Ope.TType = TargetType.AnimazeHotKey; break;
+                case 12: Ope.TType = TargetType.ProcessSendKeys; break;
+                case 13: Ope.TType = TargetType.BoyomiChan; break;
+                case 14: Ope.TType = TargetType.PrisaVoOperation; break;
+                case 15: Ope.TType = TargetType.Referral; break;
+                case 16: Ope.TType = TargetType.StreamInfo; break;
+                default: Ope.TType = TargetType.Void; break;
             }
         }
 

@@ -4,6 +4,7 @@ using BBL = TE3BaseLibraries;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.ComponentModel.Design;
 using System.IO;
 using System.Text.Json;
 using System.Windows.Forms;
@@ -362,7 +363,7 @@ namespace PrireZo
         /// </summary>
         void ButtonEditExecFileArgs_Click(object sender, EventArgs e)
         {
-            var rawMessage = Ope.GetOption(Ope.Strings.ExecArgsJson);
+            var rawMessage = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.ExecArg);
             List<string> args;
             // A missing or malformed stored value throws here and is replaced by an empty list, so
             // the editor always opens.
@@ -377,7 +378,7 @@ namespace PrireZo
                 args = dlg.Args;
             }
             string savedValue = JsonSerializer.Serialize(args, jsSeOpt);
-            Ope.SetOption(Ope.Strings.ExecArgsJson, savedValue);
+            Ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.ExecArg, savedValue);
             // Arguments that contain a space are wrapped in quotes for display. For example,
             // ["-f", "my file.txt"] shows as -f "my file.txt".
             TextBoxExecArgs.Text = string.Join(" ", args.Select(x => x.Contains(' ') ? "\"" + x + "\"" : x));

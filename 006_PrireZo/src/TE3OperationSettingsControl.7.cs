@@ -83,7 +83,7 @@ namespace PrireZo
                 // stored as comma-joined integers and saved at once. Cancelling leaves both the
                 // text and the stored palette as they were.
                 customcolor = cd.CustomColors;
-                root.Settings.SetSettings(Strings.ReferralCardCustomColor, string.Join(",", customcolor));
+                root.Settings.SetSettings(Strings.ColorPalette, string.Join(",", customcolor));
                 root.SaveMainSettings();
             }
         }
@@ -203,7 +203,7 @@ namespace PrireZo
         private void ButtonReferralCardDecorationMagic_Click(object sender, EventArgs e)
         {
 
-            using var ofd = new ReferralCardDecoration(root, TextBoxReferralCardDecorationMagic.Text);
+            using var ofd = new TextDecorationGenerator(root, TextBoxReferralCardDecorationMagic.Text);
             ofd.ShowDialog();
 
             // The text is replaced only when the decoration dialog reports a save. SaveButton2Red

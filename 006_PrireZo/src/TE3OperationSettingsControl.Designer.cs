@@ -31,15 +31,15 @@ namespace PrireZo
 	        if (Enum.TryParse(ComboBoxURLMethod.Text, true, out URLMethodType type))
 	        switch(type)
 	        {
-	            case URLMethodType.Get:
+	            case URLMethodType.GET:
 	                button.Enabled = false;
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Access URL by GET method in PrisaVo3 without showing in Browser source."));
 	                break;
-	            case URLMethodType.Post:
+	            case URLMethodType.POST:
 	                button.Enabled = false;
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Access URL by POST method in PrisaVo3 without showing in Browser source."));
 	                break;
-	            case URLMethodType.PToPTPTo3:
+	            case URLMethodType.PNGTuberPlusTanu:
 	                button.Enabled = true;
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Post JSON object to PNGTuberPlusTanu in PrisaVo3 ignoring URL section."));
 	                break;

@@ -60,7 +60,7 @@ namespace PrireZo
             System.Console.WriteLine(rawText);
             // Custom colours are stored as a comma-separated list of integers in the shape
             // ColorDialog.CustomColors uses.
-            string scc = root.Settings.GetSettings(Strings.COLOR_PICKER_CUSTOM_COLOR);
+            string scc = root.Settings.GetSettings(Strings.ColorPalette);
             if (!string.IsNullOrEmpty(scc))
             {
                 try
@@ -378,7 +378,7 @@ namespace PrireZo
                     // later saved.
                     this.customcolor = cd.CustomColors;
                     this.root.Settings.SetSettings(
-                        Strings.COLOR_PICKER_CUSTOM_COLOR,
+                        Strings.ColorPalette,
                         string.Join(",", this.customcolor)
                     );
                     this.root.SaveMainSettings();
