@@ -111,9 +111,10 @@ namespace PrireZo
             ComboBoxBouyomiCommandType.Items.Clear();
             foreach (var item in Enum.GetNames(typeof(Ope.BouyomiCommandType))) { ComboBoxBouyomiCommandType.Items.Add(item); if (target == item) { ComboBoxBouyomiCommandType.SelectedItem = item; } }
             if (string.IsNullOrEmpty(target) && ComboBoxBouyomiCommandType.Items.Count > 0) { ComboBoxBouyomiCommandType.SelectedIndex = 0; }
+            target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.BouyomiVoiceType);
             ComboBoxBouyomiVoiceType.Items.Clear();
-            foreach (var item in Enum.GetNames(typeof(VoiceType))) { ComboBoxBouyomiVoiceType.Items.Add(item); }
-            if (ComboBoxBouyomiVoiceType.Items.Count > 0) { ComboBoxBouyomiVoiceType.SelectedIndex = 0; }
+            foreach (var item in Enum.GetNames(typeof(VoiceType))) { ComboBoxBouyomiVoiceType.Items.Add(item); if (target == item) { ComboBoxBouyomiVoiceType.SelectedItem = item; } }
+            if (string.IsNullOrEmpty(target) && ComboBoxBouyomiVoiceType.Items.Count > 0) { ComboBoxBouyomiVoiceType.SelectedIndex = 0; }
             target = Ope.GetOption(TE3BaseLibraries.Enums.Ope.Strings.PrisaVo3CommandType);
             ComboBoxTE3CommandType.Items.Clear();
             foreach (var item in Enum.GetNames(typeof(Ope.PrisaVo3CommandType))) { ComboBoxTE3CommandType.Items.Add(item); if (target == item) { ComboBoxTE3CommandType.SelectedItem = item; } }

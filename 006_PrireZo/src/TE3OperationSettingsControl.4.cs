@@ -116,8 +116,8 @@ namespace PrireZo
             var obsh = Ope.GetOption(Strings.OBSHotKeyModifier);
             TextBoxOBSCommandTarget.Text = obst;
             TextBoxOBSCommandOption.Text = obso;
-            // A stored value that does not parse leaves the modifier boxes untouched; they are
-            // only ever set to true here, never cleared.
+            // The modifier boxes are cleared first, then set from the stored flags.
+            CheckBoxOBSHotKeyModShift.Checked = CheckBoxOBSHotKeyModAlt.Checked = CheckBoxOBSHotKeyModCtrl.Checked = false;
             if(Enum.TryParse(obsh, true,out BriroVia.OBSWS5.Keys.KeyModifiers khb))
             {
                 if(khb.HasFlag(BriroVia.OBSWS5.Keys.KeyModifiers.Shift))
@@ -158,8 +158,8 @@ namespace PrireZo
 
             var atsh = Ope.GetOption(Strings.AnimazeKeyModifier);
             // The same OptionalKeys flags serve both the Animaze hotkey and the send-key
-            // modifiers; like the broadcast-software hotkey, an unparsable value leaves the boxes
-            // as they were.
+            // modifiers; like the broadcast-software hotkey, the boxes are cleared first.
+            CheckBoxAnimazeHotKeyShift.Checked = CheckBoxAnimazeHotKeyAlt.Checked = CheckBoxAnimazeHotKeyCtrl.Checked = false;
             if (Enum.TryParse(atsh, true, out ProcessOperator.OptionalKeys ah))
             {
                 if (ah.HasFlag(ProcessOperator.OptionalKeys.Shift))
@@ -179,6 +179,7 @@ namespace PrireZo
             var sktg = Ope.GetOption(Strings.ProcessSendKeyMainKey);
             var skts = Ope.GetOption(Strings.ProcessSendKeyOptionalKey);
             TextBoxSendKeyMainKey.Text = sktg;
+            CheckBoxSendKeyShift.Checked = CheckBoxSendKeyAlt.Checked = CheckBoxSendKeyCtrl.Checked = false;
             if (Enum.TryParse(skts, true, out ProcessOperator.OptionalKeys sk))
             {
                 if (sk.HasFlag(ProcessOperator.OptionalKeys.Shift))

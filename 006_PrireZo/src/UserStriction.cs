@@ -25,7 +25,6 @@ namespace PrireZo
             root = _rt;
             Us = _us;
             InitializeComponent();
-            Text = title;
 
             // user attribute
             CheckBoxAllRole.Checked = _us.Roles.All;
@@ -35,6 +34,7 @@ namespace PrireZo
             CheckBoxSubscriber.Checked = _us.Roles.Subscriber;
             CheckBoxVIP.Checked = _us.Roles.VIP;
             HonnyakuKonnyaku();
+            Text = title;
         }
 
         public void HonnyakuKonnyaku()
@@ -64,10 +64,11 @@ namespace PrireZo
             Striction.Roles.Subscriber = CheckBoxSubscriber.Checked;
             Striction.Roles.VIP = CheckBoxVIP.Checked;
             Striction.Users.Clear();
-            // Only the checked rows are saved, so a listed name that is unchecked is dropped.
-            Striction.Users.AddRange(CheckedListBoxUserName.CheckedItems.Cast<string>());
+            // Only the checked rows are saved, so a listed name that is unchecked is dropped. A tab
+            // never opened keeps the stored list.
+            Striction.Users.AddRange(CreatedUserList ? CheckedListBoxUserName.CheckedItems.Cast<string>() : Us.Users);
             Striction.CustomUserGroups.Clear();
-            Striction.CustomUserGroups.AddRange(CheckedListBoxCustomUserGroup.CheckedItems.Cast<string>());
+            Striction.CustomUserGroups.AddRange(CreatedCustomUserList ? CheckedListBoxCustomUserGroup.CheckedItems.Cast<string>() : Us.CustomUserGroups);
             IsSaved = true;
             Close();
         }
