@@ -1,17 +1,11 @@
-using ZennoFen;
-using ZennoFen.TwitchAPIs;
 using ZennoFen.TwitchAPIs.ChannelPointRewards;
-using ZennoFen.TwitchAPIs.SearchCategory;
 using System;
-using System.ComponentModel;
 using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using TE3BaseLibraries;
-using TE3BaseLibraries.Butler;
-using TE3BaseLibraries.Enums;
 using TE3BaseLibraries.Enums.Root;
 
 
@@ -89,7 +83,7 @@ namespace PrireZo
                 // stored as comma-joined integers and saved at once. Cancelling leaves both the
                 // text and the stored palette as they were.
                 customcolor = cd.CustomColors;
-                root.Settings.SetSettings(Strings.ReferralCardCustomColor, string.Join(",", customcolor));
+                root.Settings.SetSettings(Strings.ColorPalette, string.Join(",", customcolor));
                 root.SaveMainSettings();
             }
         }
@@ -209,7 +203,7 @@ namespace PrireZo
         private void ButtonReferralCardDecorationMagic_Click(object sender, EventArgs e)
         {
 
-            using var ofd = new ReferralCardDecoration(root, TextBoxReferralCardDecorationMagic.Text);
+            using var ofd = new TextDecorationGenerator(root, TextBoxReferralCardDecorationMagic.Text);
             ofd.ShowDialog();
 
             // The text is replaced only when the decoration dialog reports a save. SaveButton2Red

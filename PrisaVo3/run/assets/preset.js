@@ -1,0 +1,2 @@
+presetCount = 50;
+presetSize = 30;
