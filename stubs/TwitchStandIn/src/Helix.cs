@@ -732,7 +732,8 @@ namespace TwitchStandIn
 
         public static string EmoteId(string name)
         {
-            return (Math.Abs(name.GetHashCode() % 900000) + 100000).ToString();
+            var h = System.Security.Cryptography.MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(name));
+            return (BitConverter.ToUInt32(h, 0) % 900000 + 100000).ToString();
         }
 
         private JsonObject EmoteJson(string name)

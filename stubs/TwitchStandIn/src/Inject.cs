@@ -566,7 +566,7 @@ namespace TwitchStandIn
                 var owner = Owner(null);
                 var subs = State.SubsOf(owner.Id);
                 var to = recipients.Select(Viewer).ToList();
-                var pool = State.Users.Where(x => x != owner && x != gifter && State.ChannelOf(x.Id).Live == false && subs.All(s => s.User != x) && !to.Contains(x) && x.Login != BotLogin).ToList();
+                var pool = State.Users.Where(x => x != owner && x != gifter && State.ChannelOf(x.Id).Live == false && subs.All(s => s.User != x) && !to.Contains(x) && x.Login != BotLogin && x.Login != "ananonymousgifter").ToList();
                 int n = 1;
                 while (to.Count < count)
                 {
