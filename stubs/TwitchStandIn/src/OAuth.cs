@@ -107,6 +107,25 @@ namespace TwitchStandIn
             return new Reply { Raw = Encoding.UTF8.GetBytes(html), ContentType = "text/html; charset=utf-8" };
         }
 
+        /// <summary>
+        /// The page a clip's url and embed_url open: the clip's title, channel and length.
+        /// </summary>
+        private Reply ClipPage(string slug)
+        {
+            Clip clip;
+            User b;
+            lock (Sync)
+            {
+                clip = State.Clips.FirstOrDefault(c => c.Id == slug) ?? throw new HelixException(404, "no such clip: " + slug);
+                b = State.FindUser(clip.BroadcasterId);
+            }
+            var enc = System.Net.WebUtility.HtmlEncode(clip.Title);
+            var html = "<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>" + enc + "</title></head><body style=\"background:#18181b;color:#efeff1;font-family:sans-serif\">"
+                + "<h1>" + enc + "</h1><p>Clip " + clip.Id + " of " + System.Net.WebUtility.HtmlEncode(b.DisplayName) + ", " + clip.Duration + " s, by "
+                + System.Net.WebUtility.HtmlEncode(clip.Creator.DisplayName) + " (Twitch stand-in: no video)</p></body></html>";
+            return new Reply { Raw = Encoding.UTF8.GetBytes(html), ContentType = "text/html; charset=utf-8", Note = clip.Title };
+        }
+
         private static readonly byte[] clipSecret = Guid.NewGuid().ToByteArray();
 
         private static string Sign(string value)

@@ -371,6 +371,10 @@ namespace TwitchStandIn
                 case "POST /gql":
                     return Gql(req);
             }
+            if (req.Method == "GET" && (path == "/embed" || path.StartsWith("/clip/")))
+            {
+                return ClipPage(req.Q("clip") ?? path.Substring("/clip/".Length).Split('/')[0]);
+            }
             if (req.Method == "GET" && (path.StartsWith("/images/") || path.StartsWith("/emoticons/") || path.StartsWith("/clip-media/")))
             {
                 return Media(req, path);
