@@ -45,6 +45,7 @@ namespace TwitchStandIn
   clip [title...]                       a new clip in the streamer's channel
   reconnect [eventsub|irc|pubsub|all]   session_reconnect / RECONNECT
   revoke <subscription type>            revocation (authorization_revoked) of that type's subscriptions
+  pubsub <topic> <json...>              push a PubSub MESSAGE with that message on a listened topic
   quit";
 
         public static List<string> Split(string line)
@@ -201,6 +202,15 @@ namespace TwitchStandIn
                         }
                         break;
                     case "reconnect": Reconnect(a.Count > 1 ? a[1] : "all"); break;
+                    case "pubsub":
+                        var topic = Arg(a, 1, "topic");
+                        var json = line.Substring(line.IndexOf(topic, line.IndexOf("pubsub", StringComparison.OrdinalIgnoreCase) + 6) + topic.Length).Trim();
+                        System.Text.Json.Nodes.JsonObject msg;
+                        try { msg = System.Text.Json.Nodes.JsonNode.Parse(json) as System.Text.Json.Nodes.JsonObject; }
+                        catch (System.Text.Json.JsonException) { msg = null; }
+                        if (msg == null) { throw new ArgumentException("the message must be a JSON object"); }
+                        Print("pushed to " + PubSubPush(topic, msg) + " connection(s)");
+                        break;
                     case "revoke": Print("revoked " + RevokeSubscriptions(Arg(a, 1, "subscription type")) + " subscription(s)"); break;
                     default:
                         Console.WriteLine("unknown command \"" + cmd + "\"; type help");

@@ -181,6 +181,16 @@ namespace TwitchStandIn
             return new Reply { Body = body, Note = "(" + list.Count + " item" + (list.Count == 1 ? "" : "s") + ")" };
         }
 
+        /// <summary>
+        /// {"data":[...]} with no pagination, for answers Twitch does not page.
+        /// </summary>
+        private static Reply Only(IEnumerable<JsonNode> items)
+        {
+            var reply = Data(items);
+            reply.Body.AsObject().Remove("pagination");
+            return reply;
+        }
+
         private static Reply NoContent(string note = "")
         {
             return new Reply { Status = 204, Note = note };
@@ -241,7 +251,7 @@ namespace TwitchStandIn
             {
                 found = State.Users.Where(u => ids.Contains(u.Id) || logins.Any(l => l.ToLowerInvariant() == u.Login));
             }
-            return Data(found.Select(u => (JsonNode)u.ToJson(BaseUrl)));
+            return Only(found.Select(u => (JsonNode)u.ToJson(BaseUrl)));
         }
 
         private JsonObject ChannelJson(User b)
@@ -271,7 +281,7 @@ namespace TwitchStandIn
             {
                 throw new HelixException(400, "The request exceeds the maximum of 100 broadcaster_id values.");
             }
-            return Data(ids.Select(id => State.Users.FirstOrDefault(u => u.Id == id)).Where(u => u != null).Select(u => (JsonNode)ChannelJson(u)));
+            return Only(ids.Select(id => State.Users.FirstOrDefault(u => u.Id == id)).Where(u => u != null).Select(u => (JsonNode)ChannelJson(u)));
         }
 
         private Reply ModifyChannel(Request req)
@@ -378,7 +388,7 @@ namespace TwitchStandIn
                 ["description"] = description,
                 ["position_seconds"] = (int)(DateTime.UtcNow - ch.StartedAt).TotalSeconds,
             };
-            var reply = Data(new[] { marker });
+            var reply = Only(new[] { marker });
             reply.Note = "marker \"" + description + "\" at " + marker["position_seconds"] + " s";
             return reply;
         }
@@ -410,7 +420,7 @@ namespace TwitchStandIn
             length = Math.Min(length, 180);
             nextAdAllowed = DateTime.UtcNow.AddSeconds(480);
             AdBreak(b, length, false, b);
-            var reply = Data(new[] { new JsonObject { ["length"] = length, ["message"] = "", ["retry_after"] = 480 } });
+            var reply = Only(new[] { new JsonObject { ["length"] = length, ["message"] = "", ["retry_after"] = 480 } });
             reply.Note = "ad break of " + length + " s";
             return reply;
         }
@@ -430,7 +440,7 @@ namespace TwitchStandIn
             }
             ch.PendingRaidTo = to.Id;
             raidGoesAt = DateTime.UtcNow.AddSeconds(RaidDelaySeconds);
-            var reply = Data(new[] { new JsonObject { ["created_at"] = Time(DateTime.UtcNow), ["is_mature"] = false } });
+            var reply = Only(new[] { new JsonObject { ["created_at"] = Time(DateTime.UtcNow), ["is_mature"] = false } });
             reply.Note = "raid to " + to.Login + " goes out in " + RaidDelaySeconds + " s";
             return reply;
         }
@@ -563,7 +573,7 @@ namespace TwitchStandIn
             var moderator = State.FindUser(req.Token.UserId);
             BanUser(b, target, moderator, duration, reason);
             var end = duration == null ? null : (JsonNode)Time(DateTime.UtcNow.AddSeconds(duration.Value));
-            var reply = Data(new[] { new JsonObject { ["broadcaster_id"] = b.Id, ["moderator_id"] = moderator.Id, ["user_id"] = target.Id, ["created_at"] = Time(DateTime.UtcNow), ["end_time"] = end } });
+            var reply = Only(new[] { new JsonObject { ["broadcaster_id"] = b.Id, ["moderator_id"] = moderator.Id, ["user_id"] = target.Id, ["created_at"] = Time(DateTime.UtcNow), ["end_time"] = end } });
             reply.Note = (duration == null ? "ban " : "timeout " + duration + " s ") + target.Login;
             return reply;
         }
@@ -666,7 +676,7 @@ namespace TwitchStandIn
                 o["igdb_id"] = "";
                 return (JsonNode)o;
             });
-            return Data(found);
+            return Only(found);
         }
 
         private Reply ChatSettings(Request req, bool change)
@@ -725,7 +735,7 @@ namespace TwitchStandIn
                 o[kv.Key] = kv.Value is bool bv ? (JsonNode)bv : kv.Value is int iv ? (JsonNode)iv : null;
             }
             if (req.Q("moderator_id") != null) { o["moderator_id"] = req.Q("moderator_id"); }
-            var reply = Data(new[] { o });
+            var reply = Only(new[] { o });
             if (change) { reply.Note = string.Join(", ", ch.ChatSettings.Where(kv => kv.Value is bool bv && bv).Select(kv => kv.Key)); }
             return reply;
         }
@@ -770,8 +780,7 @@ namespace TwitchStandIn
                     return (JsonNode)o;
                 });
             }
-            var reply = Data(items);
-            reply.Body.AsObject().Remove("pagination");
+            var reply = Only(items);
             reply.Body["template"] = BaseUrl + "emoticons/v2/{{id}}/{{format}}/{{theme_mode}}/{{scale}}";
             return reply;
         }
@@ -923,8 +932,7 @@ namespace TwitchStandIn
             var ids = req.QAll("id");
             bool onlyManageable = req.Q("only_manageable_rewards") == "true";
             var list = State.Rewards.Where(r => r.BroadcasterId == b.Id && (ids.Count == 0 || ids.Contains(r.Id)) && (!onlyManageable || r.CreatorClientId == req.Token.ClientId));
-            var reply = Data(list.Select(r => (JsonNode)RewardJson(r)));
-            reply.Body.AsObject().Remove("pagination");
+            var reply = Only(list.Select(r => (JsonNode)RewardJson(r)));
             return reply;
         }
 
@@ -953,8 +961,7 @@ namespace TwitchStandIn
             var r = new Reward { BroadcasterId = b.Id, CreatorClientId = req.Token.ClientId };
             ApplyReward(r, body, true);
             State.Rewards.Add(r);
-            var reply = Data(new[] { RewardJson(r) });
-            reply.Body.AsObject().Remove("pagination");
+            var reply = Only(new[] { RewardJson(r) });
             reply.Note = "created reward \"" + r.Title + "\" " + r.Id;
             return reply;
         }
@@ -966,8 +973,7 @@ namespace TwitchStandIn
             var body = req.Json() as JsonObject ?? new JsonObject();
             var copy = new Reward();
             ApplyReward(r, body, false);
-            var reply = Data(new[] { RewardJson(r) });
-            reply.Body.AsObject().Remove("pagination");
+            var reply = Only(new[] { RewardJson(r) });
             reply.Note = "reward \"" + r.Title + "\" cost " + r.Cost + (r.IsEnabled ? " enabled" : " disabled") + (r.IsPaused ? " paused" : "");
             return reply;
         }
@@ -1045,7 +1051,7 @@ namespace TwitchStandIn
                 var ev = RedemptionEvent(x);
                 Deliver("channel.channel_points_custom_reward_redemption.update", c => Cond(c, "broadcaster_user_id") == b.Id && (Cond(c, "reward_id") ?? reward.Id) == reward.Id, ev);
             }
-            var reply = Data(list.Select(x => (JsonNode)RedemptionJson(x)));
+            var reply = Only(list.Select(x => (JsonNode)RedemptionJson(x)));
             reply.Note = list.Count + " redemption(s) -> " + status;
             return reply;
         }
@@ -1054,11 +1060,10 @@ namespace TwitchStandIn
         {
             var b = Broadcaster(req);
             MustBeAffiliate(b);
-            var reply = Data(State.PowerUps.Select(p => (JsonNode)new JsonObject
+            var reply = Only(State.PowerUps.Select(p => (JsonNode)new JsonObject
             {
                 ["id"] = p.Id, ["title"] = p.Title, ["prompt"] = p.Prompt, ["bits"] = p.Bits, ["is_enabled"] = true,
             }));
-            reply.Body.AsObject().Remove("pagination");
             return reply;
         }
 
@@ -1126,7 +1131,7 @@ namespace TwitchStandIn
                 throw new HelixException(400, "channel_points_per_vote must be between 1 and 1000000.");
             }
             var p = BeginPoll(State.FindUser(bid), title, choices, duration, cpEnabled, cpPerVote);
-            var reply = Data(new[] { PollJson(p) });
+            var reply = Only(new[] { PollJson(p) });
             reply.Note = "poll \"" + title + "\" " + p.Id;
             return reply;
         }
@@ -1151,7 +1156,7 @@ namespace TwitchStandIn
                 throw new HelixException(400, "The poll is not active.");
             }
             FinishPoll(p, status);
-            var reply = Data(new[] { PollJson(p) });
+            var reply = Only(new[] { PollJson(p) });
             reply.Note = "poll \"" + p.Title + "\" " + status;
             return reply;
         }
@@ -1224,7 +1229,7 @@ namespace TwitchStandIn
                 throw new HelixException(400, "The broadcaster already has an active prediction.");
             }
             var p2 = BeginPrediction(State.FindUser(bid), title, outcomes, window);
-            var reply = Data(new[] { PredictionJson(p2) });
+            var reply = Only(new[] { PredictionJson(p2) });
             reply.Note = "prediction \"" + title + "\" " + p2.Id;
             return reply;
         }
@@ -1260,7 +1265,7 @@ namespace TwitchStandIn
                 default:
                     throw new HelixException(400, "The status must be RESOLVED, CANCELED or LOCKED.");
             }
-            var reply = Data(new[] { PredictionJson(p) });
+            var reply = Only(new[] { PredictionJson(p) });
             reply.Note = "prediction \"" + p.Title + "\" " + p.Status;
             return reply;
         }
