@@ -14,6 +14,7 @@ namespace TwitchStandIn
   state                                 users, tokens, rewards, power-ups, EventSub sessions and subscriptions, connections
   login <login>                         the account the login page signs in as (now: the streamer)
   token <login> [client_id]             issue a new token for a user
+  expire <login>                        the user's tokens stop being valid (their EventSub subscriptions are revoked)
   user <login> [display name]           add a viewer
   chat <login> <text...>                a chat line or command (""!cmd args"") -> PRIVMSG + channel.chat.message
   redeem <login> <reward> [input...]    custom reward by title or id -> channel_points_custom_reward_redemption.add (+PubSub)
@@ -123,6 +124,9 @@ namespace TwitchStandIn
                     case "token":
                         var t = IssueToken(Arg(a, 1, "login"), a.Count > 2 ? a[2] : null);
                         Print("token for " + a[1] + ": " + t);
+                        break;
+                    case "expire":
+                        Print("expired " + ExpireTokens(Arg(a, 1, "login")) + " token(s)");
                         break;
                     case "user":
                         lock (Sync)

@@ -309,6 +309,30 @@ namespace TwitchStandIn
         }
 
         /// <summary>
+        /// Ends every token of a user, as a password change or a revoked connection does; the
+        /// EventSub subscriptions made with them are revoked (authorization_revoked).
+        /// Returns the number of tokens ended.
+        /// </summary>
+        public int ExpireTokens(string login)
+        {
+            lock (Sync)
+            {
+                var user = State.FindUser(login) ?? throw new ArgumentException("no such user: " + login);
+                var tokens = State.Tokens.Values.Where(t => t.UserId == user.Id).ToList();
+                foreach (var t in tokens) { State.Tokens.Remove(t.AccessToken); }
+                foreach (var sub in State.EventSubs.Where(x => x.UserId == user.Id && x.Status == "enabled").ToList())
+                {
+                    sub.Status = "authorization_revoked";
+                    if (EventSubSessions.TryGetValue(sub.SessionId, out var s))
+                    {
+                        SendTo(s, new JsonObject { ["metadata"] = Metadata("revocation", sub), ["payload"] = new JsonObject { ["subscription"] = sub.ToJson() } }, "revocation " + sub.Type);
+                    }
+                }
+                return tokens.Count;
+            }
+        }
+
+        /// <summary>
         /// Sends an event to every session with an enabled subscription of the type whose
         /// condition matches. Returns the number of notifications sent.
         /// </summary>
