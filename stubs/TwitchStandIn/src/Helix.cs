@@ -603,7 +603,7 @@ namespace TwitchStandIn
             var ids = vip ? ch.Vips : ch.Mods;
             var filter = req.QAll("user_id");
             var users = ids.Where(id => filter.Count == 0 || filter.Contains(id)).Select(id => State.FindUser(id));
-            var page = Page(req, users, vip ? 20 : 20, 100, out var cursor);
+            var page = Page(req, users, 20, 100, out var cursor);
             return Data(page.Select(u => (JsonNode)new JsonObject { ["user_id"] = u.Id, ["user_login"] = u.Login, ["user_name"] = u.DisplayName }), cursor);
         }
 
@@ -875,7 +875,7 @@ namespace TwitchStandIn
                         {
                             throw new HelixException(400, "The title must be 1 to 45 characters.");
                         }
-                        if (State.Rewards.Any(x => x != r && x.BroadcasterId == r.BroadcasterId && string.Equals(x.Title, title, StringComparison.OrdinalIgnoreCase)))
+                        if (State.Rewards.Any(x => x.Id != r.Id && x.BroadcasterId == r.BroadcasterId && string.Equals(x.Title, title, StringComparison.OrdinalIgnoreCase)))
                         {
                             throw new HelixException(400, "CREATE_CUSTOM_REWARD_DUPLICATE_REWARD");
                         }
@@ -971,7 +971,9 @@ namespace TwitchStandIn
             var b = Broadcaster(req);
             var r = ManageableReward(req, b);
             var body = req.Json() as JsonObject ?? new JsonObject();
-            var copy = new Reward();
+            // Checked on a copy first, so a refused field changes nothing.
+            var trial = (Reward)r.Clone();
+            ApplyReward(trial, body, false);
             ApplyReward(r, body, false);
             var reply = Only(new[] { RewardJson(r) });
             reply.Note = "reward \"" + r.Title + "\" cost " + r.Cost + (r.IsEnabled ? " enabled" : " disabled") + (r.IsPaused ? " paused" : "");

@@ -90,6 +90,13 @@ namespace TwitchStandIn
         public string CreatorClientId;
         public JsonObject Extra = new JsonObject();
 
+        public object Clone()
+        {
+            var copy = (Reward)MemberwiseClone();
+            copy.Extra = (JsonObject)Extra.DeepClone();
+            return copy;
+        }
+
         public JsonObject Short()
         {
             return new JsonObject { ["id"] = Id, ["title"] = Title, ["prompt"] = Prompt, ["cost"] = Cost };
