@@ -19,6 +19,8 @@ namespace TwitchStandIn
         public string Nick;
         public User User;
         public bool LoggedIn;
+        public DateTime LastPing = DateTime.UtcNow;
+        public DateTime LastPong = DateTime.UtcNow;
         public readonly HashSet<string> Caps = new HashSet<string>();
         public readonly HashSet<string> Joined = new HashSet<string>();
 
@@ -137,6 +139,9 @@ namespace TwitchStandIn
                     case "PING":
                         c.SendLine("PONG :" + (trailing ?? (args.Count > 0 ? args[0] : "tmi.twitch.tv")));
                         break;
+                    case "PONG":
+                        c.LastPong = DateTime.UtcNow;
+                        break;
                     case "JOIN":
                         if (!c.LoggedIn) { break; }
                         foreach (var ch in (args.Count > 0 ? args[0] : trailing ?? "").Split(','))
@@ -211,6 +216,7 @@ namespace TwitchStandIn
                 c.Nick = c.User.Login;
             }
             c.LoggedIn = true;
+            c.LastPing = c.LastPong = DateTime.UtcNow;
             var n = c.Nick;
             c.SendLine(":tmi.twitch.tv 001 " + n + " :Welcome, GLHF!");
             c.SendLine(":tmi.twitch.tv 002 " + n + " :Your host is tmi.twitch.tv");
@@ -459,6 +465,31 @@ namespace TwitchStandIn
                 c.SendLine(WithTags(c, UserStateTags(c.User, owner), ":tmi.twitch.tv USERSTATE #" + channel));
             }
             ChatMessage(c.User, owner, text, null, c);
+        }
+
+        /// <summary>
+        /// Seconds between the server's PINGs (Twitch sends one about every 5 minutes and drops
+        /// a connection that has not answered by the next).
+        /// </summary>
+        public int IrcPingSeconds { get; set; } = 300;
+
+        private void IrcTick()
+        {
+            lock (Sync)
+            {
+                var now = DateTime.UtcNow;
+                foreach (var c in IrcConnections.Where(x => x.LoggedIn && (now - x.LastPing).TotalSeconds >= IrcPingSeconds).ToList())
+                {
+                    if (c.LastPong < c.LastPing)
+                    {
+                        Print("IRC " + c.Nick + " did not answer PING; closing");
+                        c.CloseNow();
+                        continue;
+                    }
+                    c.LastPing = now;
+                    c.SendLine("PING :tmi.twitch.tv");
+                }
+            }
         }
 
         /// <summary>

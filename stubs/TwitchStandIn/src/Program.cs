@@ -7,11 +7,11 @@ namespace TwitchStandIn
 {
     public static class Program
     {
-        private const string Usage = "TwitchStandIn [--port 8080] [--streamer login[:id]] [--bot login[:id]] [--keepalive seconds] [--client-id id] [--quiet] [--exit-on-eof]";
+        private const string Usage = "TwitchStandIn [--port 8080] [--streamer login[:id]] [--bot login[:id]] [--keepalive seconds] [--irc-ping seconds] [--client-id id] [--quiet] [--exit-on-eof]";
 
         public static int Main(string[] args)
         {
-            int port = Server.DefaultPort, keepalive = 10;
+            int port = Server.DefaultPort, keepalive = 10, ircPing = 300;
             string streamer = "streamer", streamerId = "1000", bot = "bot", botId = "1001", clientId = null;
             bool quiet = false, exitOnEof = false;
             for (int i = 0; i < args.Length; i++)
@@ -23,6 +23,7 @@ namespace TwitchStandIn
                     case "--streamer": (streamer, streamerId) = LoginAndId(Next(), streamerId); break;
                     case "--bot": (bot, botId) = LoginAndId(Next(), botId); break;
                     case "--keepalive": keepalive = int.Parse(Next()); break;
+                    case "--irc-ping": ircPing = int.Parse(Next()); break;
                     case "--client-id": clientId = Next(); break;
                     case "--quiet": quiet = true; break;
                     case "--exit-on-eof": exitOnEof = true; break;
@@ -31,7 +32,7 @@ namespace TwitchStandIn
                         return args[i] == "--help" ? 0 : 2;
                 }
             }
-            var server = new Server(port, streamer, streamerId, bot, botId) { KeepaliveSeconds = keepalive, Quiet = quiet };
+            var server = new Server(port, streamer, streamerId, bot, botId) { KeepaliveSeconds = keepalive, IrcPingSeconds = ircPing, Quiet = quiet };
             if (clientId != null) { server.DefaultClientId = clientId; }
             server.Start();
             Console.WriteLine("Streamer " + server.StreamerLogin + " (id " + streamerId + "), token " + server.IssueToken(server.StreamerLogin));

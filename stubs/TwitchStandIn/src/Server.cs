@@ -392,6 +392,7 @@ namespace TwitchStandIn
             {
                 EventSubTick();
                 PollTick();
+                IrcTick();
             }
             catch (Exception ex)
             {
