@@ -161,7 +161,7 @@ namespace SettingsPrisaVo2to3
                         {
                             var stl = new TE3BaseLibraries.TE3SingleTriggerLine() { Trigger = new TE3BaseLibraries.TE3TwitchTrigger() { IsEnabled = true, TType = TE3BaseLibraries.Enums.Trigger.Type.Command } };
                             var tk = new TE3BaseLibraries.TE3TwitchTriggerKeyword();
-                            tk.Keywords[0] = rt.triggerName;
+                            tk.Keywords[0] = rt.triggerName.TrimStart('!');
                             tk.MatchingPatterns[0] = TE3BaseLibraries.Enums.Trigger.MatchingPatterns.ExactMatch;
                             if (!string.IsNullOrEmpty(rt.triggerText))
                             {

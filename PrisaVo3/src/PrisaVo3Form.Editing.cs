@@ -31,12 +31,6 @@ namespace PrisaVo3
             tableLayoutPanel1.Controls.Add(left, 0, 2);
             tableLayoutPanel1.Controls.Add(OperationEditor, 1, 2);
 
-            ListBoxTriggers.Format += (s, e) =>
-            {
-                var t = (TE3SingleTriggerLine)e.ListItem;
-                e.Value = t.Trigger.TType + ": " + t.Trigger;
-            };
-            ListBoxOperations.Format += (s, e) => e.Value = ((TE3Operation)e.ListItem).TType.ToString();
             ListBoxTriggers.SelectedIndexChanged += (s, e) =>
             {
                 ListBoxOperations.Items.Clear();

@@ -115,7 +115,7 @@ namespace PrisaVo3
 
         private void PrisaVo3Form_FormClosing(object sender, FormClosingEventArgs e)
         {
-            foreach (var service in serviceBoxes.Keys) butler.HaltService(service);
+            foreach (var service in serviceBoxes.Where(x => x.Value.Checked).Select(x => x.Key)) butler.HaltService(service);
             root.SaveMainSettings();
             root.Triggers.Save();
         }

@@ -100,6 +100,7 @@ namespace Tests.Migration
             Assert.Equal("Hydrate", reward.Trigger.KeywordsIncludings[0].Keywords[0]);
             Assert.Equal("/media/cat.png", reward.TOps.Single().GetOption(TE3BaseLibraries.Enums.Ope.Strings.MediaFilePath));
             var command = Assert.Single(root.Triggers.GetTriggersByType(TE3BaseLibraries.Enums.Trigger.Type.Command));
+            Assert.Equal("hello", command.Trigger.KeywordsIncludings[0].Keywords[0]);
             Assert.Equal(TE3BaseLibraries.Enums.TargetType.TwitchChat, command.TOps.Single().TType);
             Assert.Equal("Hello %loginid%!", command.TOps.Single().GetOption(TE3BaseLibraries.Enums.Ope.Strings.ChatMessage));
         }
