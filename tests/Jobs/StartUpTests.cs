@@ -1,0 +1,58 @@
+using System.Collections.Concurrent;
+using WebSocketSharp;
+using Xunit;
+using R = TE3BaseLibraries.Enums.Root;
+
+namespace Tests.Jobs
+{
+    [Collection("Jobs")]
+    public class StartUpTests
+    {
+        readonly Hosts h;
+        public StartUpTests(Hosts hosts) { h = hosts; }
+
+        [Fact]
+        public void StartValidatesTheStreamerAndEachServiceReachesItsHostAndLetsGo()
+        {
+            int obs = h.Obs.Received.Count, vts = h.Vts.Received.Count, slobs = h.Slobs.Received.Count, tw = h.TwitchMark;
+            var (root, b) = h.Start();
+            try
+            {
+                Assert.True(b.MainAccountValidated);
+                Assert.Equal("streamer", root.mainTwitchAccount.UserName);
+                Assert.Equal("1000", root.mainTwitchAccount.TwitchInternalID);
+                foreach (var s in new[] { R.Service.TE3WS, R.Service.OBSWS5, R.Service.VTS, R.Service.SLOBS, R.Service.IRCMain, R.Service.EventSub })
+                    b.BootService(s);
+                Assert.True(Hosts.Got(h.Obs, obs, "Identify accepted"));
+                Assert.True(Hosts.Got(h.Vts, vts, "AuthenticationRequest"));
+                Assert.True(Hosts.Got(h.Slobs, slobs, "getScenes"));
+                Assert.True(h.TwitchGot(tw, "IRC streamer joined #streamer"));
+                Assert.True(h.TwitchGot(tw, "HTTP POST /eventsub/subscriptions", "channel.channel_points_custom_reward_redemption.add", "-> 202"));
+                // The fixture's server holds the port, so this one moves to another and stores it.
+                Assert.True(Hosts.Eventually(() => root.Settings.GetSettings(R.Decimals.TE3WSPort) != Hosts.WsPort));
+                var list = new BlockingCollection<string>();
+                using (var overlay = new WebSocket("ws://127.0.0.1:" + root.Settings.GetSettings(R.Decimals.TE3WSPort) + "/"))
+                {
+                    overlay.OnMessage += (s, e) => list.Add(e.Data);
+                    overlay.Connect();
+                    Assert.True(list.TryTake(out var commands, 5000));
+                    Assert.Contains("CommandList", commands);
+                }
+
+                obs = h.Obs.Received.Count; vts = h.Vts.Received.Count; tw = h.TwitchMark;
+                foreach (var s in Hosts.Booted)
+                    b.HaltService(s);
+                Assert.True(Hosts.Got(h.Obs, obs, "connection closed"));
+                Assert.True(Hosts.Got(h.Vts, vts, "connection closed"));
+                Assert.True(h.TwitchGot(tw, "IRC streamer disconnected"));
+                Assert.True(h.TwitchGot(tw, "EventSub", "closed"));
+                Assert.False(b.kitsune.TE3WSS.Booted);
+            }
+            finally
+            {
+                foreach (var s in Hosts.Booted)
+                    b.HaltService(s);
+            }
+        }
+    }
+}
