@@ -36,6 +36,8 @@ namespace Tests.Jobs
         /// <summary>What the overlay client on the program's own server received.</summary>
         public readonly ConcurrentQueue<string> Overlay = new ConcurrentQueue<string>();
         public readonly WebSocket OverlayClient;
+        /// <summary>What the Butler reported through OnOCError.</summary>
+        public readonly ConcurrentQueue<string> Errors = new ConcurrentQueue<string>();
         readonly List<string> dirs = new List<string>();
         int next;
         /// <summary>The services the fixture boots (halting PubSub that was never booted throws).</summary>
@@ -49,6 +51,7 @@ namespace Tests.Jobs
             Directory.CreateDirectory("screenshots");
             Directory.CreateDirectory("assets");
             (Root, Butler) = Start();
+            Butler.OnOCError += (s, e) => Errors.Enqueue(e.Code + ": " + e.Message);
             foreach (var s in Booted) Butler.BootService(s);
             OverlayClient = new WebSocket("ws://127.0.0.1:" + Root.Settings.GetSettings(R.Decimals.TE3WSPort) + "/");
             OverlayClient.OnMessage += (s, e) => Overlay.Enqueue(e.Data);
@@ -135,6 +138,8 @@ namespace Tests.Jobs
 
         /// <summary>Whether a Twitch stand-in line after the mark contains all parts.</summary>
         public bool TwitchGot(int mark, params string[] parts) => Eventually(() => { lock (Twitch.Received) return Twitch.Received.Skip(mark).Any(l => parts.All(l.Contains)); });
+
+        public string TwitchSince(int mark) { lock (Twitch.Received) return string.Join("\n", Twitch.Received.Skip(mark)); }
 
         public int TwitchMark { get { lock (Twitch.Received) return Twitch.Received.Count; } }
 
