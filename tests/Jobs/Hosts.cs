@@ -39,6 +39,7 @@ namespace Tests.Jobs
         /// <summary>What the Butler reported through OnOCError.</summary>
         public readonly ConcurrentQueue<string> Errors = new ConcurrentQueue<string>();
         readonly List<string> dirs = new List<string>();
+        readonly string[] kept;
         int next;
         /// <summary>The services the fixture boots (halting PubSub that was never booted throws).</summary>
         public static readonly R.Service[] Booted = { R.Service.TE3WS, R.Service.OBSWS5, R.Service.VTS, R.Service.IRCMain, R.Service.EventSub };
@@ -50,6 +51,7 @@ namespace Tests.Jobs
             Directory.CreateDirectory("activitylog");
             Directory.CreateDirectory("screenshots");
             Directory.CreateDirectory("assets");
+            kept = Written();
             (Root, Butler) = Start();
             Butler.OnOCError += (s, e) => Errors.Enqueue(e.Code + ": " + e.Message);
             foreach (var s in Booted) Butler.BootService(s);
@@ -148,6 +150,9 @@ namespace Tests.Jobs
 
         public bool OverlayGot(params string[] parts) => Eventually(() => Overlay.Any(l => parts.All(l.Contains)));
 
+        /// <summary>The summaries and screenshots the Butler writes beside itself.</summary>
+        static string[] Written() => Directory.GetFiles("activitylog").Concat(Directory.GetFiles("screenshots")).ToArray();
+
         public void Dispose()
         {
             OverlayClient.Close();
@@ -155,6 +160,7 @@ namespace Tests.Jobs
             Twitch.Stop();
             foreach (var s in new StandIn[] { Obs, Vts, Slobs, Bouyomi, PngTuber }) s.Stop();
             foreach (var d in dirs) try { Directory.Delete(d, true); } catch (IOException) { }
+            foreach (var f in Written().Except(kept)) File.Delete(f);
         }
     }
 }
