@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Concurrent;
+using System.Net.Http;
 using WebSocketSharp;
 using Xunit;
 using R = TE3BaseLibraries.Enums.Root;
@@ -52,6 +54,32 @@ namespace Tests.Jobs
             {
                 foreach (var s in Hosts.Booted)
                     b.HaltService(s);
+            }
+        }
+    
+        [Fact]
+        public void TokenFromTheLoginPageReachesTheButlerThroughItsLoginServer()
+        {
+            h.Root.Settings.SetSettings(R.Decimals.AuthServerPort, 56550);
+            var tokens = new BlockingCollection<string>();
+            h.Butler.OnAuthTokenGot += (s, e) => tokens.Add(e.Token + " " + e.Scope);
+            h.Butler.BootService(R.Service.AuthServer);
+            try
+            {
+                using (var browser = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }))
+                {
+                    var page = browser.GetAsync(ZennoFen.TwitchAPIs.APIURLSettings.TwitchLoginURLBase + "?response_type=token&client_id=" + h.Twitch.DefaultClientId
+                        + "&redirect_uri=" + Uri.EscapeDataString("http://localhost:56550/") + "&scope=chat%3Aread").Result;
+                    var back = page.Headers.Location.ToString();
+                    Assert.StartsWith("http://localhost:56550/#access_token=", back);
+                    Assert.Contains("The token was received", browser.GetStringAsync(back.Replace("/#", "/?")).Result);
+                    Assert.True(tokens.TryTake(out var token, 5000));
+                    Assert.Equal(back.Substring(back.IndexOf('=') + 1).Split('&')[0] + " chat:read", token);
+                }
+            }
+            finally
+            {
+                h.Butler.tanuki.TAServer.Dispose();
             }
         }
     }
