@@ -61,8 +61,11 @@ namespace Tests.Jobs
             Assert.True(Eventually(() => Butler.kitsune.OBSWS5C.Identified && Vts.WaitFor("AuthenticationRequest ", 0)
                 && Twitch.WaitFor(l => l.Contains("IRC streamer joined"), 0) && Twitch.WaitFor(l => l.StartsWith("HTTP POST /eventsub/subscriptions") && l.Contains("channel.follow"), 0), 15000),
                 "the Butler did not reach every host");
-            Thread.Sleep(1000);
+            // The Butler subscribes to the events one after another; wait until it has made them all.
+            for (int i = 0, n = -1, m; i < 15 && (m = TwitchCount("/eventsub/subscriptions")) != n; i++, n = m) Thread.Sleep(1000);
         }
+
+        int TwitchCount(string part) { lock (Twitch.Received) return Twitch.Received.Count(l => l.Contains(part)); }
 
         /// <summary>
         /// Settings in a new folder, the Twitch local test on, the ports of the stand-ins and a token of the streamer,
