@@ -133,14 +133,15 @@ namespace Tests.Jobs
             Assert.True(Hosts.Got(h.Slobs, mark, expected), string.Join("\n", h.Slobs.Received.Skip(mark)));
         }
 
-        [Theory]
-        [InlineData("DoHotkeyByName", OpeStr.VTSHotkeyName, "Smile", "  hotkey Smile ")]
-        [InlineData("SwitchModelByName", OpeStr.VTSCommandTarget, "Model B", "  model loaded: Model B")]
-        public void VtubeStudioOperationReachesTheModel(string command, OpeStr option, string value, string expected)
+        [Fact]
+        public void VtubeStudioOperationLoadsAModelAndRunsAHotkeyOfIt()
         {
             int mark = h.Vts.Received.Count;
-            h.Run(Hosts.Op(TargetType.VTubeStudio, OpeStr.VTSCommandType, command, option, value));
-            Assert.True(Hosts.Got(h.Vts, mark, expected), string.Join("\n", h.Vts.Received.Skip(mark)));
+            h.Run(Hosts.Op(TargetType.VTubeStudio, OpeStr.VTSCommandType, "SwitchModelByName", OpeStr.VTSCommandTarget, "Model B"));
+            Assert.True(Hosts.Got(h.Vts, mark, "  model loaded: Model B"), string.Join("\n", h.Vts.Received.Skip(mark)));
+            Thread.Sleep(500);
+            h.Run(Hosts.Op(TargetType.VTubeStudio, OpeStr.VTSCommandType, "DoHotkeyByName", OpeStr.VTSHotkeyName, "Angry"));
+            Assert.True(Hosts.Got(h.Vts, mark, "  hotkey Angry (", " of Model B"), string.Join("\n", h.Vts.Received.Skip(mark)));
         }
 
         [Theory]

@@ -39,10 +39,11 @@ namespace Tests.Jobs
             t.Trigger.KeywordsIncludings[0].Keywords[0] = keyword;
             t.Trigger.Te3sts.SetSettings(STrig.Ints.IntMin, 1);
             t.Trigger.Te3sts.SetSettings(STrig.Ints.IntMax, 1000);
+            int mark = h.TwitchMark;
             try
             {
                 foreach (var c in command.Split(';')) Assert.True(h.Twitch.Execute(c));
-                Assert.True(h.Said(expected), expected);
+                Assert.True(h.Said(expected), h.TwitchSince(mark));
             }
             finally
             {
