@@ -54,6 +54,8 @@ namespace Tests.Jobs
             kept = Written();
             (Root, Butler) = Start();
             Butler.OnOCError += (s, e) => Errors.Enqueue(e.Code + ": " + e.Message);
+            // A list for every trigger type, as saved settings have, so the tests add no key while events are read.
+            foreach (TE3BaseLibraries.Enums.Trigger.Type t in Enum.GetValues(typeof(TE3BaseLibraries.Enums.Trigger.Type))) Root.Triggers.GetTriggersByType(t);
             foreach (var s in Booted) Butler.BootService(s);
             OverlayClient = new WebSocket("ws://127.0.0.1:" + Root.Settings.GetSettings(R.Decimals.TE3WSPort) + "/");
             OverlayClient.OnMessage += (s, e) => Overlay.Enqueue(e.Data);
