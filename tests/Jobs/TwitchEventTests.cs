@@ -50,5 +50,23 @@ namespace Tests.Jobs
                 h.Root.Triggers.twitchEventTriggers[type].Remove(t);
             }
         }
+
+        [Fact]
+        public void NewSubscriptionThroughPubSubRunsItsTrigger()
+        {
+            var t = h.Add(TType.Subscribe, Hosts.Chat("%name% subscribed"));
+            h.Butler.BootService(TE3BaseLibraries.Enums.Root.Service.PUBSUB);
+            try
+            {
+                Assert.True(h.TwitchGot(0, "LISTEN", "channel-subscribe-events-v1"));
+                Assert.True(h.Twitch.Execute("sub dave 1000"));
+                Assert.True(h.Said("Dave subscribed"));
+            }
+            finally
+            {
+                h.Butler.HaltService(TE3BaseLibraries.Enums.Root.Service.PUBSUB);
+                h.Root.Triggers.twitchEventTriggers[TType.Subscribe].Remove(t);
+            }
+        }
     }
 }

@@ -494,7 +494,9 @@ namespace TE3BaseLibraries.Butler
                 case Service.PUBSUB:
                     if (tanuki.PubSubClient == null || tanuki.PubSubClient.Booted == false)
                     {
-                        tanuki.SetUpPUBSUB();                       
+                        tanuki.SetUpPUBSUB();
+                        tanuki.PubSubClient.OnChannelPointRedeemed += PubSubClient_OnChannelPointRedeemed;
+                        tanuki.PubSubClient.OnSubscribed += PubSubClient_OnSubscribed;
                         tanuki.StartPUBSUB();
                     }
                     break;
