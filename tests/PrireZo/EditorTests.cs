@@ -13,20 +13,22 @@ using Ope = TE3BaseLibraries.Enums.Ope;
 namespace Tests.PrireZo
 {
     /// <summary>Drives the operation editor and its dialogs through their own handlers.</summary>
+    [Collection("PrireZo forms")]
     public class EditorTests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-        internal static T Get<T>(object o, string name) => (T)(o.GetType().GetField(name, Any)?.GetValue(o) ?? o.GetType().GetProperty(name, Any).GetValue(o));
-        internal static void Call(object o, string handler, object sender = null) => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { sender, EventArgs.Empty });
+        static MemberInfo Member(Type t, string name) => (MemberInfo)t.GetField(name, Any) ?? (MemberInfo)t.GetProperty(name, Any) ?? t.GetMethod(name, Any) ?? Member(t.BaseType, name);
+        internal static T Get<T>(object o, string name) => (T)(Member(o.GetType(), name) is FieldInfo f ? f.GetValue(o) : ((PropertyInfo)Member(o.GetType(), name)).GetValue(o));
+        internal static void Call(object o, string handler, object sender = null) => ((MethodInfo)Member(o.GetType(), handler)).Invoke(o, new object[] { sender, EventArgs.Empty });
         internal static void Click(Control c) => typeof(Control).GetMethod("OnClick", Any).Invoke(c, new object[] { EventArgs.Empty });
 
         /// <summary>Runs act on the first shown form of type T (or type name) once a modal loop is running.</summary>
-        internal static void OnDialog<T>(Action<T> act, string typeName = null) where T : Form
+        internal static void OnDialog<T>(Action<T> act, string typeName = null, Func<T, bool> when = null) where T : Form
         {
             var t = new Timer { Interval = 50 };
             t.Tick += (s, e) =>
             {
-                var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (typeName == null || x.GetType().Name == typeName));
+                var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (typeName == null || x.GetType().Name == typeName) && (when == null || when(x)));
                 if (f == null) return;
                 t.Stop();
                 t.Dispose();
@@ -43,6 +45,8 @@ namespace Tests.PrireZo
             var root = new TE3RootSettings(dir);
             root.mainTwitchAccount.UserName = "tester";
             root.mainTwitchAccount.TwitchInternalID = "1";
+            root.mainTwitchAccount.OAuthToken = "token";
+            root.mainTwitchAccount.ClientID = "cid";
             var butler = new TE3BaseLibraries.Butler.Butler(root);
             butler.FirstStep();
             return (root, butler);
