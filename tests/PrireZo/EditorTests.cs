@@ -13,7 +13,7 @@ using Ope = TE3BaseLibraries.Enums.Ope;
 namespace Tests.PrireZo
 {
     /// <summary>Drives the operation editor and its dialogs through their own handlers.</summary>
-    [Collection("PrireZo forms")]
+    [Collection("Twitch local test")]
     public class EditorTests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
@@ -22,12 +22,22 @@ namespace Tests.PrireZo
         internal static void Call(object o, string handler, object sender = null) => ((MethodInfo)Member(o.GetType(), handler)).Invoke(o, new object[] { sender, EventArgs.Empty });
         internal static void Click(Control c) => typeof(Control).GetMethod("OnClick", Any).Invoke(c, new object[] { EventArgs.Empty });
 
-        /// <summary>Runs act on the first shown form of type T (or type name) once a modal loop is running.</summary>
+        /// <summary>
+        /// Runs act on the first shown form of type T (or type name) once a modal loop is running. After 20 s
+        /// without one, closes the open dialogs so that the test fails instead of hanging.
+        /// </summary>
         internal static void OnDialog<T>(Action<T> act, string typeName = null, Func<T, bool> when = null) where T : Form
         {
             var t = new Timer { Interval = 50 };
+            var deadline = DateTime.Now.AddSeconds(20);
             t.Tick += (s, e) =>
             {
+                if (DateTime.Now > deadline)
+                {
+                    t.Stop();
+                    foreach (var open in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList()) open.Close();
+                    return;
+                }
                 var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (typeName == null || x.GetType().Name == typeName) && (when == null || when(x)));
                 if (f == null) return;
                 t.Stop();
@@ -39,10 +49,10 @@ namespace Tests.PrireZo
 
         internal static (TE3RootSettings, TE3BaseLibraries.Butler.Butler) RootAndButler()
         {
-            ZennoFen.IntegratedTwitchAPI.IsLocalTest = true;
             string dir = Path.Combine(Path.GetTempPath(), "prirezo-" + Guid.NewGuid().ToString("N")) + "/";
             Directory.CreateDirectory(dir);
             var root = new TE3RootSettings(dir);
+            root.Settings.SetSettings(TE3BaseLibraries.Enums.Root.Bools.TwitchLocalTest, true);
             root.mainTwitchAccount.UserName = "tester";
             root.mainTwitchAccount.TwitchInternalID = "1";
             root.mainTwitchAccount.OAuthToken = "token";

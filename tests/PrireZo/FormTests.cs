@@ -12,7 +12,7 @@ using Pos = TE3BaseLibraries.Enums.Pos;
 
 namespace Tests.PrireZo
 {
-    [Collection("PrireZo forms")]
+    [Collection("Twitch local test")]
     public class FormTests
     {
         /// <summary>Answers the next message box with Yes.</summary>
