@@ -35,7 +35,7 @@ namespace PrireZo
             AddText(Ope.Strings.OBSScreenShotShadowColor, L13n.Tp("OBS Screenshot Showing Settings", "Shadow color"), "#777777");
             AddNumber(Ope.Decimals.OBSScreenShotLean, L13n.Tp("OBS Screenshot Showing Settings", "Lean (deg)"), -5);
             AddNumber(Ope.Decimals.OBSScreenShotSepiaIntensity, L13n.Tp("OBS Screenshot Showing Settings", "Sepia (%)"), 60);
-            var button = new Button { Text = L13n.Tp("OBS Screenshot Showing Settings", "Set and Close"), Dock = DockStyle.Fill };
+            var button = new Button { Text = L13n.Tp("OBS Screenshot Showing Settings", "Set and Close"), Dock = DockStyle.Top };
             table.Controls.Add(button, 1, table.RowCount++);
             Controls.Add(table);
             button.Click += (s, e) =>
