@@ -109,7 +109,9 @@ namespace PrireZo
             var pfa = Ope.GetOption(Strings.ExecArg);
             TextBoxExecFilePath.Text = pfp;
             TextBoxExecFilePath.UseSystemPasswordChar = root.Settings.GetSettings(TE3BaseLibraries.Enums.Root.Bools.HideFilePath);
-            TextBoxExecArgs.Text = pfa;
+            // Shown as the argument editor shows the JSON list it saves; any other value as it is.
+            try { TextBoxExecArgs.Text = string.Join(" ", System.Text.Json.JsonSerializer.Deserialize<System.Collections.Generic.List<string>>(pfa, jsDeOpt).Select(x => x.Contains(' ') ? "\"" + x + "\"" : x)); }
+            catch { TextBoxExecArgs.Text = pfa; }
 
             var obst = Ope.GetOption(Strings.OBSCommandTarget);
             var obso = Ope.GetOption(Strings.OBSCommandOption);

@@ -192,6 +192,7 @@ namespace Tests.PrireZo
             Call(c, "ButtonEditExecFileArgs_Click");
             Assert.Equal("[\"-f\",\"my file.txt\"]", op.GetOption(Ope.Strings.ExecArg));
             Assert.Equal("-f \"my file.txt\"", Get<TextBox>(c, "TextBoxExecArgs").Text);
+            Assert.Equal("-f \"my file.txt\"", Get<TextBox>(Open(root, butler, DeepCopy.From(op)), "TextBoxExecArgs").Text);
 
             OnDialog<InputSTDOUTArgForm>(f => { Get<TextBox>(f, "TextBoxArgs").Text = "%name%"; Click(Get<Button>(f, "ButtonSetAndClose")); });
             Call(c, "ButtonSTDOUTArgs_Click");
