@@ -387,6 +387,8 @@ namespace PrireZo
         {
             using (var dlg = new CoolTimeSettingsForm(Ope.Te3CoolTimer)
             { StartPosition = FormStartPosition.CenterParent }) dlg.ShowDialog();
+            // The dialog edits the timer in place, so the save button is marked as for the position dialog.
+            SaveButton2Red(null, null);
         }
         /// <summary>
         /// The allowed list is replaced only when the dialog was saved. Cancelling keeps the
@@ -399,6 +401,7 @@ namespace PrireZo
             {
                 f.ShowDialog();
                 if (f.IsSaved) Ope.AllowedList = f.Striction;
+                if (f.IsSaved) SaveButton2Red(null, null);
             }
         }
 
@@ -412,6 +415,7 @@ namespace PrireZo
             {
                 f.ShowDialog();
                 if (f.IsSaved) Ope.DeniedList = f.Striction;
+                if (f.IsSaved) SaveButton2Red(null, null);
             }
         }
 

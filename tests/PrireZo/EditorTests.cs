@@ -199,7 +199,9 @@ namespace Tests.PrireZo
             Assert.Equal(new List<string> { "%name%" }, op.ExecSTDOUTArgs);
 
             OnDialog<CoolTimeSettingsForm>(f => { Get<NumericUpDown>(f, "NumericUpDownGlobal").Value = 30; Get<NumericUpDown>(f, "NumericUpDownUser").Value = 90; Click(Get<Button>(f, "ButtonSetAndClose")); });
+            Click(Get<Button>(c, "ButtonSave"));
             Call(c, "ButtonCoolTime_Click");
+            Assert.Equal(System.Drawing.Color.Red, Get<Button>(c, "ButtonSave").ForeColor); // unsaved
             Assert.Equal((30, 90), (op.Te3CoolTimer.GlobalCoolTimeSpan, op.Te3CoolTimer.UserCoolTimeSpan));
 
             OnDialog<PosAndDelaySettingsForm>(f => { Get<NumericUpDown>(f, "NumericUpDownDelay").Value = 1500; Get<NumericUpDown>(f, "NumericUpDownVolume").Value = 40; Click(Get<Button>(f, "ButtonSetAndClose")); });
