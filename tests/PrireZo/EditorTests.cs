@@ -13,20 +13,32 @@ using Ope = TE3BaseLibraries.Enums.Ope;
 namespace Tests.PrireZo
 {
     /// <summary>Drives the operation editor and its dialogs through their own handlers.</summary>
+    [Collection("Twitch local test")]
     public class EditorTests
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-        internal static T Get<T>(object o, string name) => (T)(o.GetType().GetField(name, Any)?.GetValue(o) ?? o.GetType().GetProperty(name, Any).GetValue(o));
-        internal static void Call(object o, string handler, object sender = null) => o.GetType().GetMethod(handler, Any).Invoke(o, new object[] { sender, EventArgs.Empty });
+        static MemberInfo Member(Type t, string name) => (MemberInfo)t.GetField(name, Any) ?? (MemberInfo)t.GetProperty(name, Any) ?? t.GetMethod(name, Any) ?? Member(t.BaseType, name);
+        internal static T Get<T>(object o, string name) => (T)(Member(o.GetType(), name) is FieldInfo f ? f.GetValue(o) : ((PropertyInfo)Member(o.GetType(), name)).GetValue(o));
+        internal static void Call(object o, string handler, object sender = null) => ((MethodInfo)Member(o.GetType(), handler)).Invoke(o, new object[] { sender, EventArgs.Empty });
         internal static void Click(Control c) => typeof(Control).GetMethod("OnClick", Any).Invoke(c, new object[] { EventArgs.Empty });
 
-        /// <summary>Runs act on the first shown form of type T (or type name) once a modal loop is running.</summary>
-        internal static void OnDialog<T>(Action<T> act, string typeName = null) where T : Form
+        /// <summary>
+        /// Runs act on the first shown form of type T (or type name) once a modal loop is running. After 20 s
+        /// without one, closes the open dialogs so that the test fails instead of hanging.
+        /// </summary>
+        internal static void OnDialog<T>(Action<T> act, string typeName = null, Func<T, bool> when = null) where T : Form
         {
             var t = new Timer { Interval = 50 };
+            var deadline = DateTime.Now.AddSeconds(20);
             t.Tick += (s, e) =>
             {
-                var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (typeName == null || x.GetType().Name == typeName));
+                if (DateTime.Now > deadline)
+                {
+                    t.Stop();
+                    foreach (var open in Application.OpenForms.Cast<Form>().Where(x => x.Modal).ToList()) open.Close();
+                    return;
+                }
+                var f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && (typeName == null || x.GetType().Name == typeName) && (when == null || when(x)));
                 if (f == null) return;
                 t.Stop();
                 t.Dispose();
@@ -37,12 +49,14 @@ namespace Tests.PrireZo
 
         internal static (TE3RootSettings, TE3BaseLibraries.Butler.Butler) RootAndButler()
         {
-            ZennoFen.IntegratedTwitchAPI.IsLocalTest = true;
             string dir = Path.Combine(Path.GetTempPath(), "prirezo-" + Guid.NewGuid().ToString("N")) + "/";
             Directory.CreateDirectory(dir);
             var root = new TE3RootSettings(dir);
+            root.Settings.SetSettings(TE3BaseLibraries.Enums.Root.Bools.TwitchLocalTest, true);
             root.mainTwitchAccount.UserName = "tester";
             root.mainTwitchAccount.TwitchInternalID = "1";
+            root.mainTwitchAccount.OAuthToken = "token";
+            root.mainTwitchAccount.ClientID = "cid";
             var butler = new TE3BaseLibraries.Butler.Butler(root);
             butler.FirstStep();
             return (root, butler);
@@ -178,13 +192,16 @@ namespace Tests.PrireZo
             Call(c, "ButtonEditExecFileArgs_Click");
             Assert.Equal("[\"-f\",\"my file.txt\"]", op.GetOption(Ope.Strings.ExecArg));
             Assert.Equal("-f \"my file.txt\"", Get<TextBox>(c, "TextBoxExecArgs").Text);
+            Assert.Equal("-f \"my file.txt\"", Get<TextBox>(Open(root, butler, DeepCopy.From(op)), "TextBoxExecArgs").Text);
 
             OnDialog<InputSTDOUTArgForm>(f => { Get<TextBox>(f, "TextBoxArgs").Text = "%name%"; Click(Get<Button>(f, "ButtonSetAndClose")); });
             Call(c, "ButtonSTDOUTArgs_Click");
             Assert.Equal(new List<string> { "%name%" }, op.ExecSTDOUTArgs);
 
             OnDialog<CoolTimeSettingsForm>(f => { Get<NumericUpDown>(f, "NumericUpDownGlobal").Value = 30; Get<NumericUpDown>(f, "NumericUpDownUser").Value = 90; Click(Get<Button>(f, "ButtonSetAndClose")); });
+            Click(Get<Button>(c, "ButtonSave"));
             Call(c, "ButtonCoolTime_Click");
+            Assert.Equal(System.Drawing.Color.Red, Get<Button>(c, "ButtonSave").ForeColor); // unsaved
             Assert.Equal((30, 90), (op.Te3CoolTimer.GlobalCoolTimeSpan, op.Te3CoolTimer.UserCoolTimeSpan));
 
             OnDialog<PosAndDelaySettingsForm>(f => { Get<NumericUpDown>(f, "NumericUpDownDelay").Value = 1500; Get<NumericUpDown>(f, "NumericUpDownVolume").Value = 40; Click(Get<Button>(f, "ButtonSetAndClose")); });
