@@ -71,7 +71,7 @@ namespace TE3BaseLibraries
             if (!string.IsNullOrEmpty(path1))
             {
               Uri exPath = new Uri(ExecPath.Path);
-              Uri filePath = new Uri(path1);
+              Uri filePath = new Uri(Path.GetFullPath(path1));
               // The result is relative to ExecPath.Path and uses backslashes. A path on another
               // drive comes back absolute, because MakeRelativeUri cannot relate the two.
               return exPath.MakeRelativeUri(filePath).ToString().Replace('/', '\\');
@@ -82,7 +82,7 @@ namespace TE3BaseLibraries
             if (!string.IsNullOrEmpty(path2))
             {
               Uri exPath = new Uri(ExecPath.Path);
-              Uri filePath = new Uri(path2);
+              Uri filePath = new Uri(Path.GetFullPath(path2));
               return exPath.MakeRelativeUri(filePath).ToString().Replace('/', '\\');
             }
             return "";

@@ -116,7 +116,7 @@ namespace Tests.PrireZo
                 var inputs = Inputs(tabs.TabPages[tab]).ToList();
                 foreach (var x in inputs)
                 {
-                    if (x is TextBox tb) tb.Text = "/tmp/v" + inputs.IndexOf(x); // paths are absolute, as a file dialog gives them
+                    if (x is TextBox tb) tb.Text = "v" + inputs.IndexOf(x);
                     else if (x is ComboBox cb && cb.Items.Count > 1) cb.SelectedIndex = cb.Items.Count - 1;
                     else if (x is NumericUpDown n) n.Value = Math.Min(n.Maximum, n.Minimum + 3 + inputs.IndexOf(x));
                     else if (x is CheckBox ch) ch.Checked = !ch.Checked;
