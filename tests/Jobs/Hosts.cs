@@ -56,7 +56,11 @@ namespace Tests.Jobs
             Butler.OnOCError += (s, e) => Errors.Enqueue(e.Code + ": " + e.Message);
             // A list for every trigger type, as saved settings have, so the tests add no key while events are read.
             foreach (TE3BaseLibraries.Enums.Trigger.Type t in Enum.GetValues(typeof(TE3BaseLibraries.Enums.Trigger.Type))) Root.Triggers.GetTriggersByType(t);
+            // The server checks its port after it starts and may move on; the overlay connects where it settled.
+            var settled = new ManualResetEventSlim();
+            Butler.kitsune.OnTE3WSPortChanged += p => settled.Set();
             foreach (var s in Booted) Butler.BootService(s);
+            Assert.True(settled.Wait(15000), "the program's WebSocket server did not start");
             OverlayClient = new WebSocket("ws://127.0.0.1:" + Root.Settings.GetSettings(R.Decimals.TE3WSPort) + "/");
             OverlayClient.OnMessage += (s, e) => Overlay.Enqueue(e.Data);
             OverlayClient.Connect();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Net.Http;
+using System.Threading;
 using WebSocketSharp;
 using Xunit;
 using R = TE3BaseLibraries.Enums.Root;
@@ -23,6 +24,8 @@ namespace Tests.Jobs
                 Assert.True(b.MainAccountValidated);
                 Assert.Equal("streamer", root.mainTwitchAccount.UserName);
                 Assert.Equal("1000", root.mainTwitchAccount.TwitchInternalID);
+                var settled = new ManualResetEventSlim();
+                b.kitsune.OnTE3WSPortChanged += p => settled.Set();
                 foreach (var s in new[] { R.Service.TE3WS, R.Service.OBSWS5, R.Service.VTS, R.Service.SLOBS, R.Service.IRCMain, R.Service.EventSub })
                     b.BootService(s);
                 Assert.True(Hosts.Got(h.Obs, obs, "Identify accepted"));
@@ -31,7 +34,8 @@ namespace Tests.Jobs
                 Assert.True(h.TwitchGot(tw, "IRC streamer joined #streamer"));
                 Assert.True(h.TwitchGot(tw, "HTTP POST /eventsub/subscriptions", "channel.channel_points_custom_reward_redemption.add", "-> 202"));
                 // The fixture's server holds the port, so this one moves to another and stores it.
-                Assert.True(Hosts.Eventually(() => root.Settings.GetSettings(R.Decimals.TE3WSPort) != Hosts.WsPort));
+                Assert.True(settled.Wait(5000));
+                Assert.NotEqual(h.Root.Settings.GetSettings(R.Decimals.TE3WSPort), root.Settings.GetSettings(R.Decimals.TE3WSPort));
                 var list = new BlockingCollection<string>();
                 using (var overlay = new WebSocket("ws://127.0.0.1:" + root.Settings.GetSettings(R.Decimals.TE3WSPort) + "/"))
                 {

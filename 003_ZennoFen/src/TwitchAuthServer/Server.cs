@@ -48,11 +48,12 @@ namespace ZennoFen.TwitchAuthServer
             + "The login failed.</body></html>";
 
         /// <summary>
-        /// Starts listening on the loopback address at once.
+        /// Starts listening on the loopback address at once; the port may be taken again at once after
+        /// a stop, as another login needs.
         /// </summary>
         public Server(int port)
         {
-            server = new HttpServer(IPAddress.Loopback, port);
+            server = new HttpServer(IPAddress.Loopback, port) { ReuseAddress = true };
             server.OnGet += Server_OnGet;
             server.Start();
         }

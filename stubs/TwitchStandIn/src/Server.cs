@@ -127,7 +127,7 @@ namespace TwitchStandIn
 
         public void Start()
         {
-            http = new HttpServer(IPAddress.Parse(Host), Port);
+            http = new HttpServer(IPAddress.Parse(Host), Port) { ReuseAddress = true };
             http.Log.Output = (data, path) => { };
             http.OnGet += (s, e) => Handle(e);
             http.OnPost += (s, e) => Handle(e);

@@ -50,7 +50,7 @@ namespace HostStandIns
 
         public override void Start()
         {
-            server = new WebSocketServer(IPAddress.Loopback, Port);
+            server = new WebSocketServer(IPAddress.Loopback, Port) { ReuseAddress = true };
             server.AddWebSocketService("/", () => new ObsSession(this));
             server.Start();
             Console.WriteLine("[obs] listening on ws://localhost:" + Port + (string.IsNullOrEmpty(Password) ? " (no password)" : " (password set)"));

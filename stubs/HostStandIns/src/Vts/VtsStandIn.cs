@@ -112,7 +112,7 @@ namespace HostStandIns
 
         public override void Start()
         {
-            server = new WebSocketServer(IPAddress.Loopback, Port);
+            server = new WebSocketServer(IPAddress.Loopback, Port) { ReuseAddress = true };
             server.AddWebSocketService("/", () => new VtsSession(this));
             server.Start();
             Console.WriteLine("[vts] listening on ws://localhost:" + Port);
