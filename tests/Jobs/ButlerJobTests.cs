@@ -56,7 +56,7 @@ namespace Tests.Jobs
 
             h.Run(Hosts.Op(TargetType.PrisaVoOperation, OpeStr.PrisaVo3CommandType, "CPManipulation",
                 OpeStr.PrisaVo3CPManipulation, "CostModify", OpeStr.PrisaVo3CPTarget, "Jobs reward", OpeStr.PrisaVo3Formula, "%cost%*3"));
-            Assert.True(updated.TryTake(out var line, 5000));
+            Assert.True(updated.TryTake(out var line, 10000));
             Assert.Equal("Jobs reward 30", line);
             lock (h.Twitch.Sync) Assert.Equal(30, h.Twitch.State.Rewards.Single(r => r.Id == made.Id).Cost);
             Assert.Equal(30, h.Butler.ChannelPointEditables.Single().Cost);

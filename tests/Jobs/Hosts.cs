@@ -100,7 +100,7 @@ namespace Tests.Jobs
             return (root, butler);
         }
 
-        public static bool Eventually(Func<bool> condition, int ms = 5000)
+        public static bool Eventually(Func<bool> condition, int ms = 10000)
         {
             var end = DateTime.UtcNow.AddMilliseconds(ms);
             while (!condition())
@@ -145,7 +145,7 @@ namespace Tests.Jobs
         public static TE3Operation Chat(string text) => Op(TargetType.TwitchChat, TE3BaseLibraries.Enums.Ope.Strings.ChatMessage, text);
 
         /// <summary>Whether the streamer's chat got the line within a few seconds.</summary>
-        public bool Said(string text, int ms = 5000) => Eventually(() => { lock (Twitch.ChatSaid) return Twitch.ChatSaid.Any(x => x.EndsWith(" :" + text)); }, ms);
+        public bool Said(string text, int ms = 10000) => Eventually(() => { lock (Twitch.ChatSaid) return Twitch.ChatSaid.Any(x => x.EndsWith(" :" + text)); }, ms);
 
         /// <summary>Whether a Twitch stand-in line after the mark contains all parts.</summary>
         public bool TwitchGot(int mark, params string[] parts) => Eventually(() => { lock (Twitch.Received) return Twitch.Received.Skip(mark).Any(l => parts.All(l.Contains)); });

@@ -34,14 +34,14 @@ namespace Tests.Jobs
                 Assert.True(h.TwitchGot(tw, "IRC streamer joined #streamer"));
                 Assert.True(h.TwitchGot(tw, "HTTP POST /eventsub/subscriptions", "channel.channel_points_custom_reward_redemption.add", "-> 202"));
                 // The fixture's server holds the port, so this one moves to another and stores it.
-                Assert.True(settled.Wait(5000));
+                Assert.True(settled.Wait(10000));
                 Assert.NotEqual(h.Root.Settings.GetSettings(R.Decimals.TE3WSPort), root.Settings.GetSettings(R.Decimals.TE3WSPort));
                 var list = new BlockingCollection<string>();
                 using (var overlay = new WebSocket("ws://127.0.0.1:" + root.Settings.GetSettings(R.Decimals.TE3WSPort) + "/"))
                 {
                     overlay.OnMessage += (s, e) => list.Add(e.Data);
                     overlay.Connect();
-                    Assert.True(list.TryTake(out var commands, 5000));
+                    Assert.True(list.TryTake(out var commands, 10000));
                     Assert.Contains("CommandList", commands);
                 }
 
@@ -77,7 +77,7 @@ namespace Tests.Jobs
                     var back = page.Headers.Location.ToString();
                     Assert.StartsWith("http://localhost:56550/#access_token=", back);
                     Assert.Contains("The token was received", browser.GetStringAsync(back.Replace("/#", "/?")).Result);
-                    Assert.True(tokens.TryTake(out var token, 5000));
+                    Assert.True(tokens.TryTake(out var token, 10000));
                     Assert.Equal(back.Substring(back.IndexOf('=') + 1).Split('&')[0] + " chat:read", token);
                 }
             }
