@@ -46,6 +46,8 @@ namespace Tests.Jobs
 
         public Hosts()
         {
+            // The tests block while the program works on pool threads; enough of them keep its timers and sockets going.
+            ThreadPool.SetMinThreads(32, 32);
             foreach (var s in new StandIn[] { Obs, Vts, Slobs, Bouyomi, PngTuber }) s.Start();
             Twitch.Start();
             Directory.CreateDirectory("activitylog");

@@ -32,9 +32,10 @@ namespace BriroVia.VTS
         }
 
         /// <summary>
-        /// Event list of transactions requested.
+        /// Event list of transactions requested. Replies are handled while an earlier reply's callback
+        /// still adds and removes entries, so the list is a concurrent one.
         /// </summary>
-        private readonly Dictionary<string, EventReciever> eventList = new Dictionary<string, EventReciever>();
+        private readonly System.Collections.Concurrent.ConcurrentDictionary<string, EventReciever> eventList = new System.Collections.Concurrent.ConcurrentDictionary<string, EventReciever>();
 
         /// <summary>
         /// VTS direct WebSocket API.
@@ -200,7 +201,7 @@ namespace BriroVia.VTS
                 // can find its receiver. A failed MakeRequest leaves no entry behind.
                 var id = NextID;
                 var rawMessage = MakeRequest(id, _reqType, _option1);
-                eventList.Add(id, new EventReciever(_reqType, _callback));
+                eventList.TryAdd(id, new EventReciever(_reqType, _callback));
                 SendRawText(rawMessage);
                 return rawMessage;
             }
@@ -664,7 +665,7 @@ namespace BriroVia.VTS
                         if (OnVTSError != null) { OnVTSError(this, new ErrorArgs() { Code = ErrorCode.APIError, Message = err.Data.Message, StackTrace = "" }); }
                         if (eventList.ContainsKey(response.RequestID))
                         {
-                            eventList.Remove(response.RequestID);
+                            eventList.TryRemove(response.RequestID, out _);
                         }
                         break;
                     // Pushed events carry no matching request, so they are handled before the
@@ -684,7 +685,7 @@ namespace BriroVia.VTS
                             await ev.DoSomething().ConfigureAwait(continueOnCapturedContext: false);
                             if (ev.Return)
                             {
-                                eventList.Remove(response.RequestID);
+                                eventList.TryRemove(response.RequestID, out _);
                             }
                         }
                         break;
