@@ -125,7 +125,7 @@ namespace PrisaVo3
         /// <summary>
         /// Boots the login server and opens Twitch's login page, which sends the token back to it.
         /// </summary>
-        public string Login(TwitchUserAndToken account)
+        public void Login(TwitchUserAndToken account)
         {
             loginAccount = account;
             serviceBoxes[TE3BaseLibraries.Enums.Root.Service.AuthServer].Checked = false;
@@ -138,7 +138,6 @@ namespace PrisaVo3
             Log(url);
             try { Process.Start(url); }
             catch (Exception ex) { Log(ex.Message); }
-            return url;
         }
 
         private async void Butler_OnAuthTokenGot(object sender, ZennoFen.TwitchAuthServer.TokenEventArg e)

@@ -38,7 +38,6 @@ namespace TwitchStandIn
                     case "POST channels/vips": return AddRole(req, true);
                     case "DELETE channels/vips": return RemoveRole(req, true);
                     case "GET search/categories": return SearchCategories(req);
-                    case "GET games": return Games(req);
                     case "GET chat/settings": return ChatSettings(req, false);
                     case "PATCH chat/settings": return ChatSettings(req, true);
                     case "GET chat/emotes/global": return Emotes(null);
@@ -46,7 +45,6 @@ namespace TwitchStandIn
                     case "GET eventsub/subscriptions": return ListEventSubs(req);
                     case "POST eventsub/subscriptions": return CreateEventSub(req);
                     case "DELETE eventsub/subscriptions": return DeleteEventSub(req);
-                    case "GET channels/followers": return Followers(req);
                     case "GET users/follows": throw new HelixException(410, "The Get Users Follows endpoint has been removed; use Get Channel Followers (channels/followers).");
                     case "GET subscriptions": return Subscriptions(req);
                     case "GET channel_points/custom_rewards": return ListRewards(req);
@@ -665,20 +663,6 @@ namespace TwitchStandIn
             return Data(page.Select(c => (JsonNode)CategoryJson(c)), cursor);
         }
 
-        private Reply Games(Request req)
-        {
-            var ids = req.QAll("id");
-            var names = req.QAll("name").Select(n => n.ToLowerInvariant()).ToList();
-            var found = State.Categories.Where(c => ids.Contains(c.Id) || names.Contains(c.Name.ToLowerInvariant())).Select(c =>
-            {
-                var o = CategoryJson(c);
-                o["box_art_url"] = BaseUrl + "images/boxart/" + c.Id + "-{width}x{height}.png";
-                o["igdb_id"] = "";
-                return (JsonNode)o;
-            });
-            return Only(found);
-        }
-
         private Reply ChatSettings(Request req, bool change)
         {
             User b;
@@ -785,21 +769,7 @@ namespace TwitchStandIn
             return reply;
         }
 
-        // ---- followers, subscriptions ----
-
-        private Reply Followers(Request req)
-        {
-            var b = TargetUser(Need(req, "broadcaster_id"), "broadcaster_id");
-            var all = State.FollowsOf(b.Id).OrderByDescending(f => f.FollowedAt).ToList();
-            var filter = req.Q("user_id");
-            bool mayList = b.Id == req.Token.UserId || State.ChannelOf(b.Id).Mods.Contains(req.Token.UserId);
-            var listed = filter != null ? all.Where(f => f.User.Id == filter) : mayList ? all : Enumerable.Empty<Follow>();
-            var page = Page(req, listed, 20, 100, out var cursor);
-            return Data(page.Select(f => (JsonNode)new JsonObject
-            {
-                ["user_id"] = f.User.Id, ["user_login"] = f.User.Login, ["user_name"] = f.User.DisplayName, ["followed_at"] = Time(f.FollowedAt),
-            }), cursor, o => o["total"] = all.Count);
-        }
+        // ---- subscriptions ----
 
         private static int Points(string tier)
         {

@@ -365,31 +365,11 @@ namespace HostStandIns
 
         private static readonly string[] monitorTypes = { "OBS_MONITORING_TYPE_NONE", "OBS_MONITORING_TYPE_MONITOR_ONLY", "OBS_MONITORING_TYPE_MONITOR_AND_OUTPUT" };
 
-        private static readonly string[] requestTypes =
-        {
-            "GetVersion", "GetSceneList", "GetCurrentProgramScene", "SetCurrentProgramScene", "GetGroupList", "GetGroupSceneItemList",
-            "GetSceneItemList", "GetSceneItemId", "GetSceneItemEnabled", "SetSceneItemEnabled", "GetInputList", "GetInputSettings",
-            "SetInputSettings", "GetInputMute", "SetInputMute", "ToggleInputMute", "GetInputAudioMonitorType", "SetInputAudioMonitorType",
-            "GetInputAudioTracks", "SetInputAudioTracks", "GetSourceFilterList", "GetSourceFilter", "SetSourceFilterEnabled",
-            "TriggerHotkeyByKeySequence", "GetSourceScreenshot", "SaveSourceScreenshot", "GetStreamStatus", "StartStream", "StopStream", "ToggleStream",
-        };
-
         /// <summary>Answers one request from State (locked by the caller); null means no responseData.</summary>
         private JsonObject Handle(string requestType, JsonObject data)
         {
             switch (requestType)
             {
-                case "GetVersion":
-                    return new JsonObject
-                    {
-                        ["obsVersion"] = "31.0.0",
-                        ["obsWebSocketVersion"] = "5.5.4",
-                        ["rpcVersion"] = 1,
-                        ["availableRequests"] = new JsonArray(requestTypes.Select(x => (JsonNode)x).ToArray()),
-                        ["supportedImageFormats"] = new JsonArray("png", "jpg", "jpeg", "bmp"),
-                        ["platform"] = "stand-in",
-                        ["platformDescription"] = "stand-in",
-                    };
                 case "GetSceneList":
                     {
                         var current = State.FindScene(State.CurrentScene);
@@ -430,11 +410,6 @@ namespace HostStandIns
                     }
                 case "GetGroupList":
                     return new JsonObject { ["groups"] = new JsonArray() };
-                case "GetGroupSceneItemList":
-                    {
-                        var name = Str(data, "sceneName");
-                        throw new ObsRequestError(600, "No source was found by the name of `" + name + "`.");
-                    }
                 case "GetSceneItemList":
                     {
                         var scene = Scene(data);
@@ -481,11 +456,6 @@ namespace HostStandIns
                             }).ToArray()),
                         };
                     }
-                case "GetInputSettings":
-                    {
-                        var input = Input(data);
-                        return new JsonObject { ["inputSettings"] = input.Settings.DeepClone(), ["inputKind"] = input.Kind };
-                    }
                 case "SetInputSettings":
                     {
                         var input = Input(data);
@@ -502,16 +472,15 @@ namespace HostStandIns
                 case "GetInputMute":
                     return new JsonObject { ["inputMuted"] = AudioInput(data).Muted };
                 case "SetInputMute":
-                case "ToggleInputMute":
                     {
                         var input = AudioInput(data);
-                        var muted = requestType == "ToggleInputMute" ? !input.Muted : Bool(data, "inputMuted");
+                        var muted = Bool(data, "inputMuted");
                         if (input.Muted != muted)
                         {
                             input.Muted = muted;
                             Emit(EventInputs, "InputMuteStateChanged", new JsonObject { ["inputName"] = input.Name, ["inputUuid"] = input.Uuid, ["inputMuted"] = muted });
                         }
-                        return requestType == "ToggleInputMute" ? new JsonObject { ["inputMuted"] = muted } : null;
+                        return null;
                     }
                 case "GetInputAudioMonitorType":
                     return new JsonObject { ["monitorType"] = AudioInput(data).MonitorType };
@@ -578,8 +547,6 @@ namespace HostStandIns
                 case "GetSourceScreenshot":
                 case "SaveSourceScreenshot":
                     return Screenshot(requestType == "SaveSourceScreenshot", data);
-                case "GetStreamStatus":
-                    return new JsonObject { ["outputActive"] = State.Streaming, ["outputReconnecting"] = false, ["outputTimecode"] = "00:00:00.000", ["outputDuration"] = 0, ["outputCongestion"] = 0, ["outputBytes"] = 0, ["outputSkippedFrames"] = 0, ["outputTotalFrames"] = 0 };
                 case "StartStream":
                     if (State.Streaming) { throw new ObsRequestError(500, "The stream output is already running."); }
                     SetStreaming(true);
