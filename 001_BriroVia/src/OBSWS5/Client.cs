@@ -967,14 +967,22 @@ namespace BriroVia.OBSWS5
             }
         }
         /// <summary>
-        /// _addr is written only once, on the first call. Later sessions, including those created
-        /// by SetUp with a new server, still reconnect to that first address.
+        /// _addr is updated on every call, so reconnects go to the address of the latest session.
+        /// A previous socket has its handlers detached and is closed before the new one is made.
         /// </summary>
         private void CreateWSSession(string _sAddr)
         {
-            if (_addr == null)
+            _addr = _sAddr;
+            if (ws != null)
             {
-                _addr = _sAddr;
+                ws.OnClose -= Ws_OnClose;
+                ws.OnMessage -= Ws_OnMessage;
+                ws.OnError -= Ws_OnError;
+                ws.OnOpen -= Ws_OnOpen;
+                if (ws.IsAlive)
+                {
+                    ws.CloseAsync();
+                }
             }
             ws = new WebSocket(_sAddr);
             // Clearing forceClosing here lets a fresh session reconnect again after an earlier
@@ -1038,7 +1046,10 @@ namespace BriroVia.OBSWS5
             {
                 // Dictionary.Add throws if the id is already present. Ids only grow, so each key
                 // is added once.
-                eventList.Add(_id, new EventReciever(_reqType, _callback));
+                lock (eventList)
+                {
+                    eventList.Add(_id, new EventReciever(_reqType, _callback));
+                }
             }
             OUTPUTDEBUG("request: " + _ss);
             SendRawText(_ss);
@@ -1585,9 +1596,14 @@ namespace BriroVia.OBSWS5
                             string _id = cx.D.RequestId;
                             // Only requests sent with a callback have an entry here. Responses to
                             // fire-and-forget requests fall through without any action.
-                            if (eventList.ContainsKey(_id))
+                            EventReciever ev;
+                            bool found;
+                            lock (eventList)
                             {
-                                EventReciever ev = eventList[_id];
+                                found = eventList.TryGetValue(_id, out ev);
+                            }
+                            if (found)
+                            {
                                 ev.Analyze(e.Data);
                                 // The callback runs before the entry is removed. A callback that
                                 // issues its own request, as the toggle methods do, registers a
@@ -1596,7 +1612,7 @@ namespace BriroVia.OBSWS5
                                 // The entry is removed only when the callback reported true. All
                                 // callbacks in this class return true on success. If one throws,
                                 // its entry stays in eventList.
-                                if (ev.Return) { eventList.Remove(_id); }
+                                if (ev.Return) { lock (eventList) { eventList.Remove(_id); } }
                             }
 
                             break;
@@ -1674,8 +1690,8 @@ namespace BriroVia.OBSWS5
             SetStatus(CalbetiaServicesStatus.Offline);
             if (!forceClosing)
             {
-                // Reconnects always go to _addr, which holds the first address ever passed to
-                // CreateWSSession, not the latest one.
+                // Reconnects always go to _addr, which holds the latest address passed to
+                // CreateWSSession.
                 CreateWSSession(_addr);
                 WSConnect();
             }
