@@ -191,7 +191,7 @@ namespace ZennoFen
             finally
             {
                 // If the TwitchAPI constructor throws, sub is still null here.
-                sub.Dispose();
+                sub?.Dispose();
             }
 
             return expire;
@@ -259,6 +259,8 @@ namespace ZennoFen
         public void SetUpPUBSUB(string server)
         {
             PubSubClient = new PUBSUB.Client(server, Tuat);
+            PubSubClient.OnStatusUpdated += PubSubClient_OnStatusUpdated;
+            PubSubClient.OnPUBSUBError += PubSubClient_OnPUBSUBError;
         }
 
         public void StartPUBSUB()
