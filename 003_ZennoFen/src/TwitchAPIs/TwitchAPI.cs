@@ -1750,12 +1750,10 @@ namespace ZennoFen.TwitchAPIs
 
                     var us = JsonSerializer.Deserialize<UserInfo.UserList>(text, jsonOpsForDeserialize);
 
-                    if (us.Data == null || us.Data.Count == 0)
+                    if (us.Data != null && us.Data.Count > 0)
                     {
-                        return new List<UserInfo.User>();
+                        users.AddRange(us.Data);
                     }
-
-                    users.AddRange(us.Data);
 
                     if (progC != null)
                     {
@@ -1924,11 +1922,10 @@ namespace ZennoFen.TwitchAPIs
                         throw new Exception(error.Message);
                     }
                     var chList = JsonSerializer.Deserialize<ChannelInformation.ChannelInformation>(text, jsonOpsForDeserialize);
-                    if (chList.Data == null || chList.Data.Count == 0)
+                    if (chList.Data != null && chList.Data.Count > 0)
                     {
-                        return channels;
+                        channels.AddRange(chList.Data);
                     }
-                    channels.AddRange(chList.Data);
                     if (progC != null)
                     {
                         progC.Report(new TwitchAPIProgressCounter() { Acquired = channels.Count, Total = targetnumids.Count });
@@ -2020,12 +2017,10 @@ namespace ZennoFen.TwitchAPIs
 
                     var strm = JsonSerializer.Deserialize<Streams>(text, jsonOpsForDeserialize);
 
-                    if (strm.Data == null || strm.Data.Count == 0)
+                    if (strm.Data != null && strm.Data.Count > 0)
                     {
-                        return users;
+                        users.AddRange(strm.Data);
                     }
-
-                    users.AddRange(strm.Data);
 
                     if (progC != null)
                     {
