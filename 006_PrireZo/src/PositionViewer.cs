@@ -323,6 +323,9 @@ namespace PrireZo
                         // Only Yes replaces the list. No and Cancel both leave it unchanged.
                         if (dialogResult == DialogResult.Yes)
                         {
+                            // A failed read throws before any marker is removed or Poss is
+                            // replaced, and the catch below only reports the error.
+                            List<TE3PosOption> posts = DataContract.ImportFromXml<List<TE3PosOption>>(f.FileName);
                             // Iterates over a snapshot because RemovePicBox edits pList. Each
                             // removal renumbers, so the next box's Number is still valid. The old
                             // markers go before Poss is replaced, so renumbering still finds
@@ -331,10 +334,6 @@ namespace PrireZo
                             {
                                 RemovePicBox(box);
                             }
-                            // A failed read throws before Poss is replaced. The old markers are
-                            // already gone at that point, and the catch below only reports the
-                            // error.
-                            List<TE3PosOption> posts = DataContract.ImportFromXml<List<TE3PosOption>>(f.FileName);
                             Properties.Poss=DeepCopy.From(posts);
 
                             LoadProp();
@@ -681,9 +680,9 @@ namespace PrireZo
 
         private void InsertPList(int index, TE3PosOption pos)
         {
-            // With an empty pList the preview centre stands in as the previous location.
+            // For the first entry the preview centre stands in as the previous location.
             PiCBoxWithNum frontBox = null;
-            if (pList.Count > 0)
+            if (index > 0 && pList.Count > 0)
             {
                 frontBox = pList[index - 1];
             }
