@@ -541,7 +541,10 @@ namespace PrireZo
         {
             // The selected item must be a RewardLine. Its Id, not its display text, goes into the
             // target box.
-            TextBoxTwitchCommandTarget.Text = ((RewardLine)ComboBoxTwitchCommandManagableCPList.SelectedItem).Id;
+            if (ComboBoxTwitchCommandManagableCPList.SelectedItem is RewardLine rewardLine)
+            {
+                TextBoxTwitchCommandTarget.Text = rewardLine.Id;
+            }
         }
 
         /// <summary>
