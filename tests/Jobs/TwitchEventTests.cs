@@ -1,3 +1,4 @@
+using System.Linq;
 using STrig = TE3BaseLibraries.Enums.STrig;
 using Xunit;
 using TType = TE3BaseLibraries.Enums.Trigger.Type;
@@ -48,6 +49,27 @@ namespace Tests.Jobs
             finally
             {
                 h.Root.Triggers.twitchEventTriggers[type].Remove(t);
+            }
+        }
+
+        [Fact]
+        public void NumberFormulaThatDoesNotComputeIsReported()
+        {
+            var op = Hosts.Chat("%number% bits");
+            op.SetOption(TE3BaseLibraries.Enums.Ope.Strings.NumberFormula, "%number%*");
+            var t = h.Add(TType.Cheer, op);
+            t.Trigger.KeywordsIncludings[0].Keywords[0] = "";
+            t.Trigger.Te3sts.SetSettings(STrig.Ints.IntMin, 1);
+            t.Trigger.Te3sts.SetSettings(STrig.Ints.IntMax, 1000);
+            int mark = h.Errors.Count;
+            try
+            {
+                Assert.True(h.Twitch.Execute("cheer carol 150 go"));
+                Assert.True(Hosts.Eventually(() => h.Errors.Skip(mark).Any(e => e.StartsWith("QueueObserver: "))));
+            }
+            finally
+            {
+                h.Root.Triggers.twitchEventTriggers[TType.Cheer].Remove(t);
             }
         }
 

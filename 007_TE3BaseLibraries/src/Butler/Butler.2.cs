@@ -52,6 +52,8 @@ namespace TE3BaseLibraries.Butler
                 {
                     _ = Task.Run(async () =>
                     {
+                      try
+                      {
 
                         // オブジェクトをコピーしないまま、複数回実行すると、1回目の数式処理までは正しく結果が得られるが、
                         // 同じオペレーションをもう一度実行してしまう処理が起きた場合、既に１回目で数式がインタープリットされているので
@@ -77,9 +79,8 @@ namespace TE3BaseLibraries.Butler
                                 DataTable dtb = new DataTable();
 
                                 // A result that does not parse as a double leaves the original
-                                // number in place. This statement is not inside a try, so an
-                                // exception from Compute ends this task without going through
-                                // OnOCError.
+                                // number in place. An exception from Compute ends this task
+                                // and is reported through OnOCError.
                                 if (double.TryParse(dtb.Compute(f, "").ToString(), out double dbl))
                                 {
                                     // Math.Floor rounds toward negative infinity, so -3.5 becomes
@@ -355,9 +356,9 @@ namespace TE3BaseLibraries.Butler
                             #region Twitch動画
                             // Twitch動画
                             case TargetType.TwitchVideo:
-                                // A video type that does not parse does nothing. This case has no
-                                // try, so an exception from a clip lookup ends the task without
-                                // going through OnOCError.
+                                // A video type that does not parse does nothing. An exception
+                                // from a clip lookup ends the task and is reported through
+                                // OnOCError.
                                 if (Enum.TryParse(_op.GetOption(Ope.Strings.TwitchVideoType), true, out Ope.TwitchVideoOperation twv))
                                 {
                                     switch (twv)
@@ -1903,6 +1904,16 @@ namespace TE3BaseLibraries.Butler
                                 break;
                                 #endregion ストリーム情報
                         }
+                      }
+                      catch (Exception e)
+                      {
+                          OnOCError?.Invoke(this, new OCErrorArg
+                          {
+                              Code = OCErrorCode.QueueObserver,
+                              Message = e.Message,
+                              StackTrace = e.StackTrace,
+                          });
+                      }
                     });
                 }
             }
