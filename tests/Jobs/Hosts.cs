@@ -41,7 +41,7 @@ namespace Tests.Jobs
         readonly List<string> dirs = new List<string>();
         readonly string[] kept;
         int next;
-        /// <summary>The services the fixture boots (halting PubSub that was never booted throws).</summary>
+        /// <summary>The services the fixture boots.</summary>
         public static readonly R.Service[] Booted = { R.Service.TE3WS, R.Service.OBSWS5, R.Service.VTS, R.Service.IRCMain, R.Service.EventSub };
 
         public Hosts()

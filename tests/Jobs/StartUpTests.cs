@@ -48,6 +48,8 @@ namespace Tests.Jobs
                 obs = h.Obs.Received.Count; vts = h.Vts.Received.Count; tw = h.TwitchMark;
                 foreach (var s in Hosts.Booted)
                     b.HaltService(s);
+                // PubSub was never booted: halting it has nothing to stop.
+                b.HaltService(R.Service.PUBSUB);
                 Assert.True(Hosts.Got(h.Obs, obs, "connection closed"));
                 Assert.True(Hosts.Got(h.Vts, vts, "connection closed"));
                 Assert.True(h.TwitchGot(tw, "IRC streamer disconnected"));

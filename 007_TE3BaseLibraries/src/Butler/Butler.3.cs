@@ -326,13 +326,13 @@ namespace TE3BaseLibraries.Butler
                     }
                     break;
                 case Service.PUBSUB:
-                    if (tanuki.PubSubClient.Booted == true)
+                    if (tanuki.PubSubClient != null && tanuki.PubSubClient.Booted == true)
                     {
                         tanuki.StopPUBSUB();
                     }
                     break;
                 case Service.EventSub:
-                    if (tanuki.EventSubClient.Booted == true)
+                    if (tanuki.EventSubClient != null && tanuki.EventSubClient.Booted == true)
                     {
                         // The client is stopped first and its handlers detached afterwards, so
                         // events raised during shutdown may still reach this class.
