@@ -188,6 +188,12 @@ namespace Tests.Jobs
             h.Run(Hosts.Chat("after ceasing"));
             Assert.True(h.Said("after ceasing"));
             Assert.False(h.Said("while ceased", 0));
+
+            // Queued while the postpone is still being set, the next trigger waits for it all the same.
+            h.Run(Hosts.Op(TargetType.PrisaVoOperation, OpeStr.PrisaVo3CommandType, "PostPone", OpeDec.PrisaVo3OptionNumber, 2));
+            h.Run(Hosts.Chat("right behind the pause"));
+            Assert.False(h.Said("right behind the pause", 1000));
+            Assert.True(h.Said("right behind the pause", 4000));
         }
     }
 }

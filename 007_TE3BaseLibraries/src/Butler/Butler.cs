@@ -32,6 +32,7 @@ namespace TE3BaseLibraries.Butler
         private bool _SubAccountValidated = false;
         private int _MainAccountExpiresIn;
         private int _SubAccountExpiresIn;
+        private volatile bool _AwaitingQueuedOperation = false;
         #endregion
         /// <summary>
         /// Exclusion entries are stored in lower case, one per line. CR LF and lone CR are turned
@@ -430,8 +431,16 @@ namespace TE3BaseLibraries.Butler
                         // alongside this one.
                         if (waiter)
                         {
-                            await aTask.ConfigureAwait(false);
-                            await Task.Delay(150).ConfigureAwait(false);
+                            _AwaitingQueuedOperation = true;
+                            try
+                            {
+                                await aTask.ConfigureAwait(false);
+                                await Task.Delay(150).ConfigureAwait(false);
+                            }
+                            finally
+                            {
+                                _AwaitingQueuedOperation = false;
+                            }
                         }
                     }
                     // The recursion continues even when TryDequeue loses a race. The Count check
@@ -457,7 +466,7 @@ namespace TE3BaseLibraries.Butler
         /// </summary>
         private void CheckTimer()
         {
-            if (!InternalTimer.Enabled && TriggerQueue.Count > 0)
+            if (!InternalTimer.Enabled && !_AwaitingQueuedOperation && TriggerQueue.Count > 0)
                 DoDeQueue();
         }
 
