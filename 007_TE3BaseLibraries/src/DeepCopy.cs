@@ -21,9 +21,9 @@ namespace TE3BaseLibraries
                     formatter.WriteObject(writer, obj);
                     writer.Flush();
                     ms.Position = 0;
-                    // MaxArrayLength is raised so large arrays are not rejected by the reader's
-                    // default quota.
-                    using (var reader = XmlDictionaryReader.CreateBinaryReader(ms, new XmlDictionaryReaderQuotas { MaxArrayLength = Int32.MaxValue}))
+                    // All quotas are raised to their maximums so large arrays, long strings and deep
+                    // nesting are not rejected by the reader's default quotas.
+                    using (var reader = XmlDictionaryReader.CreateBinaryReader(ms, XmlDictionaryReaderQuotas.Max))
                     {  
                         var ret = (T)formatter.ReadObject(reader);
                         return ret; 

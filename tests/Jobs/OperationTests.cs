@@ -32,6 +32,14 @@ namespace Tests.Jobs
         }
 
         [Fact]
+        public void TextLongerThanEightKilobytesReachesTheOverlay()
+        {
+            string text = new string('a', 9000);
+            h.Run(Hosts.Op(TargetType.Text, OpeStr.TextValue, text));
+            Assert.True(h.OverlayGot("\"TextValue\":\"" + text + "\""), string.Join("\n", h.Errors));
+        }
+
+        [Fact]
         public void ClipOperationSendsTheChannelsTopClipToTheOverlay()
         {
             h.Run(Hosts.Op(TargetType.TwitchVideo, OpeStr.TwitchVideoType, "TopClip", OpeStr.TwitchVideoTargetID, "%loginid%"));
