@@ -516,8 +516,8 @@ namespace TwitchRewardsSettings
             // folder as a file. Example: base C:\app\ and C:\app\media\a.png give media\a.png.
             Uri uri = new Uri(uri1);
             Uri relative = new Uri(uri2);
-            // The result is URI-escaped, so a space becomes %20 in the stored path.
-            string rel = uri.MakeRelativeUri(relative).ToString();
+            // The result is URI-escaped, so it is unescaped before being stored.
+            string rel = Uri.UnescapeDataString(uri.MakeRelativeUri(relative).ToString());
             rel = rel.Replace('/', '\\');
             return rel;
         }
