@@ -342,8 +342,7 @@ namespace BriroVia.VTS
         /// </summary>
         public void SendRawWOLFC(string text)
         {
-            string final = string.Copy(text.Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", ""));
-            SendRawText(final);
+            SendRawText(string.Copy(text.Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", "")));
         }
 
 

@@ -52,8 +52,7 @@ public class PngTuberClient(string host = "127.0.0.1", int port = 8766)
     public PngTuberResponse Send<T>(T command) where T : CommandParent
     {
         string data = JsonSerializer.Serialize(command, jsonOpsForSerialize);
-        var result = SendRaw(data);
-        return result;
+        return SendRaw(data);
     }
 
     /// <summary>
@@ -106,19 +105,16 @@ public class PngTuberClient(string host = "127.0.0.1", int port = 8766)
             using var reader = new StreamReader(stream, Encoding.UTF8);
             var response = reader.ReadToEnd();
             // Deserialize returns null if the app replies with the JSON literal null.
-            var result = JsonSerializer.Deserialize<PngTuberResponse>(response, jsonOpsForDeserialize);
-            return result;
+            return JsonSerializer.Deserialize<PngTuberResponse>(response, jsonOpsForDeserialize);
         }
         catch (Exception e)
         {
-            var response = new PngTuberResponse
+            return new PngTuberResponse
             {
                 Ok = false,
                 Code = "RESPONSE_ERROR",
                 Message = e.Message,
             };
-
-            return response;
         }
     }
 }
