@@ -37,9 +37,9 @@ namespace BriroVia.OBSWS5
         /// </summary>
         public string GetAuthKey(string _rawPassword, string _salt, string _challenge)
         {
-            var tmp = _rawPassword + _salt;
-            var tmpKey = Encode(sha256.ComputeHash(GetBytes(tmp))) + _challenge;
-            return Encode(sha256.ComputeHash(GetBytes(tmpKey)));
+            var passwordAndSalt = _rawPassword + _salt;
+            var secretAndChallenge = Encode(sha256.ComputeHash(GetBytes(passwordAndSalt))) + _challenge;
+            return Encode(sha256.ComputeHash(GetBytes(secretAndChallenge)));
         }
 
         private byte[] GetBytes(string str)

@@ -588,17 +588,17 @@ namespace BriroVia.VTS
             // Only models flagged loaded are searched. Those flags come from the model list and
             // from ModelLoadedEvent updates. If no model is loaded or no hotkey name matches,
             // nothing is sent.
-            List<string> models = this.models.Where(x => x.ModelLoaded == true).Select(x => x.ModelID).ToList();
-            OUTPUTDEBUG("VTS Loaded Models: " + string.Join(", ", models));
+            List<string> loadedModelIds = this.models.Where(x => x.ModelLoaded == true).Select(x => x.ModelID).ToList();
+            OUTPUTDEBUG("VTS Loaded Models: " + string.Join(", ", loadedModelIds));
             OUTPUTDEBUG("VTS Available Models: " + string.Join(", ", hotkeysByModel.Keys));
-            foreach (string mId in models)
+            foreach (string mId in loadedModelIds)
             {
                 if (hotkeysByModel.ContainsKey(mId))
                 {
-                    foreach (var keyId in hotkeysByModel[mId].Where(x => x.Name == name))
+                    foreach (var hotkey in hotkeysByModel[mId].Where(x => x.Name == name))
                     {
-                        await DoHotkeyByID(keyId.HotkeyID).ConfigureAwait(continueOnCapturedContext: false);
-                        OUTPUTDEBUG("VTS HOTKEY: " + keyId.Name + " of " + mId + " has done.");
+                        await DoHotkeyByID(hotkey.HotkeyID).ConfigureAwait(continueOnCapturedContext: false);
+                        OUTPUTDEBUG("VTS HOTKEY: " + hotkey.Name + " of " + mId + " has done.");
                     }
                 }
             }
@@ -618,8 +618,8 @@ namespace BriroVia.VTS
                 // if the session is not already authenticated.
                 SendRequest(Request.Type.APIStateRequest, new Func<ResponseObject, bool>((response) =>
                 {
-                    var lo = (FromAPIState)response;
-                    if (!lo.Data.CurrentSessionAuthenticated)
+                    var apiState = (FromAPIState)response;
+                    if (!apiState.Data.CurrentSessionAuthenticated)
                     {
                         try
                         {
