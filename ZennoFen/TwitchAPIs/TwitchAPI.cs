@@ -1519,7 +1519,7 @@ namespace ZennoFen.TwitchAPIs
             }
             var dt = DateTime.Now;
             var ts = TimeSpan.FromDays(days > 7 ? days : 7);
-            var clips = await GetClipsWithDate(users[0].Id, progC, cToken, 100, false, GetStringFromDateAtUTCMinus(dt, ts), GetStringFromDateAtUTC(dt), featured).ConfigureAwait(false);
+            var clips = await GetClipsWithDate(users[0].Id, progC, cToken, getClipsCount, false, GetStringFromDateAtUTCMinus(dt, ts), GetStringFromDateAtUTC(dt), featured).ConfigureAwait(false);
             var clip = clips.OrderByDescending(x => x.CreatedAt).FirstOrDefault();
             return clip;
         }
@@ -1537,7 +1537,7 @@ namespace ZennoFen.TwitchAPIs
             }
             var dt = DateTime.Now;
             var ts = TimeSpan.FromDays(days > 7 ? days : 7);
-            var clips = await GetClipsWithDate(users[0].Id, progC, cToken, 100, false, GetStringFromDateAtUTCMinus(dt, ts), GetStringFromDateAtUTC(dt), true).ConfigureAwait(false);
+            var clips = await GetClipsWithDate(users[0].Id, progC, cToken, getClipsCount, false, GetStringFromDateAtUTCMinus(dt, ts), GetStringFromDateAtUTC(dt), true).ConfigureAwait(false);
             var clip = clips.OrderByDescending(x => x.CreatedAt).FirstOrDefault();
             return clip;
         }
@@ -1599,7 +1599,7 @@ namespace ZennoFen.TwitchAPIs
 
         public async Task<List<Clips.Data>> GetClips(string streamerNumId, IProgress<TwitchAPIProgressCounter> progC, CancellationToken cToken, bool force1Page, bool featured)
         {
-            return await GetClipsWithDate(streamerNumId, progC, cToken, 100, force1Page, null, null, featured).ConfigureAwait(false);
+            return await GetClipsWithDate(streamerNumId, progC, cToken, getClipsCount, force1Page, null, null, featured).ConfigureAwait(false);
         }
 
         public async Task<List<Clips.Data>> GetClipsWithDate(string streamerNumId, IProgress<TwitchAPIProgressCounter> progC, CancellationToken cToken, int clipMaxNum, bool force1Page, string past, string future, bool featured)
