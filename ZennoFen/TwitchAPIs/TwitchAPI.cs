@@ -125,7 +125,7 @@ namespace ZennoFen.TwitchAPIs
         {
             try
             {
-                var predictions = await GetPredictions(stremerNumId, null, default, pollMaxNum: 1).ConfigureAwait(false);
+                var predictions = await GetPredictions(stremerNumId, null, default, predictionMaxNum: 1).ConfigureAwait(false);
 
                 if (predictions == null || predictions.Count < 1)
                 {
@@ -140,7 +140,7 @@ namespace ZennoFen.TwitchAPIs
 
         }
 
-        public async Task<List<TwitchAPIs.Predictions.SinglePrediction>> GetPredictions(string streamerNumId, IProgress<TwitchAPIProgressCounter> progC, CancellationToken cToken, int pollMaxNum)
+        public async Task<List<TwitchAPIs.Predictions.SinglePrediction>> GetPredictions(string streamerNumId, IProgress<TwitchAPIProgressCounter> progC, CancellationToken cToken, int predictionMaxNum)
         {
             if (tuat.TwitchInternalID == null || tuat.TwitchInternalID.Length < 1)
             {
@@ -148,7 +148,7 @@ namespace ZennoFen.TwitchAPIs
             }
 
             string urlBase = APIURLSettings.TwitchAPIURLBase + APIURLSettings.List[APIURLSettings.URLExt.Predictions] +
-                "?first=" + pollMaxNum.ToString() + "&broadcaster_id=" + streamerNumId;
+                "?first=" + predictionMaxNum.ToString() + "&broadcaster_id=" + streamerNumId;
 
             var predictions = new List<TwitchAPIs.Predictions.SinglePrediction>();
 
@@ -1711,7 +1711,7 @@ namespace ZennoFen.TwitchAPIs
                 }
                 string queUrl = string.Copy(urlBase);
                 int range = getUserInfoCount;
-                List<string> targetString;
+                List<string> targetUsers;
 
                 if (targets.Count > getUserInfoCount)
                 {
@@ -1719,7 +1719,7 @@ namespace ZennoFen.TwitchAPIs
                     {
                         range = targets.Count - cnt;
                     }
-                    targetString = targets.GetRange(cnt, range);
+                    targetUsers = targets.GetRange(cnt, range);
                     if (cnt != 0)
                     {
                         await Task.Delay(400);
@@ -1727,11 +1727,11 @@ namespace ZennoFen.TwitchAPIs
                 }
                 else
                 {
-                    targetString = targets;
+                    targetUsers = targets;
                 }
 
-                cnt += targetString.Count;
-                queUrl += String.Join("&login=", targetString);
+                cnt += targetUsers.Count;
+                queUrl += String.Join("&login=", targetUsers);
 
                 HttpRequestMessage req = null;
                 try
