@@ -432,53 +432,53 @@ namespace ZennoFen.EventSub
 								});
 								break;
 							case TwitchAPIs.EventSub.SubscriptionType.ChannelPointAutomaticReward:
-								var redeem2 = System.Text.Json.JsonSerializer.Deserialize<Response.Event<Response.Payload.Event.AutomaticChannelPoint>>(message, jsDeOpt);
+								var autoRedeem = System.Text.Json.JsonSerializer.Deserialize<Response.Event<Response.Payload.Event.AutomaticChannelPoint>>(message, jsDeOpt);
 								// Reward types not listed here raise no event.
-								switch (redeem2.Payload.Event.Reward.Type)
+								switch (autoRedeem.Payload.Event.Reward.Type)
 								{
 									case Response.Payload.Event.AutomaticChannelPointRewardType.celebration:
 										OnCelebration?.Invoke(new ESEventArg()
 										{
-											UserId = redeem2.Payload.Event.UserId,
-											UserLogin = redeem2.Payload.Event.UserLogin,
-											UserName = redeem2.Payload.Event.UserName,
+											UserId = autoRedeem.Payload.Event.UserId,
+											UserLogin = autoRedeem.Payload.Event.UserLogin,
+											UserName = autoRedeem.Payload.Event.UserName,
 											RawMessage = message
 										});
 										break;
 									case Response.Payload.Event.AutomaticChannelPointRewardType.single_message_bypass_sub_mode:
 										OnSubModeMessage?.Invoke(new ESEventArg()
 										{
-											UserId = redeem2.Payload.Event.UserId,
-											UserLogin = redeem2.Payload.Event.UserLogin,
-											UserName = redeem2.Payload.Event.UserName,
-											Message = redeem2.Payload.Event.UserInput,
+											UserId = autoRedeem.Payload.Event.UserId,
+											UserLogin = autoRedeem.Payload.Event.UserLogin,
+											UserName = autoRedeem.Payload.Event.UserName,
+											Message = autoRedeem.Payload.Event.UserInput,
 											RawMessage = message
 										});
 										break;
 									case Response.Payload.Event.AutomaticChannelPointRewardType.random_sub_emote_unlock:
 										OnRandomEmoteUnlock?.Invoke(new ESEventArg()
 										{
-											UserId = redeem2.Payload.Event.UserId,
-											UserLogin = redeem2.Payload.Event.UserLogin,
-											UserName = redeem2.Payload.Event.UserName,
+											UserId = autoRedeem.Payload.Event.UserId,
+											UserLogin = autoRedeem.Payload.Event.UserLogin,
+											UserName = autoRedeem.Payload.Event.UserName,
 											RawMessage = message
 										});
 										break;
 									case Response.Payload.Event.AutomaticChannelPointRewardType.chosen_sub_emote_unlock:
 										OnChosenEmoteUnlock?.Invoke(new ESEventArg()
 										{
-											UserId = redeem2.Payload.Event.UserId,
-											UserLogin = redeem2.Payload.Event.UserLogin,
-											UserName = redeem2.Payload.Event.UserName,
+											UserId = autoRedeem.Payload.Event.UserId,
+											UserLogin = autoRedeem.Payload.Event.UserLogin,
+											UserName = autoRedeem.Payload.Event.UserName,
 											RawMessage = message
 										});
 										break;
 									case Response.Payload.Event.AutomaticChannelPointRewardType.chosen_modified_sub_emote_unlock:
 										OnModifiedEmoteUnlock?.Invoke(new ESEventArg()
 										{
-											UserId = redeem2.Payload.Event.UserId,
-											UserLogin = redeem2.Payload.Event.UserLogin,
-											UserName = redeem2.Payload.Event.UserName,
+											UserId = autoRedeem.Payload.Event.UserId,
+											UserLogin = autoRedeem.Payload.Event.UserLogin,
+											UserName = autoRedeem.Payload.Event.UserName,
 											RawMessage = message
 										});
 										break;
@@ -492,13 +492,13 @@ namespace ZennoFen.EventSub
 								int lvb = -1;
 								if (analyzed.Metadata.SubscriptionVersion == "1")
 								{
-									var lvl = System.Text.Json.JsonSerializer.Deserialize<Response.Event<Response.Payload.Event.HypeBegin>>(message, jsDeOpt);
-									lvb = lvl.Payload.Event.Level;
+									var hype = System.Text.Json.JsonSerializer.Deserialize<Response.Event<Response.Payload.Event.HypeBegin>>(message, jsDeOpt);
+									lvb = hype.Payload.Event.Level;
 								}
 								else if (analyzed.Metadata.SubscriptionVersion == "2")
 								{
-									var lvl = System.Text.Json.JsonSerializer.Deserialize<Response.Event<Response.Payload.Event.HypeBeginV2>>(message, jsDeOpt);
-									lvb = lvl.Payload.Event.Level;
+									var hype = System.Text.Json.JsonSerializer.Deserialize<Response.Event<Response.Payload.Event.HypeBeginV2>>(message, jsDeOpt);
+									lvb = hype.Payload.Event.Level;
 								}
 								if (lvb == -1)
 								{
@@ -515,13 +515,13 @@ namespace ZennoFen.EventSub
 								int lvp = -1;
 								if (analyzed.Metadata.SubscriptionVersion == "1")
 								{
-									var level = System.Text.Json.JsonSerializer.Deserialize<Response.Event<Response.Payload.Event.HypeProgress>>(message, jsDeOpt);
-									lvp = level.Payload.Event.Level;
+									var hype = System.Text.Json.JsonSerializer.Deserialize<Response.Event<Response.Payload.Event.HypeProgress>>(message, jsDeOpt);
+									lvp = hype.Payload.Event.Level;
 								}
 								else if (analyzed.Metadata.SubscriptionVersion == "2")
 								{
-									var level = System.Text.Json.JsonSerializer.Deserialize<Response.Event<Response.Payload.Event.HypeProgressV2>>(message, jsDeOpt);
-									lvp = level.Payload.Event.Level;
+									var hype = System.Text.Json.JsonSerializer.Deserialize<Response.Event<Response.Payload.Event.HypeProgressV2>>(message, jsDeOpt);
+									lvp = hype.Payload.Event.Level;
 								}
 								if (lvp == -1)
 								{
@@ -538,13 +538,13 @@ namespace ZennoFen.EventSub
 								int lve = -1;
 								if (analyzed.Metadata.SubscriptionVersion == "1")
 								{
-									var lvl = System.Text.Json.JsonSerializer.Deserialize<Response.Event<Response.Payload.Event.HypeEnd>>(message, jsDeOpt);
-									lve = lvl.Payload.Event.Level;
+									var hype = System.Text.Json.JsonSerializer.Deserialize<Response.Event<Response.Payload.Event.HypeEnd>>(message, jsDeOpt);
+									lve = hype.Payload.Event.Level;
 								}
 								else if (analyzed.Metadata.SubscriptionVersion == "2")
 								{
-									var lvl = System.Text.Json.JsonSerializer.Deserialize<Response.Event<Response.Payload.Event.HypeEndV2>>(message, jsDeOpt);
-									lve = lvl.Payload.Event.Level;
+									var hype = System.Text.Json.JsonSerializer.Deserialize<Response.Event<Response.Payload.Event.HypeEndV2>>(message, jsDeOpt);
+									lve = hype.Payload.Event.Level;
 								}
 								if (lve == -1)
 								{
