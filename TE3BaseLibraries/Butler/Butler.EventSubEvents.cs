@@ -552,7 +552,7 @@ namespace TE3BaseLibraries.Butler
 		void EventSubClient_OnHypeBegin(ESEventArg e)
 		{
 			if (IsCanceling) return;
-			var triggers = Triggers.SearchTriggers(Trigger.Type.HypeBegin, (object)e.Level).OrderBy(x => x.Priority).ToList();
+			var triggers = Triggers.SearchTriggers(Trigger.Type.HypeBegin, e.Level).OrderBy(x => x.Priority).ToList();
 			foreach (var trigger in triggers)
 			{
 				var newQueueLine = new QueueLine()
@@ -579,7 +579,7 @@ namespace TE3BaseLibraries.Butler
 		void EventSubClient_OnHypeProgress(ESEventArg e)
 		{
 			if (IsCanceling) return;
-			var triggers = Triggers.SearchTriggers(Trigger.Type.HypeProgress, (object)e.Level).OrderBy(x => x.Priority).ToList();
+			var triggers = Triggers.SearchTriggers(Trigger.Type.HypeProgress, e.Level).OrderBy(x => x.Priority).ToList();
 			foreach (var trigger in triggers)
 			{
 				var newQueueLine = new QueueLine()
