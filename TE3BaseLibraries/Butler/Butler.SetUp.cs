@@ -180,7 +180,6 @@ namespace TE3BaseLibraries.Butler
                         InternalID = string.Copy(root.mainTwitchAccount.TwitchInternalID)
                     };
                 }
-                var Data = userdata;
                 TranslationTarget TE3CommandConnect =
                     TranslationTarget.Name |
                     TranslationTarget.Nick |
@@ -189,11 +188,11 @@ namespace TE3BaseLibraries.Butler
                     TranslationTarget.InternalID;
                 var RepList = new Dictionary<string, string>
                     {
-                        { TranslationTarget.Name.ToString(), string.Copy(Data.DisplayName)},
-                        { TranslationTarget.Nick.ToString(), string.Copy(Data.GetNickName)},
-                        { TranslationTarget.LoginId.ToString(), string.Copy(Data.LoginID)},
+                        { TranslationTarget.Name.ToString(), string.Copy(userdata.DisplayName)},
+                        { TranslationTarget.Nick.ToString(), string.Copy(userdata.GetNickName)},
+                        { TranslationTarget.LoginId.ToString(), string.Copy(userdata.LoginID)},
                         { TranslationTarget.Title.ToString(), string.Copy(Value1) },
-                        { TranslationTarget.InternalID.ToString(), string.Copy(Data.InternalID) }
+                        { TranslationTarget.InternalID.ToString(), string.Copy(userdata.InternalID) }
                     };
                 // Options from the remote command can add targets beyond the five defaults and
                 // overwrite their values. An option named "Title" replaces the command name as the
@@ -222,7 +221,7 @@ namespace TE3BaseLibraries.Butler
                 }
                 QueueLine ql = new QueueLine()
                 {
-                    UserData = Data,
+                    UserData = userdata,
                     // A shallow copy takes the anonymous and no-cooldown flags, so the stored
                     // trigger keeps its own for chat and other events.
                     Trigger = new TE3SingleTriggerLine { TriggerLabel = trigger.TriggerLabel, Trigger = trigger.Trigger, TOps = trigger.TOps, Priority = trigger.Priority, ForceAnonMode = true, IgnoreCoolTime = true },

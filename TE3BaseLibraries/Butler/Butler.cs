@@ -417,13 +417,12 @@ namespace TE3BaseLibraries.Butler
                 {
                     if (TriggerQueue.TryDequeue(out QueueLine ql))
                     {
-                        var _ql = ql;
-                        var to = GetDoOperationList(_ql);
+                        var to = GetDoOperationList(ql);
 
                         // The operation list is built before the task starts. That way the same
                         // list is used both to decide whether to wait and to run the operations.
                         bool waiter = CheckPostponeInQueue(to);
-                        var aTask = Task.Run(() => { DoOperation(_ql, to); });
+                        var aTask = Task.Run(() => { DoOperation(ql, to); });
                         // When the trigger holds a PrisaVoOperation, the loop waits for it to
                         // finish, plus another 150 ms, before taking the next item. A postpone or
                         // cancel window set by that operation is then in place before the next
@@ -510,7 +509,6 @@ namespace TE3BaseLibraries.Butler
                 cData.LoginID = string.Copy(root.mainTwitchAccount.UserName);
                 cData.InternalID = string.Copy(root.mainTwitchAccount.TwitchInternalID);
             }
-            TE3TwitchChatUserData customTUser = cData;
             var args = new ArgTranslator()
             { 
                 TTarget = TE3BaseLibraries.Enums.TranslationTarget.Name | 
@@ -519,9 +517,9 @@ namespace TE3BaseLibraries.Butler
                     TE3BaseLibraries.Enums.TranslationTarget.Title,
                 ReplacingList = new Dictionary<string, string>()
                 {
-                        { TE3BaseLibraries.Enums.TranslationTarget.Name.ToString(), string.Copy(customTUser.DisplayName) },
-                        { TE3BaseLibraries.Enums.TranslationTarget.Nick.ToString(), string.Copy(customTUser.GetNickName) },
-                        { TE3BaseLibraries.Enums.TranslationTarget.LoginId.ToString(), string.Copy(customTUser.LoginID) },
+                        { TE3BaseLibraries.Enums.TranslationTarget.Name.ToString(), string.Copy(cData.DisplayName) },
+                        { TE3BaseLibraries.Enums.TranslationTarget.Nick.ToString(), string.Copy(cData.GetNickName) },
+                        { TE3BaseLibraries.Enums.TranslationTarget.LoginId.ToString(), string.Copy(cData.LoginID) },
                         { TE3BaseLibraries.Enums.TranslationTarget.Title.ToString(), "ManuallyPreview" }
                 }
             };
@@ -558,7 +556,6 @@ namespace TE3BaseLibraries.Butler
                 cData.LoginID = string.Copy(root.mainTwitchAccount.UserName);
                 cData.InternalID = string.Copy(root.mainTwitchAccount.TwitchInternalID);
             }
-            TE3TwitchChatUserData customTUser = cData;
 
             //true control anon
             var targetTrigger = new TE3SingleTriggerLine() { ForceAnonMode = true };
@@ -578,9 +575,9 @@ namespace TE3BaseLibraries.Butler
                     TE3BaseLibraries.Enums.TranslationTarget.Title,
                 ReplacingList = new Dictionary<string, string>()
                 {
-                        { TE3BaseLibraries.Enums.TranslationTarget.Name.ToString(), string.Copy(customTUser.DisplayName) },
-                        { TE3BaseLibraries.Enums.TranslationTarget.Nick.ToString(), string.Copy(customTUser.GetNickName) },
-                        { TE3BaseLibraries.Enums.TranslationTarget.LoginId.ToString(), string.Copy(customTUser.LoginID) },
+                        { TE3BaseLibraries.Enums.TranslationTarget.Name.ToString(), string.Copy(cData.DisplayName) },
+                        { TE3BaseLibraries.Enums.TranslationTarget.Nick.ToString(), string.Copy(cData.GetNickName) },
+                        { TE3BaseLibraries.Enums.TranslationTarget.LoginId.ToString(), string.Copy(cData.LoginID) },
                         { TE3BaseLibraries.Enums.TranslationTarget.Title.ToString(), "ManuallyPreview" }
                 }
             };
@@ -611,7 +608,6 @@ namespace TE3BaseLibraries.Butler
                 cData.LoginID = string.Copy(root.mainTwitchAccount.UserName);
                 cData.InternalID = string.Copy(root.mainTwitchAccount.TwitchInternalID);
             }
-            TE3TwitchChatUserData customTUser = cData;
 
             //true control anon
             var targetTrigger = new TE3SingleTriggerLine() { ForceAnonMode = true };
@@ -626,9 +622,9 @@ namespace TE3BaseLibraries.Butler
                     TE3BaseLibraries.Enums.TranslationTarget.Title,
                 ReplacingList = new Dictionary<string, string>()
                 {
-                        { TE3BaseLibraries.Enums.TranslationTarget.Name.ToString(), string.Copy(customTUser.DisplayName) },
-                        { TE3BaseLibraries.Enums.TranslationTarget.Nick.ToString(), string.Copy(customTUser.GetNickName) },
-                        { TE3BaseLibraries.Enums.TranslationTarget.LoginId.ToString(), string.Copy(customTUser.LoginID) },
+                        { TE3BaseLibraries.Enums.TranslationTarget.Name.ToString(), string.Copy(cData.DisplayName) },
+                        { TE3BaseLibraries.Enums.TranslationTarget.Nick.ToString(), string.Copy(cData.GetNickName) },
+                        { TE3BaseLibraries.Enums.TranslationTarget.LoginId.ToString(), string.Copy(cData.LoginID) },
                         { TE3BaseLibraries.Enums.TranslationTarget.Title.ToString(), "ManuallyPreview" }
                 }
             };
