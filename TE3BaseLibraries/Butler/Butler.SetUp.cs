@@ -158,12 +158,12 @@ namespace TE3BaseLibraries.Butler
             // While cancelling, no new reactions are queued from remote commands.
             if (IsCanceling)
                 return;
-            string Value1 = e.CommandName;
+            string commandName = e.CommandName;
             // An empty or null command name would match no useful trigger, so it is dropped before
             // the search.
-            if (Value1 == null || Value1 == "")
+            if (commandName == null || commandName == "")
                 return;
-            var f = Triggers.SearchTriggersByName(Value1);
+            var f = Triggers.SearchTriggersByName(commandName);
             foreach (TE3SingleTriggerLine trigger in f)
             {
                 // The command has no viewer of its own, so the main account acts as the user. It
@@ -191,7 +191,7 @@ namespace TE3BaseLibraries.Butler
                         { TranslationTarget.Name.ToString(), string.Copy(userdata.DisplayName)},
                         { TranslationTarget.Nick.ToString(), string.Copy(userdata.GetNickName)},
                         { TranslationTarget.LoginId.ToString(), string.Copy(userdata.LoginID)},
-                        { TranslationTarget.Title.ToString(), string.Copy(Value1) },
+                        { TranslationTarget.Title.ToString(), string.Copy(commandName) },
                         { TranslationTarget.InternalID.ToString(), string.Copy(userdata.InternalID) }
                     };
                 // Options from the remote command can add targets beyond the five defaults and

@@ -355,23 +355,23 @@ namespace TE3BaseLibraries.Butler
                         });
                     }
 
-                    // Despite the variable name, this record is looked up and created from the
-                    // Recipient* fields, so it is the person who received the gift.
-                    TE3TwitchChatUserData te3userANONSENDER = root.te3ChatUserDataList.SearchFromUserID(e.Analyzed.RecipientUserName);
-                    if (te3userANONSENDER == null)
+                    // This record is looked up and created from the Recipient* fields, so it is the
+                    // person who received the gift.
+                    TE3TwitchChatUserData te3userANONRECIPIENT = root.te3ChatUserDataList.SearchFromUserID(e.Analyzed.RecipientUserName);
+                    if (te3userANONRECIPIENT == null)
                     {
-                        te3userANONSENDER = new TE3TwitchChatUserData()
+                        te3userANONRECIPIENT = new TE3TwitchChatUserData()
                         {
                             DisplayName = string.Copy(e.Analyzed.RecipientDisplayName),
                             LoginID = string.Copy(e.Analyzed.RecipientUserName),
                             InternalID = string.Copy(e.Analyzed.RecipientId),
                         };
-                        root.te3ChatUserDataList.AddUserData(te3userANONSENDER);
+                        root.te3ChatUserDataList.AddUserData(te3userANONRECIPIENT);
                     }
 
                     // Anonymous gifts are counted against the recipient's login only, through a
                     // separate statistic from named gifts.
-                    subSCInfo.AddAnonSubGift(te3userANONSENDER.LoginID, e.Analyzed.SubTier);
+                    subSCInfo.AddAnonSubGift(te3userANONRECIPIENT.LoginID, e.Analyzed.SubTier);
 
                     if (IsCanceling)
                     {
@@ -400,9 +400,9 @@ namespace TE3BaseLibraries.Butler
                                     { TranslationTarget.Title.ToString(), string.Copy(e.Analyzed.SubPlanName)},
                                     { TranslationTarget.Number.ToString() , string.Copy(e.Analyzed.CumulativeMonths.ToString())},
 
-                                    { TranslationTarget.Target.ToString()  , string.Copy(te3userANONSENDER.DisplayName)},
-                                    { TranslationTarget.TargetNick.ToString() , string.Copy(te3userANONSENDER.GetNickName)},
-                                    { TranslationTarget.TargetLoginId.ToString() , string.Copy(te3userANONSENDER.LoginID)},
+                                    { TranslationTarget.Target.ToString()  , string.Copy(te3userANONRECIPIENT.DisplayName)},
+                                    { TranslationTarget.TargetNick.ToString() , string.Copy(te3userANONRECIPIENT.GetNickName)},
+                                    { TranslationTarget.TargetLoginId.ToString() , string.Copy(te3userANONRECIPIENT.LoginID)},
                                 }
                             }
 
@@ -426,19 +426,19 @@ namespace TE3BaseLibraries.Butler
 
                     }
 
-                    TE3TwitchChatUserData te3userANONSENDERRE = root.te3ChatUserDataList.SearchFromUserID(e.Analyzed.RecipientUserName);
-                    if (te3userANONSENDERRE == null)
+                    TE3TwitchChatUserData te3userANONRECIPIENTRE = root.te3ChatUserDataList.SearchFromUserID(e.Analyzed.RecipientUserName);
+                    if (te3userANONRECIPIENTRE == null)
                     {
-                        te3userANONSENDERRE = new TE3TwitchChatUserData()
+                        te3userANONRECIPIENTRE = new TE3TwitchChatUserData()
                         {
                             DisplayName = string.Copy(e.Analyzed.RecipientDisplayName),
                             LoginID = string.Copy(e.Analyzed.RecipientUserName),
                             InternalID = string.Copy(e.Analyzed.RecipientId),
                         };
-                        root.te3ChatUserDataList.AddUserData(te3userANONSENDERRE);
+                        root.te3ChatUserDataList.AddUserData(te3userANONRECIPIENTRE);
                     }
 
-                    subSCInfo.AddAnonSubGift(te3userANONSENDERRE.LoginID, e.Analyzed.SubTier);
+                    subSCInfo.AddAnonSubGift(te3userANONRECIPIENTRE.LoginID, e.Analyzed.SubTier);
 
                     if (IsCanceling)
                     {
@@ -467,9 +467,9 @@ namespace TE3BaseLibraries.Butler
                                     { TranslationTarget.Title.ToString(), string.Copy(e.Analyzed.SubPlanName)},
                                     { TranslationTarget.Number.ToString() , string.Copy(e.Analyzed.CumulativeMonths.ToString())},
 
-                                    { TranslationTarget.Target.ToString()  , string.Copy(te3userANONSENDERRE.DisplayName)},
-                                    { TranslationTarget.TargetNick.ToString() , string.Copy(te3userANONSENDERRE.GetNickName)},
-                                    { TranslationTarget.TargetLoginId.ToString() , string.Copy(te3userANONSENDERRE.LoginID)},
+                                    { TranslationTarget.Target.ToString()  , string.Copy(te3userANONRECIPIENTRE.DisplayName)},
+                                    { TranslationTarget.TargetNick.ToString() , string.Copy(te3userANONRECIPIENTRE.GetNickName)},
+                                    { TranslationTarget.TargetLoginId.ToString() , string.Copy(te3userANONRECIPIENTRE.LoginID)},
                                 }
 
                             }
