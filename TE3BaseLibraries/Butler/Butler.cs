@@ -72,7 +72,7 @@ namespace TE3BaseLibraries.Butler
 
         public string GetActivityChatUser()
         {
-            // Returns an empty string when chat is not running. The template step above then
+            // Returns an empty string when chat is not running. GetActivityTextFromTemplate then
             // removes the chatter section.
             if (tanuki.IrcClient != null && tanuki.IrcClient.Booted)
             {
