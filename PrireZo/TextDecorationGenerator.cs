@@ -548,7 +548,7 @@ namespace PrireZo
                     }
                     line.Append("line-through");
                 }
-                sb.Append((object)line).Append(")");
+                sb.Append(line).Append(")");
             }
             int writingmode = this.ComboBoxWritingMode.SelectedIndex;
             // Index 0 means no writingMode entry, so a previously unmapped writingMode survives
