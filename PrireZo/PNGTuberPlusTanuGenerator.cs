@@ -317,10 +317,9 @@ namespace PrireZo {
         /// Falls back to default(RelativeMode) when the text is empty or is not a member name.
         /// </summary>
         private RelativeMode GetRelativeMode( ComboBox cb ) {
-            string t = cb.Text;
             RelativeMode mode = default( RelativeMode );
 
-            if( Enum.TryParse( t, true, out RelativeMode mm ) ) { mode = mm; }
+            if( Enum.TryParse( cb.Text, true, out RelativeMode mm ) ) { mode = mm; }
             return mode;
         }
 
@@ -403,8 +402,7 @@ namespace PrireZo {
         /// </summary>
         private void RelativeModeInfo( ComboBox cb ) {
             if( initialized ) {
-                string value = cb.Text;
-                switch( value ) {
+                switch( cb.Text ) {
                     case "Relative":
                         ToolStripStatusLabelInfo.Text = L13n.Tp( "PNGTuberPlusTanu", "Relative value from current" );
                         break;

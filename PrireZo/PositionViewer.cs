@@ -418,8 +418,7 @@ namespace PrireZo
         /// </summary>
         private void SaveButton2Red(object sender, EventArgs e)
         {
-            var sbCh = new SaveButtonColorHandler(SwitchSaveButtonColor);
-            this.Invoke(sbCh, new object[] { Color.Cornsilk, Color.Red });
+            this.Invoke(new SaveButtonColorHandler(SwitchSaveButtonColor), new object[] { Color.Cornsilk, Color.Red });
         }
         private void SwitchSaveButtonColor(Color bcolor, Color fcolor)
         {
@@ -737,8 +736,7 @@ namespace PrireZo
         /// </summary>
         private void RemovePicBox(PiCBoxWithNum ox)
         {
-            int index = ox.Number;
-            pList.RemoveAt(index);
+            pList.RemoveAt(ox.Number);
             ox.Parent.Controls.Remove(ox);
             ox.Image = null;
             ReNumberingPList();
@@ -869,9 +867,8 @@ namespace PrireZo
                 ReNumberingPList();
                 DrawRedLine();
 
-                var sbCh = new SaveButtonColorHandler(SwitchSaveButtonColor);
                 // Resets the save button to its normal colours once the entry is stored.
-                this.Invoke(sbCh, new object[] { Color.Azure, SystemColors.ControlText });
+                this.Invoke(new SaveButtonColorHandler(SwitchSaveButtonColor), new object[] { Color.Azure, SystemColors.ControlText });
             }
             // Rebuilds the list so the entry's text reflects its new values, then restores the
             // selection.

@@ -377,8 +377,7 @@ namespace PrireZo
                 // serialized and stored unconditionally.
                 args = dlg.Args;
             }
-            string savedValue = JsonSerializer.Serialize(args, jsSeOpt);
-            Ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.ExecArg, savedValue);
+            Ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.ExecArg, JsonSerializer.Serialize(args, jsSeOpt));
             // Arguments that contain a space are wrapped in quotes for display. For example,
             // ["-f", "my file.txt"] shows as -f "my file.txt".
             TextBoxExecArgs.Text = string.Join(" ", args.Select(x => x.Contains(' ') ? "\"" + x + "\"" : x));
@@ -597,18 +596,17 @@ namespace PrireZo
 
         /// <summary>
         /// CheckFileExists is false so a new file name can be picked, and CreatePrompt asks before
-        /// creating it. The dialog is disposed by the using block below it.
+        /// creating it. The dialog is disposed by its using block.
         /// </summary>
         void ButtonTE3SaveActivitiesStaticFile_Click(object sender, EventArgs e)
         {
-            var dlg = new SaveFileDialog()
+            using (var fedlg = new SaveFileDialog()
             {
                 CheckFileExists = false,
                 CreatePrompt = true,
                 FileName = TextBoxTE3SaveActivitiesStaticFileName.Text,
                 RestoreDirectory = true
-            };
-            using (var fedlg = dlg)
+            })
             {
                 // On cancel, the previous file name stays in the textbox.
                 if (fedlg.ShowDialog() == DialogResult.OK)
@@ -628,15 +626,14 @@ namespace PrireZo
         /// </summary>
         void ButtonOBSScreenShotFile_Click(object sender, EventArgs e)
         {
-            var dlg = new SaveFileDialog()
+            using (var fedlg = new SaveFileDialog()
             {
                 CheckFileExists = false,
                 CreatePrompt = true,
                 FileName = TextBoxOBSScreenShotFile.Text,
                 RestoreDirectory = true,
                 Filter = "PNG (*.png)|*.png"
-            };
-            using (var fedlg = dlg)
+            })
             {
                 if (fedlg.ShowDialog() == DialogResult.OK)
                     TextBoxOBSScreenShotFile.Text = fedlg.FileName;

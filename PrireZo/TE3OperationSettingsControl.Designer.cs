@@ -416,8 +416,7 @@ namespace PrireZo
 	        var duration = NumericUpDownTwitchVideoDuration;
 	        var clipdays = NumericUpDownTwitchVideoOptionalNumber;
 	        var tryraw = CheckBoxTwitchVideoTryRawClipURL;
-	        var selecttype = ComboBoxTwitchVideoType.SelectedItem as string;
-	        switch (selecttype){
+	        switch (ComboBoxTwitchVideoType.SelectedItem as string){
 	            case "RawURL":
 	                rawurl.Enabled = true;
 	                targetid.Enabled = false;
@@ -496,16 +495,14 @@ namespace PrireZo
 	    //UI Change
 	    void ButtonExecFilePath_Click(object sender, EventArgs e)
 	    {
-	        var opendialog = new System.Windows.Forms.OpenFileDialog
+	        using (var dialog = new System.Windows.Forms.OpenFileDialog
 			{
 				RestoreDirectory = true,
 				Multiselect = false,
 				Filter = "Exec|*.exe;*.com;*.bat"
-			};
-			using (var dialog = opendialog)
+			})
 			{
-				var result = dialog.ShowDialog();
-				if (result == DialogResult.OK)
+				if (dialog.ShowDialog() == DialogResult.OK)
 				{
 					this.TextBoxExecFilePath.Text = dialog.FileName;
 				}

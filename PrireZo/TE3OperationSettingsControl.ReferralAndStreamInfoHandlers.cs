@@ -61,7 +61,7 @@ namespace PrireZo
 
             // インスタンスを作る
 
-            var colorDialog = new ColorDialog
+            using var cd = new ColorDialog
             {
                 // 色の詳細設定を行えるかどうかを設定する
                 AllowFullOpen = true,
@@ -72,7 +72,6 @@ namespace PrireZo
                 // 保存済みのカスタムカラーを利用する
                 CustomColors = customcolor
             };
-            using var cd = colorDialog;
             // The dialog is preset only when the box held a readable color. Otherwise it opens on
             // its own default.
             if (success) cd.Color = color;
@@ -110,8 +109,7 @@ namespace PrireZo
             {
                 // ColorTranslator.FromHtml throws on text it cannot read. The catch turns that
                 // into a false return with a default Color, so callers never see the exception.
-                var result = ColorTranslator.FromHtml(colorCode);
-                color = result;
+                color = ColorTranslator.FromHtml(colorCode);
             }
             catch
             {
@@ -242,39 +240,38 @@ namespace PrireZo
         /// <param name="e">送信時イベント引数</param>
         private void ComboBoxTE3CPManupilation_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var TableLayoutPanelTE3CostModify = TableLayoutPanelTE3CostModifier;
             // A selection that matches no case, including no selection, leaves the panel state and
             // the status bar as they were.
             switch (ComboBoxTE3CPManupilation.SelectedItem as string)
             {
                 case "ON":
-                    TableLayoutPanelTE3CostModify.Enabled = false;
+                    TableLayoutPanelTE3CostModifier.Enabled = false;
                     StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Turn on channel point reward."));
                     break;
                 case "OFF":
-                    TableLayoutPanelTE3CostModify.Enabled = false;
+                    TableLayoutPanelTE3CostModifier.Enabled = false;
                     StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Turn off channel point reward."));
                     break;
                 case "ToggleONOFF":
-                    TableLayoutPanelTE3CostModify.Enabled = false;
+                    TableLayoutPanelTE3CostModifier.Enabled = false;
                     StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Toggle on/off channel point reward."));
                     break;
                 case "Pause":
-                    TableLayoutPanelTE3CostModify.Enabled = false;
+                    TableLayoutPanelTE3CostModifier.Enabled = false;
                     StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Pause redemption of channel point reward."));
                     break;
                 case "Resume":
-                    TableLayoutPanelTE3CostModify.Enabled = false;
+                    TableLayoutPanelTE3CostModifier.Enabled = false;
                     StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Resume redemption of channel point reward."));
                     break;
                 case "TogglePauseResume":
-                    TableLayoutPanelTE3CostModify.Enabled = false;
+                    TableLayoutPanelTE3CostModifier.Enabled = false;
                     StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Toggle pause/resume redemption of channel point reward."));
                     break;
                 case "CostModify":
                     // The cost-modifier panel is enabled only for CostModify. Every other
                     // operation disables it.
-                    TableLayoutPanelTE3CostModify.Enabled = true;
+                    TableLayoutPanelTE3CostModifier.Enabled = true;
                     StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Modifying the cost of a channel point reward with formula. * need test *"));
                     break;
             }
@@ -340,24 +337,18 @@ namespace PrireZo
         /// </summary>
         private void StreamInfoLabelSwitcher()
         {
-            var textBoxTitle = TextBoxStreamInfoStreamTitle;
+            TextBoxStreamInfoStreamTitle.Enabled = CheckBoxStreamInfoChangeTitle.Checked;
 
-            var searchCategory = TableLayoutPanelSearchCategory;
-            var categoryByName = TableLayoutPanelTryByCategoryName;
-            var categoryName = TextBoxStreamInfoCategoryNameRaw;
-
-            textBoxTitle.Enabled = CheckBoxStreamInfoChangeTitle.Checked;
-
-            categoryByName.Enabled = CheckBoxStreamInfoChangeStreamCategory.Checked;
+            TableLayoutPanelTryByCategoryName.Enabled = CheckBoxStreamInfoChangeStreamCategory.Checked;
 
             // The & operator on bools evaluates both sides and gives the same result as &&. While
             // the category change is checked, exactly one of the search panel and the raw-name box
             // is enabled, chosen by the by-name check. When the category change is unchecked, both
             // are disabled.
-            searchCategory.Enabled = CheckBoxStreamInfoChangeStreamCategoryByName.Checked == false &
+            TableLayoutPanelSearchCategory.Enabled = CheckBoxStreamInfoChangeStreamCategoryByName.Checked == false &
                 CheckBoxStreamInfoChangeStreamCategory.Checked == true;
 
-            categoryName.Enabled = CheckBoxStreamInfoChangeStreamCategory.Checked == true & CheckBoxStreamInfoChangeStreamCategoryByName.Checked == true;
+            TextBoxStreamInfoCategoryNameRaw.Enabled = CheckBoxStreamInfoChangeStreamCategory.Checked == true & CheckBoxStreamInfoChangeStreamCategoryByName.Checked == true;
         }
         /// <summary>
         /// カテゴリー情報を検索

@@ -278,9 +278,7 @@ namespace PrireZo
 
             // MakeRelativeUri separates segments with '/'. They are turned into '\' so the result
             // reads as a Windows relative path before the regex checks run on it.
-            var ret = (baseUri.MakeRelativeUri(requestedUri)).ToString().Replace('/', '\\');
-
-            return ret;
+            return (baseUri.MakeRelativeUri(requestedUri)).ToString().Replace('/', '\\');
         }
 
 
@@ -361,8 +359,7 @@ namespace PrireZo
                         {
                             ofd.InitialDirectory = dn;
                         }
-                        var fn = Path.GetFileName(fp);
-                        ofd.FileName = fn;
+                        ofd.FileName = Path.GetFileName(fp);
                     }
                 }
 
@@ -632,8 +629,7 @@ namespace PrireZo
                         {
                             ofd.InitialDirectory = dn;
                         }
-                        var fn = Path.GetFileName(fp);
-                        ofd.FileName = fn;
+                        ofd.FileName = Path.GetFileName(fp);
                     }
                 }
 
@@ -700,9 +696,7 @@ namespace PrireZo
         /// </summary>
         private void ButtonSTDOUTArgs_Click(object sender, EventArgs e)
         {
-            var args = Ope.ExecSTDOUTArgs;
-
-            using (InputSTDOUTArgForm isaf = new InputSTDOUTArgForm(args))
+            using (InputSTDOUTArgForm isaf = new InputSTDOUTArgForm(Ope.ExecSTDOUTArgs))
             {
                 isaf.StartPosition = FormStartPosition.CenterParent;
                 isaf.ShowDialog();

@@ -45,10 +45,8 @@ namespace PrireZo
             SetLabelSTDOUTFileName();
             CheckBoxUsingExecFileForSTDOUT.Checked = Ope.UsingExecSTDOUT;
 
-            var mPath = Ope.GetOption(Strings.MediaFilePath);
-            TextBoxMediaPath.Text = mPath;
-            var mssett = Ope.GetOption(Strings.MediaStyleMagic);
-            TextBoxMediaStyle.Text = mssett;
+            TextBoxMediaPath.Text = Ope.GetOption(Strings.MediaFilePath);
+            TextBoxMediaStyle.Text = Ope.GetOption(Strings.MediaStyleMagic);
             // Every file-path box is masked whenever HideFilePath is set, so paths stay hidden on
             // screen while still editable.
             TextBoxMediaPath.UseSystemPasswordChar = root.Settings.GetSettings(TE3BaseLibraries.Enums.Root.Bools.HideFilePath);
@@ -59,19 +57,16 @@ namespace PrireZo
             TextBoxHTMLFile.UseSystemPasswordChar = root.Settings.GetSettings(TE3BaseLibraries.Enums.Root.Bools.HideFilePath);
             TextBoxHTMLArgs.Text = hArgs;
 
-            var hURL = Ope.GetOption(Strings.URLPath);
-            TextBoxURL.Text = hURL;
-            var hUWT = Ope.GetOption(Bools.URLInternalExec);
-            CheckBoxUrlWithinTanu.Checked = hUWT;
+            TextBoxURL.Text = Ope.GetOption(Strings.URLPath);
+            CheckBoxUrlWithinTanu.Checked = Ope.GetOption(Bools.URLInternalExec);
             // Called by hand because setting Checked to the value it already holds raises no
             // CheckedChanged event, so the controls that depend on this box would not be brought
             // in line with the loaded option otherwise.
             CheckBoxUrlWithinTanu_CheckedChanged(null, null);
-            var hURLA = Ope.GetOption(Strings.URLArgs);
             // Normalises every line break to CRLF, which a multiline Windows Forms TextBox needs
             // to show separate lines: a lone "\r" or "\n" first becomes "\n", then each "\n"
             // becomes "\r\n", so "a\rb\nc\r\nd" shows as four lines.
-            TextBoxURLArgs.Text = hURLA.Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", "\r\n");
+            TextBoxURLArgs.Text = Ope.GetOption(Strings.URLArgs).Replace("\r\n", "\n").Replace("\r", "\n").Replace("\n", "\r\n");
             
 
             var txv = Ope.GetOption(Strings.TextValue);
@@ -136,8 +131,7 @@ namespace PrireZo
                 }
             }
 
-            var slob = Ope.GetOption(Strings.SLOBSCommandTarget);
-            TextBoxSLOBSCommandTarget.Text = slob;
+            TextBoxSLOBSCommandTarget.Text = Ope.GetOption(Strings.SLOBSCommandTarget);
 
             var vtst = Ope.GetOption(Strings.VTSCommandTarget);
             var vths = Ope.GetOption(Strings.VTSHotkeyName);
@@ -155,8 +149,7 @@ namespace PrireZo
             TextBoxOBSScreenShotFile.Text = ssf;
             TextBoxOBSScreenShotFile.UseSystemPasswordChar = root.Settings.GetSettings(TE3BaseLibraries.Enums.Root.Bools.HideFilePath);
             // Defaults to 60000 when no switch-back timer is stored.
-            var obsTimer = Ope.GetOption(Decimals.OBSSwitchBackTimer) ?? 60000;
-            NumericUpDownOBSSwitchBackTimer.Value = obsTimer;
+            NumericUpDownOBSSwitchBackTimer.Value = Ope.GetOption(Decimals.OBSSwitchBackTimer) ?? 60000;
 
             var atsh = Ope.GetOption(Strings.AnimazeKeyModifier);
             // The same OptionalKeys flags serve both the Animaze hotkey and the send-key
@@ -209,8 +202,7 @@ namespace PrireZo
             NumericUpDownBouyomiTone.Value = btne ?? -1;
             NumericUpDownBouyomiVolume.Value = bvol ?? -1;
 
-            var te3wt = Ope.GetOption(Decimals.PrisaVo3OptionNumber);
-            NumericUpDownTE3OptionalNumber.Value = te3wt ?? 60;
+            NumericUpDownTE3OptionalNumber.Value = Ope.GetOption(Decimals.PrisaVo3OptionNumber) ?? 60;
             CheckBoxTE3SaveActivitiesUsingStaticFile.Checked = Ope.GetOption(Bools.PrisaVo3SaveActivitiesUsingStaticFile);
             TextBoxTE3SaveActivitiesStaticFileName.Text = Ope.GetOption(Strings.PrisaVo3SaveActivitiesStaticFileName);
             TextBoxTE3SaveActivitiesStaticFileName.UseSystemPasswordChar = root.Settings.GetSettings(TE3BaseLibraries.Enums.Root.Bools.HideFilePath);
@@ -326,9 +318,8 @@ namespace PrireZo
         {
             SaveSettingsToOpe();
 
-            SaveButtonColorHandler sbch = new SaveButtonColorHandler(SwitchSaveButtonColor);
             // Resets the save button to its normal colours once the settings are stored.
-            this.Invoke(sbch, Color.Azure, SystemColors.ControlText);
+            this.Invoke(new SaveButtonColorHandler(SwitchSaveButtonColor), Color.Azure, SystemColors.ControlText);
 
             DEBUGLOG(Ope?.GetSerializedWithoutTranslation());
 
@@ -343,8 +334,7 @@ namespace PrireZo
         {
             SaveSettingsToOpe();
 
-            SaveButtonColorHandler sbch = new SaveButtonColorHandler(SwitchSaveButtonColor);
-            this.Invoke(sbch, Color.Azure, SystemColors.ControlText);
+            this.Invoke(new SaveButtonColorHandler(SwitchSaveButtonColor), Color.Azure, SystemColors.ControlText);
 
             DEBUGLOG(Ope?.GetSerializedWithoutTranslation());
 

@@ -408,8 +408,7 @@ namespace PrireZo
             {
                 // FromHtml throws on text it cannot read; that is turned into false here. It also
                 // accepts known colour names besides hex codes.
-                Color c = System.Drawing.ColorTranslator.FromHtml(colorCode);
-                color = c;
+                color = System.Drawing.ColorTranslator.FromHtml(colorCode);
             }
             catch
             {

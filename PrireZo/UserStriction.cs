@@ -110,8 +110,7 @@ namespace PrireZo
         {
             // Index 1 is the user name page and 2 the custom group page, matching the order the
             // pages are added to TabControlMain.
-            int pn = TabControlMain.SelectedIndex;
-            switch (pn)
+            switch (TabControlMain.SelectedIndex)
             {
                 case 1:
                     // Each list is filled once, the first time its tab is shown, so check changes
