@@ -47,7 +47,7 @@ namespace PrireZo {
         public PNGTuberPlusTanuGenerator( string text ) {
             Json = text;
             InitializeComponent();
-            var CommandType = PngTuberClient.AnalyzeType( text );
+            var analyzedType = PngTuberClient.AnalyzeType( text );
             LabelCommandType.Text = L13n.Tp( "PNGTuberPlusTanu", "Command Type" );
             LabelZoom.Text = L13n.Tp( "PNGTuberPlusTanu", "Zoom" );
             LabelModel.Text = L13n.Tp( "PNGTuberPlusTanu", "Model" );
@@ -80,7 +80,7 @@ namespace PrireZo {
                 foreach( string k in Enum.GetNames( typeof( CommandType ) ) ) {
                     if( k.ToLower() != "unknown" ) {
                         ComboBoxCommandType.Items.Add( k );
-                        if( k.ToLower() == CommandType.ToString().ToLower() ) {
+                        if( k.ToLower() == analyzedType.ToString().ToLower() ) {
                             ComboBoxCommandType.SelectedItem = k;
                             selected = true;
                         }
@@ -105,7 +105,7 @@ namespace PrireZo {
                     // detected kind. A parse failure here only writes its message to the status
                     // line, and the list is still filled.
                     var rm = default( RelativeMode );
-                    if( CommandType == CommandType.AvatarMove ) {
+                    if( analyzedType == CommandType.AvatarMove ) {
                         try {
                             rm = JsonSerializer
                                     .Deserialize<PNGTuberPlusTanu.Client
@@ -116,7 +116,7 @@ namespace PrireZo {
                         } catch( Exception ee ) {
                             ToolStripStatusLabelInfo.Text = ee.Message;
                         }
-                    } else if( CommandType == CommandType.CameraMove ) {
+                    } else if( analyzedType == CommandType.CameraMove ) {
                         try {
                             rm = JsonSerializer
                                 .Deserialize<PNGTuberPlusTanu.Client
@@ -146,7 +146,7 @@ namespace PrireZo {
                     var rm = default( RelativeMode );
                     // A failure here goes to the outer handler, which also skips the value prefill
                     // below.
-                    if( CommandType == CommandType.CameraRotate ) {
+                    if( analyzedType == CommandType.CameraRotate ) {
                         rm = JsonSerializer
                                 .Deserialize<PNGTuberPlusTanu
                                     .Client.Commands.CameraRotate>( text, jsonOpsForDeserialize )!
@@ -164,7 +164,7 @@ namespace PrireZo {
 
                 // Only the detected type's fields are prefilled; every other control keeps its
                 // designer default.
-                switch( CommandType ) {
+                switch( analyzedType ) {
                     case CommandType.Zoom: {
                             var command = JsonSerializer.Deserialize<ZoomCommand>( text, jsonOpsForDeserialize );
                             // Assigning NumericUpDown.Value outside Minimum..Maximum throws, so

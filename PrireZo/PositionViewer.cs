@@ -65,7 +65,7 @@ namespace PrireZo
         #endregion
         #region PrivateFields
         private readonly Bitmap BlackCircle;
-        private readonly Bitmap RedCircle;
+        private readonly Bitmap BlueCircle;
         private readonly Point PosCenter;
         private readonly Point PanelSize;
 
@@ -96,8 +96,8 @@ namespace PrireZo
                 g.Dispose();
             }
             // Drawn with the blue pen. It is used for markers with a random axis.
-            RedCircle = new Bitmap(7, 7);
-            using (Graphics g = Graphics.FromImage(RedCircle))
+            BlueCircle = new Bitmap(7, 7);
+            using (Graphics g = Graphics.FromImage(BlueCircle))
             {
                 g.DrawEllipse(Pens.Blue, 0, 0, 6, 6);
                 g.Dispose();
@@ -631,9 +631,9 @@ namespace PrireZo
             }
             else
             {
-                // This local holds StandardY despite its name. The Y rules mirror the X rules with
-                // Top, Middle and Bottom in place of Left, Center and Right.
-                var stX = pos.GetSettings(Pos.Decimals.PositionY);
+                // The Y rules mirror the X rules with Top, Middle and Bottom in place of Left,
+                // Center and Right.
+                var stY = pos.GetSettings(Pos.Decimals.PositionY);
                 switch (pos.PosBase)
                 {
                     case Pos.Base.TopLeft:
@@ -641,11 +641,11 @@ namespace PrireZo
                     case Pos.Base.TopRight:
                         if (pos.GetSettings(Pos.Bools.UseRelativePositions))
                         {
-                            loc.Y = (int)(prevLoc.Y + (stX * posRate / scRate) ?? PosCenter.Y);
+                            loc.Y = (int)(prevLoc.Y + (stY * posRate / scRate) ?? PosCenter.Y);
                         }
                         else
                         {
-                            loc.Y = (int)((stX * posRate / scRate) ?? PosCenter.Y);
+                            loc.Y = (int)((stY * posRate / scRate) ?? PosCenter.Y);
                         }
                         break;
                     case Pos.Base.MiddleLeft:
@@ -653,11 +653,11 @@ namespace PrireZo
                     case Pos.Base.MiddleRight:
                         if (pos.GetSettings(Pos.Bools.UseRelativePositions))
                         {
-                            loc.Y = (int)(prevLoc.Y + (stX * posRate / scRate) ?? PosCenter.Y);
+                            loc.Y = (int)(prevLoc.Y + (stY * posRate / scRate) ?? PosCenter.Y);
                         }
                         else
                         {
-                            loc.Y = (int)((PosCenter.Y + stX * posRate / scRate) ?? PosCenter.Y);
+                            loc.Y = (int)((PosCenter.Y + stY * posRate / scRate) ?? PosCenter.Y);
                         }
                         break;
                     case Pos.Base.BottomLeft:
@@ -665,11 +665,11 @@ namespace PrireZo
                     case Pos.Base.BottomRight:
                         if (pos.GetSettings(Pos.Bools.UseRelativePositions))
                         {
-                            loc.Y = (int)(prevLoc.Y + (stX * posRate / scRate) ?? PosCenter.Y);
+                            loc.Y = (int)(prevLoc.Y + (stY * posRate / scRate) ?? PosCenter.Y);
                         }
                         else
                         {
-                            loc.Y = (int)((PanelSize.Y + stX * posRate / scRate) ?? PosCenter.Y);
+                            loc.Y = (int)((PanelSize.Y + stY * posRate / scRate) ?? PosCenter.Y);
                         }
                         break;
                 }
@@ -691,7 +691,7 @@ namespace PrireZo
             {
                 Width = 7,
                 Height = 7,
-                Image = (pos.GetSettings(Pos.Bools.IsRandomPosX) || pos.GetSettings(Pos.Bools.IsRandomPosY)) ? RedCircle : BlackCircle,
+                Image = (pos.GetSettings(Pos.Bools.IsRandomPosX) || pos.GetSettings(Pos.Bools.IsRandomPosY)) ? BlueCircle : BlackCircle,
                 Parent = PanelPositionViewer,
                 BackColor = Color.Transparent,
                 Cursor = Cursors.Hand,
@@ -862,7 +862,7 @@ namespace PrireZo
                 Point prevLoc = num == 0 ? PosCenter : pList[num - 1].Location;
                 pList[num].Location = GenerateNewLocation(prevLoc, po);
 
-                pList[num].Image = (CheckBoxRandomPosX.Checked || CheckBoxRandomPosY.Checked) ? RedCircle : BlackCircle;
+                pList[num].Image = (CheckBoxRandomPosX.Checked || CheckBoxRandomPosY.Checked) ? BlueCircle : BlackCircle;
 
                 ReNumberingPList();
                 DrawRedLine();

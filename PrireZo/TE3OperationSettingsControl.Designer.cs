@@ -49,7 +49,7 @@ namespace PrireZo
 	    //UI Control
 	    void ComboBoxTwitchCommandType_SelectedIndexChanged(object sender, EventArgs e)
 	    {
-	        var textbox = LabelTwitchCommandTarget;
+	        var targetLabel = LabelTwitchCommandTarget;
 	        var targettextbox = TextBoxTwitchCommandTarget;
 	        var selectbutton = ButtonTwtichCommandAssingButton;
 	        var combo = ComboBoxTwitchCommandManagableCPList;
@@ -65,7 +65,7 @@ namespace PrireZo
 	        switch(ComboBoxTwitchCommandType.Text)
 	        {
 	            case "Announce":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Command Target");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Command Target");
 	                targettextbox.Enabled = false;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -79,7 +79,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Send an announce command to twitch server."));
 	                break;
 	            case "Wisper":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -93,7 +93,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Send a wisper on twitch chat."));
 	                break;
 	            case "AddMod":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -107,7 +107,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Add a new moderator on your channel."));
 	                break;
 	            case "UnMod":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -121,7 +121,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Remove a moderator from your channel."));
 	                break;
 	            case "Vip":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -135,7 +135,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Give a member VIP on your channel."));
 	                break;
 	            case "UnVip":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -149,7 +149,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Remove a VIP status from a member on your channel."));
 	                break;
 	            case "Timeout":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -163,7 +163,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Timeout a member on your channel."));
 	                break;
 	            case "UnTimeout":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -177,7 +177,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Untimeout a member on your channel."));
 	                break;
 	            case "Ban":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -191,7 +191,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Ban a member on your channel."));
 	                break;
 	            case "UnBan":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -205,7 +205,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Unban a member on your channel."));
 	                break;
 	            case "ShoutOut":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -219,7 +219,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Shout out a user on your channel."));
 	                break;
 	            case "StartAd":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Command Target");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Command Target");
 	                targettextbox.Enabled = false;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -233,7 +233,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Start CM on your channel."));
 	                break;
 	            case "CreateMarker":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Command Target");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Command Target");
 	                targettextbox.Enabled = false;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -247,7 +247,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Create a marker on your channel."));
 	                break;
 	            case "CPRedemptionCancel":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Target Channel Point Reward ID (exp, %cpid%)");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Target Channel Point Reward ID (exp, %cpid%)");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = true;
 	                combo.Enabled = true;
@@ -261,7 +261,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Cancel a redeemed Channel Point Reward (refund). * need a few seconds *"));
 	                break;
 	            case "CPRedemptionFulfill":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Target Channel Point Reward ID (exp, %cpid%)");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Target Channel Point Reward ID (exp, %cpid%)");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = true;
 	                combo.Enabled = true;
@@ -275,7 +275,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Fulfill a redeemed Channel Point Reward (complete). * need a few seconds *"));
 	                break;
 	            case "CPRedemptionCancelAll":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Target Channel Point Reward ID (exp, %cpid%)");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Target Channel Point Reward ID (exp, %cpid%)");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = true;
 	                combo.Enabled = true;
@@ -289,7 +289,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Cancel all redeemed Channel Point Rewards (refund). * need a few seconds *"));
 	                break;
 	            case "CPRedemptionFulfillAll":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Target Channel Point Reward ID (exp, %cpid%)");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Target Channel Point Reward ID (exp, %cpid%)");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = true;
 	                combo.Enabled = true;
@@ -303,7 +303,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Fulfill all redeemed Channel Point Rewards (complete). * need a few seconds *"));
 	                break;
 	            case "StartRaid":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Target User ID (exp, %loginid%)");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -317,7 +317,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Start a raid to Target User ID."));
 	                break;
 	            case "CancelRaid":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Command Target");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Command Target");
 	                targettextbox.Enabled = false;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -331,7 +331,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Cancel a raid."));
 	                break;
 	            case "CreatePoll":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Poll Title");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Poll Title");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -346,7 +346,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Create a poll"));
 	                break;
 	            case "FinishPoll":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Command Target");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Command Target");
 	                targettextbox.Enabled = false;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -361,7 +361,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Finish a poll."));
 	                break;
 	            case "CreatePrediction":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Prediction Title");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Prediction Title");
 	                targettextbox.Enabled = true;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -376,7 +376,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Create a prediction"));
 	                break;
 	            case "CancelPrediction":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Command Target");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Command Target");
 	                targettextbox.Enabled = false;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;
@@ -391,7 +391,7 @@ namespace PrireZo
 	                this.StatusBarUpdater?.Invoke(this, L13n.Tp("StatusBar", "Cancel a prediction."));
 	                break;
 	            case "FinishPrediction":
-	                textbox.Text = L13n.Tp("Operation Settings Control Twitch", "Command Target");
+	                targetLabel.Text = L13n.Tp("Operation Settings Control Twitch", "Command Target");
 	                targettextbox.Enabled = false;
 	                selectbutton.Enabled = false;
 	                combo.Enabled = false;

@@ -153,7 +153,7 @@ namespace PrireZo
             int fontSize = (int)NumericUpDownReferralFontSize.Value;
 
             // The dialog limits picked sizes to between 1 and 1000.
-            using var ofd = new FontDialog()
+            using var fontDialog = new FontDialog()
             {
                 MaxSize = 1000,
                 MinSize = 1,
@@ -173,21 +173,21 @@ namespace PrireZo
                 var font = new Font(fontName, (float)fontSize, defaultStyle);
                 if (FromHTMLFormat(TextBoxReferralTextColor.Text, out Color preColor))
                 {
-                    ofd.Color = preColor;
+                    fontDialog.Color = preColor;
                 }
-                ofd.Font = font;
+                fontDialog.Font = font;
             }
             catch
             {
 
             }
 
-            if (ofd.ShowDialog() == DialogResult.OK)
+            if (fontDialog.ShowDialog() == DialogResult.OK)
             {
-                TextBoxReferralFontFamily.Text = ofd.Font.Name;
+                TextBoxReferralFontFamily.Text = fontDialog.Font.Name;
                 // Font.Size is a float and is truncated, so 10.5 becomes 10. Setting Value outside
                 // the control's Minimum and Maximum throws.
-                NumericUpDownReferralFontSize.Value = (int)ofd.Font.Size;
+                NumericUpDownReferralFontSize.Value = (int)fontDialog.Font.Size;
             }
 
 
@@ -201,14 +201,14 @@ namespace PrireZo
         private void ButtonReferralCardDecorationMagic_Click(object sender, EventArgs e)
         {
 
-            using var ofd = new TextDecorationGenerator(root, TextBoxReferralCardDecorationMagic.Text);
-            ofd.ShowDialog();
+            using var dlg = new TextDecorationGenerator(root, TextBoxReferralCardDecorationMagic.Text);
+            dlg.ShowDialog();
 
             // The text is replaced only when the decoration dialog reports a save. SaveButton2Red
             // is then called directly, with null for the sender and the event arguments.
-            if (ofd.saved)
+            if (dlg.saved)
             {
-                TextBoxReferralCardDecorationMagic.Text = ofd.rawText;
+                TextBoxReferralCardDecorationMagic.Text = dlg.rawText;
                 SaveButton2Red(null, null);
             }
 
@@ -588,16 +588,16 @@ namespace PrireZo
         /// <param name="e">イベント引数</param>
         private void ButtonURLArgsGenerate_Click(object sender, EventArgs e)
         {
-            using var ofd = new PNGTuberPlusTanuGenerator(TextBoxURLArgs.Text)
+            using var dlg = new PNGTuberPlusTanuGenerator(TextBoxURLArgs.Text)
             {
                 StartPosition = FormStartPosition.CenterParent
             };
-            ofd.ShowDialog();
+            dlg.ShowDialog();
             // The URL arguments are replaced only when the generator reports that it produced
             // output. The generator is seeded with the current text.
-            if (ofd.Generated)
+            if (dlg.Generated)
             {
-                TextBoxURLArgs.Text = ofd.Json;
+                TextBoxURLArgs.Text = dlg.Json;
             }
 
         }
@@ -616,17 +616,17 @@ namespace PrireZo
             {
                 limit = 10;
             }
-            using var ofd = new PollChoiceMaker(
+            using var dlg = new PollChoiceMaker(
                 limit,
                 TextBoxTwitchCommandOptionalText.Text)
             {
                 StartPosition = FormStartPosition.CenterParent
             };
-            ofd.ShowDialog();
+            dlg.ShowDialog();
             // The choices text is replaced only when the maker reports a save.
-            if (ofd.Saved)
+            if (dlg.Saved)
             {
-                TextBoxTwitchCommandOptionalText.Text = ofd.Choices;
+                TextBoxTwitchCommandOptionalText.Text = dlg.Choices;
             }
         }
 
