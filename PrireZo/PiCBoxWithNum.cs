@@ -29,9 +29,9 @@ namespace PrireZo
 
             // Controls later in the parent's collection sit behind this one in z-order, so only
             // those are drawn here.
-            int myi = this.Parent.Controls.GetChildIndex(this);
+            int myIndex = this.Parent.Controls.GetChildIndex(this);
 
-            for (int i = this.Parent.Controls.Count - 1; i > myi; i--)
+            for (int i = this.Parent.Controls.Count - 1; i > myIndex; i--)
             {
                 Control c = this.Parent.Controls[i];
                 if (c.Bounds.IntersectsWith(this.Bounds) && c.Visible)

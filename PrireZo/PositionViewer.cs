@@ -734,11 +734,11 @@ namespace PrireZo
         /// <summary>
         /// The caller must keep Poss in step, because the renumbering here reads it.
         /// </summary>
-        private void RemovePicBox(PiCBoxWithNum ox)
+        private void RemovePicBox(PiCBoxWithNum box)
         {
-            pList.RemoveAt(ox.Number);
-            ox.Parent.Controls.Remove(ox);
-            ox.Image = null;
+            pList.RemoveAt(box.Number);
+            box.Parent.Controls.Remove(box);
+            box.Image = null;
             ReNumberingPList();
         }
         /// <summary>

@@ -93,11 +93,11 @@ namespace PrireZo
             var twrl = Ope.GetOption(Strings.TwitchVideoRawUrl);
             var twvg = Ope.GetOption(Strings.TwitchVideoTargetID);
             var twdr = Ope.GetOption(Decimals.TwitchVideoDuration);
-            var wtrn = Ope.GetOption(Decimals.TwitchVideoOptionalNumber);
+            var clipDays = Ope.GetOption(Decimals.TwitchVideoOptionalNumber);
             TextBoxTwitchRawURL.Text = twrl;
             TextBoxTwitchVideoTargetID.Text = twvg;
             NumericUpDownTwitchVideoDuration.Value = twdr ?? 10;
-            NumericUpDownTwitchVideoOptionalNumber.Value = wtrn ?? 60;
+            NumericUpDownTwitchVideoOptionalNumber.Value = clipDays ?? 60;
             CheckBoxTwitchVideoTryRawClipURL.Checked = Ope.GetOption(Bools.TwitchVideoTryRawClipURL);
 
             var pfp = Ope.GetOption(Strings.ExecFilePath);
@@ -213,7 +213,7 @@ namespace PrireZo
             TextBoxTE3SendSignal.Text = Ope.GetOption(Strings.PrisaVo3SignalName);
 
             var rfrt = Ope.GetOption(Strings.ReferralCardTargetId);
-            var rbft = Ope.GetOption(Decimals.ReferralCardAllowUserCreationDays);
+            var creationDays = Ope.GetOption(Decimals.ReferralCardAllowUserCreationDays);
             // Only "\n" is expanded here, so a value already holding "\r\n" would gain an extra
             // "\r" per line.
             var rftt = Ope.GetOption(Strings.ReferralCardMessage).Replace("\n", "\r\n");
@@ -227,7 +227,7 @@ namespace PrireZo
             TextBoxReferralTargetId.Text = rfrt;
             CheckBoxReferralAllowFromNoGame.Checked = Ope.GetOption(Bools.ReferralCardProtectionAllowNoGameTitle);
             CheckBoxReferralAllowFromNoStreamTitle.Checked = Ope.GetOption(Bools.ReferralCardProtectionAllowNoStreamTitle);
-            NumericUpDownReferralCreatedDayCheck.Value = rbft ?? 60;
+            NumericUpDownReferralCreatedDayCheck.Value = creationDays ?? 60;
             TextBoxReferralCardDecorationMagic.Text = rfdt;
             TextBoxReferralTextMessage.Text = rftt;
             TextBoxReferralTextColor.Text = rftc;

@@ -75,17 +75,17 @@ namespace PrireZo
 
         private void ButtonAddUserName_Click(object sender, EventArgs e)
         {
-            string nanika = TextBoxAddUserName.Text;
+            string userName = TextBoxAddUserName.Text;
             // Empty input is ignored, but whitespace is not trimmed.
-            if (!string.IsNullOrEmpty(nanika))
+            if (!string.IsNullOrEmpty(userName))
             {
-                if (!CheckedListBoxUserName.Items.Contains(nanika))
+                if (!CheckedListBoxUserName.Items.Contains(userName))
                 {
                     CheckedListBoxUserName.SuspendLayout();
                     // As when the list is built, sorting is paused so the new name is still last
                     // when it gets checked.
                     CheckedListBoxUserName.Sorted = false;
-                    CheckedListBoxUserName.Items.Add(nanika);
+                    CheckedListBoxUserName.Items.Add(userName);
                     CheckedListBoxUserName.SetItemChecked(CheckedListBoxUserName.Items.Count - 1, true);
                     CheckedListBoxUserName.Sorted = true;
                     CheckedListBoxUserName.ResumeLayout(false);
@@ -96,7 +96,7 @@ namespace PrireZo
                     // match is exact and case-sensitive.
                     for (int i = 0; i < CheckedListBoxUserName.Items.Count; i++)
                     {
-                        if (CheckedListBoxUserName.Items[i].ToString() == nanika)
+                        if (CheckedListBoxUserName.Items[i].ToString() == userName)
                         {
                             CheckedListBoxUserName.SetItemChecked(i, true);
                             break;
