@@ -360,9 +360,8 @@ namespace SettingsPrisaVo2to3
 
         void CheckNumCheck()
         {
-            var ctrls = TableLayoutPanelTriggerList.Controls;
             var tmp = 0;
-            foreach (var ctrl in ctrls)
+            foreach (var ctrl in TableLayoutPanelTriggerList.Controls)
             {
                 var cb = ctrl as CheckBoxWithTRTrigger;
                 if (cb != null)

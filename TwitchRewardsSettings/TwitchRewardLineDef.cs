@@ -447,8 +447,7 @@ namespace TwitchRewardsSettings
             // Detection errors are swallowed, so the previous type is kept.
             try
             {
-                TELType t = AutoDetectFileType(targetFile);
-                type = t;
+                type = AutoDetectFileType(targetFile);
             }
             catch (Exception)
             {
@@ -506,8 +505,7 @@ namespace TwitchRewardsSettings
         {
             // Throws if the entry assembly is unavailable. Both paths must be absolute, or the Uri
             // constructor throws.
-            string execpath = this.GetNowExecPathWithSlash();
-            this.TargetFile = GetRelativePath(execpath, this.TargetFile);
+            this.TargetFile = GetRelativePath(this.GetNowExecPathWithSlash(), this.TargetFile);
 
         }
         string GetRelativePath(string uri1, string uri2)
