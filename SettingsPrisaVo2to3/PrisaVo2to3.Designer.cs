@@ -61,15 +61,15 @@ namespace SettingsPrisaVo2to3
                 if (fp.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
                 try
                 {
-                    var dir = new System.IO.FileInfo(fp.FileName);
-                    if (dir.Name != "PrisaVo3.exe")
+                    var exeFile = new System.IO.FileInfo(fp.FileName);
+                    if (exeFile.Name != "PrisaVo3.exe")
                     {
                         ShowError(TE3BaseLibraries.L13n.Tp("TE2to3", "Selected file is not PrisaVo3.exe ."));
                         return;
                     }
 
                     // open third
-                    var fn = System.IO.Path.Combine(dir.DirectoryName, "./settings/triggers.xml");
+                    var fn = System.IO.Path.Combine(exeFile.DirectoryName, "./settings/triggers.xml");
                     Triggers = new TE3BaseLibraries.TE3TriggerLineSettings();
                     if (System.IO.File.Exists(fn))
                     {
@@ -131,17 +131,17 @@ namespace SettingsPrisaVo2to3
                                     break;
                                 case TwitchRewardsSettings.TELType.Text:
                                     ope.TType = TE3BaseLibraries.Enums.TargetType.Text;
-                                    var url = line.TargetFile.Replace("%id%", "%loginid%");
-                                    var a = "";
+                                    var text = line.TargetFile.Replace("%id%", "%loginid%");
+                                    var style = "";
                                     while (true)
                                     {
-                                        var m = rex.Match(url);
+                                        var m = rex.Match(text);
                                         if (!m.Success) break;
-                                        a += m.Value;
-                                        url = rex.Replace(url, "");
+                                        style += m.Value;
+                                        text = rex.Replace(text, "");
                                     }
-                                    ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.TextValue, url);
-                                    ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.TextStyle, a);
+                                    ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.TextValue, text);
+                                    ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.TextStyle, style);
                                     break;
                                 case TwitchRewardsSettings.TELType.Exec:
                                     ope.TType = TE3BaseLibraries.Enums.TargetType.ExecFile;
@@ -203,17 +203,17 @@ namespace SettingsPrisaVo2to3
                                         break;
                                     case TwitchRewardsSettings.TELType.Text:
                                         ope.TType = TE3BaseLibraries.Enums.TargetType.Text;
-                                        var url = line.TargetFile.Replace("%id%", "%loginid%");
-                                        var a = "";
+                                        var text = line.TargetFile.Replace("%id%", "%loginid%");
+                                        var style = "";
                                         while (true)
                                         {
-                                            var m = rex.Match(url);
+                                            var m = rex.Match(text);
                                             if (!m.Success) break;
-                                            a += m.Value;
-                                            url = rex.Replace(url, "");
+                                            style += m.Value;
+                                            text = rex.Replace(text, "");
                                         }
-                                        ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.TextValue, url);
-                                        ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.TextStyle, a);
+                                        ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.TextValue, text);
+                                        ope.SetOption(TE3BaseLibraries.Enums.Ope.Strings.TextStyle, style);
                                         break;
                                     case TwitchRewardsSettings.TELType.Exec:
                                         ope.TType = TE3BaseLibraries.Enums.TargetType.ExecFile;
@@ -264,15 +264,15 @@ namespace SettingsPrisaVo2to3
                 fp.RestoreDirectory = true;
                 if (fp.ShowDialog() != System.Windows.Forms.DialogResult.OK) return;
 
-                var dir = new System.IO.FileInfo(fp.FileName);
+                var exeFile = new System.IO.FileInfo(fp.FileName);
 
-                if (dir.Name != "PrisaVo2.exe")
+                if (exeFile.Name != "PrisaVo2.exe")
                 {
                     ShowError(TE3BaseLibraries.L13n.Tp("TE2to3", "Selected file is not PrisaVo2.exe ."));
                     return;
                 }
 
-                var fn = System.IO.Path.Combine(dir.DirectoryName, "./settings/twitchrewards.xml");
+                var fn = System.IO.Path.Combine(exeFile.DirectoryName, "./settings/twitchrewards.xml");
                 if (!System.IO.File.Exists(fn))
                 {
                     ShowError(TE3BaseLibraries.L13n.Tp("TE2to3", "There is no PrisaVo2 settings file."));
@@ -360,17 +360,17 @@ namespace SettingsPrisaVo2to3
 
         void CheckNumCheck()
         {
-            var tmp = 0;
+            var checkedCount = 0;
             foreach (var ctrl in TableLayoutPanelTriggerList.Controls)
             {
                 var cb = ctrl as CheckBoxWithTRTrigger;
                 if (cb != null)
                 {
-                    if (cb.Checked) tmp++;
+                    if (cb.Checked) checkedCount++;
                 }
 
             }
-            ButtonMove2TE3.Enabled = tmp > 0;
+            ButtonMove2TE3.Enabled = checkedCount > 0;
         }
 
         void ShowError(string msg)
