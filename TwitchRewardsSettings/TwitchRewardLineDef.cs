@@ -508,14 +508,14 @@ namespace TwitchRewardsSettings
             this.TargetFile = GetRelativePath(this.GetNowExecPathWithSlash(), this.TargetFile);
 
         }
-        string GetRelativePath(string uri1, string uri2)
+        string GetRelativePath(string basePath, string targetPath)
         {
             // The base needs a trailing backslash. Otherwise MakeRelativeUri treats the last
             // folder as a file. Example: base C:\app\ and C:\app\media\a.png give media\a.png.
-            Uri uri = new Uri(uri1);
-            Uri relative = new Uri(uri2);
+            Uri baseUri = new Uri(basePath);
+            Uri targetUri = new Uri(targetPath);
             // The result is URI-escaped, so it is unescaped before being stored.
-            string rel = Uri.UnescapeDataString(uri.MakeRelativeUri(relative).ToString());
+            string rel = Uri.UnescapeDataString(baseUri.MakeRelativeUri(targetUri).ToString());
             rel = rel.Replace('/', '\\');
             return rel;
         }

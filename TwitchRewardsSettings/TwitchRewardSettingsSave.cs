@@ -289,7 +289,7 @@ namespace TwitchRewardsSettings
         {
             // Same weighted draw as the reward version, applied to chat commands. It throws on an
             // unknown key.
-            List<TwitchCommandLine> rewardlist = this.GetTwitchCommandLinesFromKey(key);
+            List<TwitchCommandLine> commandlist = this.GetTwitchCommandLinesFromKey(key);
             List<TwitchCommandLine> retlist = new List<TwitchCommandLine>();
             List<string> boxes = new List<string>();
             List<string> tags = new List<string>();
@@ -298,7 +298,7 @@ namespace TwitchRewardsSettings
             var boxWeights = new Dictionary<string, decimal>();
             Random rd = new Random();
 
-            foreach (TwitchCommandLine twl in rewardlist)
+            foreach (TwitchCommandLine twl in commandlist)
             {
                 if (twl.HasWeight())
                 {
