@@ -77,10 +77,11 @@ namespace Tests.Jobs
         public void NewSubscriptionThroughPubSubRunsItsTrigger()
         {
             var t = h.Add(TType.Subscribe, Hosts.Chat("%name% subscribed"));
+            var mark = h.TwitchMark;
             h.Butler.BootService(TE3BaseLibraries.Enums.Root.Service.PUBSUB);
             try
             {
-                Assert.True(h.TwitchGot(0, "LISTEN", "channel-subscribe-events-v1"));
+                Assert.True(h.TwitchGot(mark, "RESPONSE LISTEN", "channel-subscribe-events-v1"));
                 Assert.True(h.Twitch.Execute("sub dave 1000"));
                 Assert.True(h.Said("Dave subscribed"));
             }

@@ -286,7 +286,9 @@ namespace TwitchStandIn
             }
             if (e.Request.HasEntityBody)
             {
-                using (var reader = new StreamReader(e.Request.InputStream, Encoding.UTF8))
+                // The request stream stays open: the server reads it again after the reply to keep the
+                // connection alive, and drops the connection when that read fails.
+                using (var reader = new StreamReader(e.Request.InputStream, Encoding.UTF8, false, 1024, true))
                 {
                     req.Body = reader.ReadToEnd();
                 }
