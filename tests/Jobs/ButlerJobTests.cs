@@ -69,8 +69,9 @@ namespace Tests.Jobs
             Assert.True(Hosts.Eventually(() => h.Butler.GetActivityTextCheer().Contains("42")));
             var before = Directory.GetFiles("activitylog", "activities_*.log");
             h.Run(Hosts.Op(TargetType.PrisaVoOperation, OpeStr.PrisaVo3CommandType, "SaveActivities"));
-            Assert.True(Hosts.Eventually(() => Directory.GetFiles("activitylog", "activities_*.log").Length > before.Length));
-            var text = File.ReadAllText(Directory.GetFiles("activitylog", "activities_*.log").Except(before).Single());
+            // The file shows before its text is written, so it is read until the text is there.
+            string text = "";
+            Assert.True(Hosts.Eventually(() => Directory.GetFiles("activitylog", "activities_*.log").Except(before).Any(f => (text = File.ReadAllText(f)).Length > 0)));
             Assert.Contains("Cheers:", text);
             Assert.Contains("42", text);
             Assert.DoesNotContain("%CHEER_USER%", text);
