@@ -115,7 +115,7 @@ namespace BriroVia.TE3WS
                 if (sv == null) // 二重 Start 防止
                 {
                     booted = true;
-                    sv = new WebSocketServer($"ws://0.0.0.0:{port}/", true)
+                    sv = new WebSocketServer($"ws://127.0.0.1:{port}/", true)
                     {
                         RestartAfterListenError = true
                     };
@@ -129,6 +129,7 @@ namespace BriroVia.TE3WS
                             {
                                 try
                                 {
+                                    if (!IsLocalOrigin(s.ConnectionInfo.Origin)) { s.Close(); return; }
                                     lock (sockets) sockets.Add(s);
                                     DebugLog($"TE3 WebSocket Connection Opened.");
                                     SendCommandList(s);
@@ -169,6 +170,7 @@ namespace BriroVia.TE3WS
                             {
                                 try
                                 {
+                                    if (!sockets.Contains(s)) return; // 受け付けなかった接続のメッセージは閉じるまでに届いても捨てる
                                     var res = Analyze(message);
                                     if (res == null)
                                     {
@@ -246,6 +248,15 @@ namespace BriroVia.TE3WS
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Origin の無いクライアント、ローカルのファイル（OBS のブラウザソースでは http://absolute/）、この PC のページだけを通す
+        /// </summary>
+        private static bool IsLocalOrigin(string origin)
+        {
+            if (string.IsNullOrEmpty(origin) || origin == "null" || origin.StartsWith("file:")) return true;
+            return Uri.TryCreate(origin, UriKind.Absolute, out var uri) && (uri.IsLoopback || uri.Host == "absolute");
         }
 
         private async void PostStartCheck()

@@ -12,9 +12,18 @@ namespace Fleck
         Action OnOpen { get; set; }
         Action OnClose { get; set; }
         Action<string> OnMessage { get; set; }
+        IWebSocketConnectionInfo ConnectionInfo { get; }
         bool IsAvailable { get; }
         void Send(string message);
         void Close();
+    }
+
+    /// <summary>
+    /// What the client's opening handshake told; Origin is null when the client sent none.
+    /// </summary>
+    public interface IWebSocketConnectionInfo
+    {
+        string Origin { get; }
     }
 
     /// <summary>
@@ -62,7 +71,7 @@ namespace Fleck
         }
     }
 
-    internal class Connection : WebSocketBehavior, IWebSocketConnection
+    internal class Connection : WebSocketBehavior, IWebSocketConnection, IWebSocketConnectionInfo
     {
         private Action onOpen = () => { };
         private Action onClose = () => { };
@@ -73,6 +82,10 @@ namespace Fleck
         Action<string> IWebSocketConnection.OnMessage { get { return onMessage; } set { onMessage = value; } }
 
         public bool IsAvailable { get { return State == WebSocketState.Open; } }
+
+        public IWebSocketConnectionInfo ConnectionInfo { get { return this; } }
+
+        public string Origin { get { return Context.Origin; } }
 
         void IWebSocketConnection.Send(string message)
         {

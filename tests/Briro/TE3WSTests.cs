@@ -50,6 +50,16 @@ namespace Tests.Briro
                 Assert.True(toB.TryTake(out var relayed, 5000));
                 Assert.Equal("{\"Signal\":\"to overlays\"}", relayed);
 
+                // A page of another site is shut out: it gets no command list and what it sends goes nowhere.
+                var toPage = new BlockingCollection<string>();
+                using var page = new WebSocket(url) { Origin = "https://example.com" };
+                page.OnMessage += (s, e) => toPage.Add(e.Data);
+                page.OnOpen += (s, e) => page.Send("{\"Signal\":\"from a web page\"}");
+                page.Connect();
+                Assert.False(toB.TryTake(out _, 1000));
+                Assert.Empty(toPage);
+                Assert.True(Tests.Jobs.Hosts.Eventually(() => page.ReadyState == WebSocketState.Closed));
+
                 hub.TE3WSS.StopServer();
                 Assert.False(hub.TE3WSS.Booted);
             }
