@@ -66,7 +66,8 @@ namespace Tests.Jobs
         public void SaveActivitiesWritesTheSummaryToTheActivityLog()
         {
             h.Twitch.Execute("cheer dave 42");
-            Assert.True(Hosts.Eventually(() => h.Butler.GetActivityTextCheer().Contains("42")));
+            h.Twitch.Execute("gift erin 2 2000 carol dave");
+            Assert.True(Hosts.Eventually(() => h.Butler.GetActivityTextCheer().Contains("42") && h.Butler.GetActivityTextSubSCV2().Contains("Erin gave")));
             var before = Directory.GetFiles("activitylog", "activities_*.log");
             h.Run(Hosts.Op(TargetType.PrisaVoOperation, OpeStr.PrisaVo3CommandType, "SaveActivities"));
             // The file shows before its text is written, so it is read until the text is there.
@@ -74,6 +75,7 @@ namespace Tests.Jobs
             Assert.True(Hosts.Eventually(() => Directory.GetFiles("activitylog", "activities_*.log").Except(before).Any(f => (text = File.ReadAllText(f)).Length > 0)));
             Assert.Contains("Cheers:", text);
             Assert.Contains("42", text);
+            Assert.Contains("Erin gave 2 subscription(s) with tier 2000", text);
             Assert.DoesNotContain("%CHEER_USER%", text);
         }
 
